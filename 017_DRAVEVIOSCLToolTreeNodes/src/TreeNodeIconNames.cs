@@ -1,0 +1,43 @@
+namespace DRAVEVIO.SCLTool.TreeNodes
+{
+    public enum TreeNodeIconNames
+    {
+        ACD = 0,
+        ACT,
+        APC,
+        ASG,
+        BCR,
+        BSC,
+        CMV,
+        CSD,
+        CURVE,
+        DEL,
+        DPC,
+        DPL,
+        DPS,
+        DS,
+        GenIED,
+        HDEL,
+        HMV,
+        HWYE,
+        INC,
+        ING,
+        INS,
+        ISC,
+        LD,
+        LN,
+        LPL,
+        MV,
+        RCB,
+        ReportClient,
+        ReportEnabled,
+        SAV,
+        SEC,
+        SEQ,
+        SPC,
+        SPG,
+        SPS,
+        WYE,
+        REF542plus
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
+{
+    public enum DOTypeDataCategory
+    {
+        InputData = 0,
+        OutputData,
+        Variable
+    }
+}

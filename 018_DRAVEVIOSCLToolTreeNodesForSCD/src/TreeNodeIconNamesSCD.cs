@@ -1,0 +1,43 @@
+namespace DRAVEVIO.SCLTool.TreeNodesForSCD
+{
+    public enum TreeNodeIconNamesSCD
+    {
+        ACD = 0,
+        ACT = 1,
+        APC = 2,
+        ASG = 3,
+        BCR = 4,
+        BSC = 5,
+        CMV = 6,
+        CSD = 7,
+        CURVE = 8,
+        DEL = 9,
+        DPC = 10,
+        DPL = 11,
+        DPS = 12,
+        DS = 13,
+        GenIED = 14,
+        HDEL = 15,
+        HMV = 16,
+        HWYE = 17,
+        INC = 18,
+        ING = 19,
+        INS = 20,
+        ISC = 21,
+        LD = 22,
+        LN = 23,
+        LPL = 24,
+        MV = 25,
+        RCB = 26,
+        ReportClient = 27,
+        ReportEnabled = 28,
+        SAV = 29,
+        SEC = 30,
+        SEQ = 31,
+        SPC = 32,
+        SPG = 33,
+        SPS = 34,
+        WYE = 35,
+        REF542plus = 36
+    }
+}
