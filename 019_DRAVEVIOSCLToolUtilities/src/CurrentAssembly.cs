@@ -4,6 +4,16 @@ namespace DRAVEVIO.SCLTool.Utilities
 {
     public class CurrentAssembly
     {
+        /// <summary>
+        /// True when the SCL tool runs inside the PCM host (set by the PCM plug-in).
+        /// </summary>
+        public static bool isPCMRunning = false;
+
+        /// <summary>
+        /// Folder of the PCM plug-in's object type (set by the PCM plug-in).
+        /// </summary>
+        public static string SCLInstallerPath = string.Empty;
+
         public string GetCurrentAssemblyPath()
         {
             string sclToolPath = string.Empty;
