@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using DRAVEVIO.SCLTool.TreeNodes.Commands;
-using WeifenLuo.WinFormsUI.Docking;
 using System.ComponentModel;
 using System.Xml;
 using System.Resources;

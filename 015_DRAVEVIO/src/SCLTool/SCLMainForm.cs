@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DataAccess;
 using System.Xml;
 using System.IO;
-using WeifenLuo.WinFormsUI.Docking;
 using ECMUtilities;
 using CIDExport;
 using FTPTransfer;
