@@ -320,10 +320,6 @@ namespace DRAVEVIO.PCM.Common
 			TimeUnits lifeTimeCheckUnit, int lifeTimeCheckValue, 
 			string logPath)            
 			{
-				// This box appears every time the text file constructor runs, before any field is
-				// set.
-				System.Windows.Forms.MessageBox.Show("z");
-
 				this.sourceName = sourceName;
 				this.logName = logName;
 				this.logType = LogMethod.TextFiles;
@@ -662,6 +658,7 @@ namespace DRAVEVIO.PCM.Common
             // measured from the time set at creation and not from the previous write.
             this.CheckLogFile(thisTime, lastLogTime);
             swLog.WriteLine(logRow);
+            swLog.Flush();
             CheckLifeTime();
         }
 

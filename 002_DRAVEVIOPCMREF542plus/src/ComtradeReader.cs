@@ -312,12 +312,12 @@ namespace DRAVEVIO.PCM.REF542plus
 			if (comtradeFileName == null || comtradeFileName.Length == 0)
 				throw new ApplicationException("Comtrade file name parameter not set!");
 
-			if (!File.Exists(comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeConfigFile)
-				&& File.Exists(comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeDataFile))
+			if (!File.Exists(comtradeFilePath + comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeConfigFile)
+				&& File.Exists(comtradeFilePath + comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeDataFile))
 				throw new ApplicationException("Comtrade config (.cfg) file is missing. Both config and datafile for a specific recording must be present at the same time!");
 
-			if (File.Exists(comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeConfigFile)
-				&& !File.Exists(comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeDataFile))
+			if (File.Exists(comtradeFilePath + comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeConfigFile)
+				&& !File.Exists(comtradeFilePath + comtradeFileName + "." + ComtradeConstants.EXTENSIONS_ComtradeDataFile))
 				throw new ApplicationException("Comtrade data (.dat) file is missing. Both config and datafile for a specific recording must be present at the same time!");
 		
 		}
@@ -327,7 +327,7 @@ namespace DRAVEVIO.PCM.REF542plus
 
 			try
 			{
-				fResources = new  Resources(currentPCMculture,"Time Diagram Module","MODULE_TD_GeneralMessageBoxCaption",true, new Resources.LanguageFolders[] { Resources.LanguageFolders.English });
+				fResources = new  Resources(currentPCMculture,"Time Diagram Module","MODULE_TD_GeneralMessageBoxCaption",true, new Resources.LanguageFolders[] { Resources.LanguageFolders.DataProvider });
 
 				}
 			catch(Exception e)
