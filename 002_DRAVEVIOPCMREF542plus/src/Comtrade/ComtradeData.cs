@@ -49,34 +49,6 @@ namespace DRAVEVIO.PCM.REF542plus.Comtrade
 			fDataProvider.GetSampleRateInfo(rateNumber, ref sampleRate, ref lastSampleNumber);
 		}
 
-		/// <summary>
-		/// Samples of one channel of this recording: time stamp in microseconds (time
-		/// multiplier applied) and value (analogue: a * x + b of the channel).
-		/// Needs the data file, i.e. ComtradeReader.fIncludeDAT.
-		/// </summary>
-		public ComtradeRecords GetChannelRecords(Channel channel)
-		{
-			int column = channel.Index - 1;
-			AnalogueChannel ac = channel as AnalogueChannel;
-			if (ac == null)
-				column += fDataProvider.GetNumberOfAnalogueChannels();
-
-			ArrayList timeStamps = new ArrayList();
-			ArrayList samples = new ArrayList();
-			fDataProvider.GetChannelDataSampleBased(timeStamps, samples);
-			double timeMult = fDataProvider.GetTimeStampMultiplier();
-
-			ComtradeRecords records = new ComtradeRecords();
-			for(int i = 0; i < samples.Count; i++)
-			{
-				double value = Convert.ToDouble(((string)samples[i]).Split(',')[column]);
-				if (ac != null)
-					value = value * ac.Multiplier + ac.ChannelOffset;
-				records.Add(new ComtradeRecord(Convert.ToDouble(timeStamps[i]) * timeMult, value));
-			}
-			return records;
-		}
-
 		#endregion
 
 		#region Header values
