@@ -68,8 +68,8 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
         private SCLToolException _sclToolMsgBox = new SCLToolException();
         /// <summary>
         /// Static, so shared by every instance. The SetIPAddress setter sets both flags to false
-        /// when the offered address is already in the grid; nothing in this class sets them back to
-        /// true.
+        /// when the offered address is already in the grid, and both back to true when it writes
+        /// one.
         /// </summary>
         public static bool IsNotMatch = true;
         public static bool IsSpaNotMatch = true;
@@ -218,6 +218,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                     if (!exists)
                     {
                         dataGridView1.Rows[setrow].Cells[0].Value = value;
+                        IsNotMatch = IsSpaNotMatch = true;
                     }
                 }
             }

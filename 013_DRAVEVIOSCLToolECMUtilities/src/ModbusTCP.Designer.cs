@@ -158,7 +158,6 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
             this.groupBox1.TabIndex = 3;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "groupBox1";
-            this.groupBox1.Enter += new System.EventHandler(this.ModbusTCP_Load);
             // 
             // btnAddPrio
             // 

@@ -76,7 +76,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
         /// One-row table built by OK with the enable flag ("Yes"/"No") and the free-connection
         /// text. UpdateModbusTCPData reads it back when SaveData is set.
         /// </summary>
-        private DataTable _updateInfo;
+        private static DataTable _updateInfo;
         /// <summary>
         /// Set true once the grid is bound to SaveData. Removal handlers then append their blank
         /// row to SaveData rather than _priority, because SaveData is the table the grid is
@@ -120,6 +120,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
         public ModbusTCP()
         {
             InitializeComponent();
+            authorizedIPUserControl1.SetSaveData(ModbusInfo, null, true);
             LHClass.delMODBUS = new LHClass.ChangeCulture(AdjustCulture);
             LHClass.delMODBUS(LHClass.cul);
             AuthorizedIPUserControl.evntDoubleClick = SetIPAddressInPriorityPool;
@@ -202,9 +203,8 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
 
         
         /// <summary>
-        /// Runs on Load and also whenever focus enters groupBox1, because the designer wires it to
-        /// that Enter event too. Each run rebuilds the pool table and reloads the state held in the
-        /// static fields.
+        /// Runs on Load. It rebuilds the pool table and reloads the state held in the static
+        /// fields.
         /// </summary>
         private void ModbusTCP_Load(object sender, EventArgs e)
         {
@@ -690,6 +690,8 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
             authorizedTable = authorizedIPUserControl1.FillAuthorized();
             DataTable priorityTable = new DataTable(@"Priority");
             priorityTable = PriorityFill();
+            authorizedTable.TableName = @"Authorized";
+            priorityTable.TableName = @"Priority";
             DataSet modbusTable = new DataSet();
             modbusTable.Tables.Add(authorizedTable);
             modbusTable.Tables.Add(priorityTable);
@@ -802,7 +804,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
             // string found for id is returned, or null if no entry has that id, and the manager's
             // resources are released.
             LHClass.cul = CultureInfo.CurrentCulture;
-            if ((LHClass.cul.ToString() != "en-US") || (LHClass.cul.ToString() != "it-IT"))
+            if ((LHClass.cul.ToString() != "en-US") && (LHClass.cul.ToString() != "it-IT"))
                 LHClass.cul = CultureInfo.CreateSpecificCulture("en-US");
             ResourceManager menuText = new ResourceManager("DRAVEVIO.SCLTool.ECM_Utilities.ECMUtilitiesResources-" + LHClass.cul.Name, typeof(ModbusTCP).Assembly);
             string culturename = menuText.GetString(id);

@@ -70,9 +70,11 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
             // the control is loaded with it and access control starts checked.
             if ((SpaTable != null) && _spaInfo == null)
             {
-                authorizedIPUserControl1.SetSaveData(SpaTable, _spaInfo, true);
+                authorizedIPUserControl1.SetSaveData(null, SpaTable, false);
                 checkBox1.Checked = true;
             }
+            else
+                authorizedIPUserControl1.SetSaveData(null, _spaInfo, false);
             // LHClass.delSPA is overwritten with this instance's AdjustCulture, so whoever invokes
             // it later reaches only the newest dialog.
             LHClass.delSPA = AdjustCulture;
