@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using DRAVEVIO.SCLTool.TreeNodes.Commands;
 using System.ComponentModel;
 using System.Xml;
 using System.Resources;

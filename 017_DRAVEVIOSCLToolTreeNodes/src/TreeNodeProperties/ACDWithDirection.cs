@@ -9,13 +9,13 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         private const string _subType = "BIT_WITH_SPA_EVENT";
         private string _dataType = string.Empty;
         private int _generalChannelNumber = 0;
-        private DOTypeDataCategory _generalDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _generalDataCategory = DOTypeDataCategory.InputData;
         private int _generalDataNumber = 0;
         private int _generalOffEvent = 0;
         private int _generalOnEvent = 0;
 
         private int _directionalGeneralChannelNumber = 0;
-        private DOTypeDataCategory _directionalGeneralDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _directionalGeneralDataCategory = DOTypeDataCategory.InputData;
         private int _directionalGeneralDataNumber = 0;
         private int _directionalGeneralUnknownEvent = 0;
         private int _directionalGeneralFarwordEvent = 0;
@@ -24,52 +24,52 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
 
 
         private int _phaseAChannelNumber = 0;
-        private DOTypeDataCategory _phaseADataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _phaseADataCategory = DOTypeDataCategory.InputData;
         private int _phaseADataNumber = 0;
         private int _phaseAOffEvent = 0;
         private int _phaseAOnEvent = 0;
 
         private int _directionalPhaseAChannelNumber = 0;
-        private DOTypeDataCategory _directionalPhaseADataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _directionalPhaseADataCategory = DOTypeDataCategory.InputData;
         private int _directionalPhaseADataNumber = 0;
         private int _directionalPhaseAUnknownEvent = 0;
         private int _directionalPhaseAFarwordEvent = 0;
         private int _directionalPhaseABackwordEvent = 0;
 
         private int _phaseBChannelNumber = 0;
-        private DOTypeDataCategory _phaseBDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _phaseBDataCategory = DOTypeDataCategory.InputData;
         private int _phaseBDataNumber = 0;
         private int _phaseBOffEvent = 0;
         private int _phaseBOnEvent = 0;
 
         private int _directionalPhaseBChannelNumber = 0;
-        private DOTypeDataCategory _directionalPhaseBDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _directionalPhaseBDataCategory = DOTypeDataCategory.InputData;
         private int _directionalPhaseBDataNumber = 0;
         private int _directionalPhaseBUnknownEvent = 0;
         private int _directionalPhaseBFarwordEvent = 0;
         private int _directionalPhaseBBackwordEvent = 0;
 
         private int _phaseCChannelNumber = 0;
-        private DOTypeDataCategory _phaseCDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _phaseCDataCategory = DOTypeDataCategory.InputData;
         private int _phaseCDataNumber = 0;
         private int _phaseCOffEvent = 0;
         private int _phaseCOnEvent = 0;
 
         private int _directionalPhaseCChannelNumber = 0;
-        private DOTypeDataCategory _directionalPhaseCDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _directionalPhaseCDataCategory = DOTypeDataCategory.InputData;
         private int _directionalPhaseCDataNumber = 0;
         private int _directionalPhaseCUnknownEvent = 0;
         private int _directionalPhaseCFarwordEvent = 0;
         private int _directionalPhaseCBackwordEvent = 0;
 
         private int _neutralChannelNumber = 0;
-        private DOTypeDataCategory _neutralDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _neutralDataCategory = DOTypeDataCategory.InputData;
         private int _neutralDataNumber = 0;
         private int _neutralOffEvent = 0;
         private int _neutralOnEvent = 0;
 
         private int _directionalneutralChannelNumber = 0;
-        private DOTypeDataCategory _directionalneutralDataCategory = DOTypeDataCategory.Binary;
+        private DOTypeDataCategory _directionalneutralDataCategory = DOTypeDataCategory.InputData;
         private int _directionalneutralDataNumber = 0;
         private int _directionalneutralUnknownEvent = 0;
         private int _directionalneutralFarwordEvent = 0;

@@ -6,7 +6,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
     {
         const string _subType = "REGISTER";
         private int _channelNumber;
-        private Utilities.DOTypeDataCategory _dataCategory;
+        private DOTypeDataCategory _dataCategory;
         private int _dataNumber;
         private INSDOTypeScale _scale;
 
@@ -32,7 +32,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         }
         [Browsable(true)]
         [Category("Addresses")]
-        public Utilities.DOTypeDataCategory SPADataCategory
+        public DOTypeDataCategory SPADataCategory
         {
             get { return _dataCategory; }
             set
@@ -83,7 +83,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         [Browsable(true)]
         public string Scale
         {
-            get { return (ScaleType == INSDOTypeScale.NoScale) ? "" : ScaleType.ToString(); }
+            get { return (ScaleType == INSDOTypeScale.NotApplicable) ? "" : ScaleType.ToString(); }
         }
 
 
@@ -92,9 +92,9 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         {
             get
             {
-                string a = CommonDataClass + "," + SPAChannelNumber.ToString() + "," + Utilities.ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPADataCategory) +
+                string a = CommonDataClass + "," + SPAChannelNumber.ToString() + "," + ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPADataCategory) +
                     "," + SPADataNumber.ToString();
-                if (ScaleType != INSDOTypeScale.NoScale)
+                if (ScaleType != INSDOTypeScale.NotApplicable)
                 {
                     a += "," + ScaleType.ToString();
                 }
@@ -108,7 +108,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             get
             {
                 string a = CommonDataClass + ",REGISTER," + alMODBUSTEL[0] + "," + "1";
-                if (ScaleType != INSDOTypeScale.NoScale)
+                if (ScaleType != INSDOTypeScale.NotApplicable)
                 {
                     a += "," + ScaleType.ToString();
                 }

@@ -7,7 +7,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
     {
         const string _subType = "MV_LIMIT_CHECK";
         private int _channelNumber;
-        private Utilities.DOTypeDataCategory _dataCategory;
+        private DOTypeDataCategory _dataCategory;
         private int _dataNumber;
         private SIUnit _siUnit = SIUnit.NoUnit;
         private Multiplier _multiplier;
@@ -48,7 +48,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         }
         [Browsable(true)]
         [Category("Addresses")]
-        public Utilities.DOTypeDataCategory SPADataCategory
+        public DOTypeDataCategory SPADataCategory
         {
             get { return _dataCategory; }
             set
@@ -158,7 +158,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             get
             {
                 return CommonDataClass + "," + DataType + "," + SPAChannelNumber.ToString() + "," +
-                       Utilities.ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPADataCategory) + "," +
+                       ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPADataCategory) + "," +
                        SPADataNumber.ToString() + "," + ((int)SIUnit).ToString() + "," +
                        ((int)Multiplier).ToString() + "," + NumOfDec.ToString() + "," + MinLim.ToString() +
                        "," + MaxLim.ToString();

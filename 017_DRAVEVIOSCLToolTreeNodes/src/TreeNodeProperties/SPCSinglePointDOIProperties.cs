@@ -6,12 +6,12 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
     {
         const string _subType = "BIT_WITH_SPA_EVENT";
         private int _commandChannelnumber;
-        private Utilities.DOTypeDataCategory _commandDataCategory;
+        private DOTypeDataCategory _commandDataCategory;
         private int _commandDataNumber;
         private int _commandOffData;
         private int _commandOnData;
         private int _indicationChannelnumber;
-        private Utilities.DOTypeDataCategory _indicationDataCategorySPC;
+        private DOTypeDataCategory _indicationDataCategorySPC;
         private int _indicationDataNumber;
         private int _indicationOffEventCode;
         private int _indicationOnEventCode;
@@ -37,7 +37,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         }
         [Category("Command Addresses")]
         [Browsable(true)]
-        public Utilities.DOTypeDataCategory SPACommandDataCategory
+        public DOTypeDataCategory SPACommandDataCategory
         {
             get { return _commandDataCategory; }
             set
@@ -114,7 +114,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         }
         [Category("Indication Addresses")]
         [Browsable(true)]
-        public Utilities.DOTypeDataCategory SPAIndicationDataCategory
+        public DOTypeDataCategory SPAIndicationDataCategory
         {
             get { return _indicationDataCategorySPC; }
             set
@@ -178,8 +178,8 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         {
             get
             {
-                string g = CommonDataClass + "," + Utilities.ConvertEnumTypes.GetStringFromBSCAndSPCDOTypeSubType(SubType) + "," + SPAIndicationChannelNumber.ToString() + "," + Utilities.ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPAIndicationDataCategory)
-                    + "," + SPAIndicationDataNumber.ToString() + "," + SPAIndicationOffEventCode.ToString() + "," + SPAIndicationOnEventCode.ToString() + "," + SPACommandChannelNumber.ToString() + "," + Utilities.ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPACommandDataCategory) +
+                string g = CommonDataClass + "," + ConvertEnumTypes.GetStringFromBSCAndSPCDOTypeSubType(SubType) + "," + SPAIndicationChannelNumber.ToString() + "," + ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPAIndicationDataCategory)
+                    + "," + SPAIndicationDataNumber.ToString() + "," + SPAIndicationOffEventCode.ToString() + "," + SPAIndicationOnEventCode.ToString() + "," + SPACommandChannelNumber.ToString() + "," + ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPACommandDataCategory) +
                     "," + SPACommandDataNumber.ToString() + "," + SPACommandOperateOffData.ToString() + "," + SPACommandOperateOnData.ToString();
                 
 

@@ -91,7 +91,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             }
         }
 
-        private SPSDOTypeScale _scale = SPSDOTypeScale._;
+        private SPSDOTypeScale _scale = SPSDOTypeScale.NotApplicable;
 
         [Category("Scale and Unit"), ReadOnly(true), Browsable(false)]
         public SPSDOTypeScale Scaletype
@@ -115,7 +115,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         {
             get
             {
-                if (_scale != SPSDOTypeScale._)
+                if (_scale != SPSDOTypeScale.NotApplicable)
                 {
                     return _scale.ToString();
                 }

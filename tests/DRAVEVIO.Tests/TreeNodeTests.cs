@@ -1,0 +1,167 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using DRAVEVIO.SCLTool.TreeNodes;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
+using DRAVEVIO.SCLTool.Utilities;
+using WeifenLuo.WinFormsUI;
+using Xunit;
+
+namespace DRAVEVIO.Tests
+{
+    /// <summary>
+    /// 017 TreeNodes: the nodes of an imported CID (IED, LD, LN, DOI, DataSet, RCB, Report Enabled, report
+    /// client), built as 011 DongleCIDImport builds them, their menus and the property objects of the grid.
+    /// </summary>
+    public class TreeNodeTests : IDisposable
+    {
+        private const string Ns = "http://www.iec.ch/61850/2003/SCL";
+
+        private readonly TreeView _tree = new TreeView();
+        private readonly IEDTreeNode _ied = new IEDTreeNode();
+        private readonly LDTreeNode _ld0 = new LDTreeNode();
+        private readonly LDTreeNode _ld1 = new LDTreeNode();
+        private readonly LNTreeNode _lln0;
+        private readonly LNTreeNode _ggio;
+        private readonly DSTreeNode _ds = new DSTreeNode();
+        private readonly RCBTreeNode _rcb = new RCBTreeNode();
+
+        /// <summary>
+        /// IED1 -> LD0 -> LLN0 -> DataSet StatUrg + RCB rcbStatUrg; IED1 -> LD1 -> GGIO1 -> DOIs Ind1, Pos.
+        /// </summary>
+        public TreeNodeTests()
+        {
+            LHClass.cul = new System.Globalization.CultureInfo("en-US");
+            SCLToolConstants.EventNumberMessage = string.Empty;
+            _ied.Text = _ied.Caption = _ied.IEDName = "IED1";
+            _ied.ImportedFileType = "CID";
+            ((IEDProperties)_ied.NodeProperties).IEDName = "IED1";
+            _ied.DataTypeTemplates = "<DataTypeTemplates xmlns='" + Ns + "'><LNodeType id='GGIO_1' lnClass='GGIO'>"
+                + "<DO name='Ind1' type='SPS_1' /><DO name='Pos' type='DPC_1' /></LNodeType><LNodeType id='LLN0_1' lnClass='LLN0' />"
+                + "<DOType id='SPS_1' cdc='SPS' /><DOType id='DPC_1' cdc='DPC' /></DataTypeTemplates>";
+            _ied.SubstationSCL = "<Substation xmlns='" + Ns + "' name='S1'><VoltageLevel name='V1'><Voltage>20</Voltage><Bay name='B1'>"
+                + "<LNode lnClass='LLN0' lnInst='' prefix='' /><LNode lnClass='GGIO' lnInst='1' prefix='' /></Bay></VoltageLevel></Substation>";
+            _tree.Nodes.Add(_ied);
+
+            AddLD(_ld0, "LD0");
+            _lln0 = AddLN(_ld0, "LLN0", "", "", "LLN0_1");
+            _ds.Text = _ds.Caption = "StatUrg";
+            _ds.DataSetSCL = "<DataSet xmlns='" + Ns + "' name='StatUrg'>" + Fcda("Ind1") + Fcda("Pos") + "</DataSet>";
+            _lln0.Nodes.Add(_ds);
+            _lln0.UpdateDataSetMenu();
+            _rcb.Text = _rcb.Caption = "rcbStatUrg";
+            _rcb.ReportControlBlockSCL = "<ReportControl xmlns='" + Ns + "' name='rcbStatUrg' datSet='StatUrg' rptID='IED1LD0/LLN0$BR$rcbStatUrg'><TrgOps dchg='true' /></ReportControl>";
+            _rcb.rptID = "IED1LD0/LLN0$BR$rcbStatUrg";
+            ((RCBProperties)_rcb.NodeProperties).DataSetName = "StatUrg";
+            _lln0.Nodes.Add(_rcb);
+            ((IEDProperties)_ied.NodeProperties).updateRptId += ((RCBProperties)_rcb.NodeProperties).UpdateRptId;
+
+            AddLD(_ld1, "LD1");
+            _ggio = AddLN(_ld1, "GGIO", "", "1", "GGIO_1");
+            AddDOI("Ind1", "SPS_1", "SPS,12,I,5,0,1");
+            AddDOI("Pos", "DPC_1", "DPC,IND_ONLY,30,I,1,False,3,2,1,0");
+            _tree.ExpandAll();
+        }
+
+        public void Dispose()
+        {
+            _tree.Dispose();
+        }
+
+        #region The tree as 011 builds it
+        private static string Fcda(string doName)
+        {
+            return "<FCDA ldInst='LD1' prefix='' lnClass='GGIO' lnInst='1' doName='" + doName + "' fc='ST' />";
+        }
+
+        private void AddLD(LDTreeNode ld, string inst)
+        {
+            ld.Text = ld.Caption = inst;
+            ld.LDCID = "<LDevice xmlns='" + Ns + "' inst='" + inst + "'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1' />"
+                + "<LN lnClass='GGIO' inst='1' prefix='' lnType='GGIO_1' /></LDevice>";
+            _ied.Nodes.Add(ld);
+        }
+
+        private static LNTreeNode AddLN(LDTreeNode ld, string lnClass, string prefix, string inst, string lnType)
+        {
+            LNTreeNode ln = new LNTreeNode();
+            ln.Text = ln.Caption = prefix + lnClass + inst;
+            ln.LNType = lnType;
+            ln.LNClass = lnClass;
+            ln.Prefix = prefix;
+            ln.Inst = inst;
+            ld.Nodes.Add(ln);
+            return ln;
+        }
+
+        private DOITreeNode AddDOI(string name, string doType, string sAddr)
+        {
+            DOITreeNode doi = new DOITreeNode();
+            doi.Text = doi.Caption = name;
+            _ggio.Nodes.Add(doi);
+            doi.DOType = doType;
+            string[] fields = sAddr.Split(',');
+            if (fields[0] == "DPC")
+            {
+                doi.DPCSubType = ConvertEnumTypes.GetDPCDOTypeSubType(fields[1]);
+            }
+            if (fields[0] == "ACD")
+            {
+                doi.ACDSubType = ConvertEnumTypes.GetACDDOTypeSubType(fields[1]);
+            }
+            doi.DOISCL = "<DOI xmlns='" + Ns + "' name='" + name + "'><DAI name='stVal' sAddr='" + sAddr + "' /></DOI>";
+            return doi;
+        }
+
+        private static string SAddrOf(DOITreeNode doi)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(doi.DOISCL);
+            return ((XmlElement)doc.GetElementsByTagName("DAI")[0]).GetAttribute("sAddr");
+        }
+
+        private static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Text == text)
+                {
+                    return (ToolStripMenuItem)item;
+                }
+            }
+            throw new InvalidOperationException("no menu item " + text);
+        }
+        #endregion
+
+        #region Job 1: sAddr of a DOI
+        [Theory]
+        [InlineData("SPS_1", "SPS,12,I,5,0,1", "SPSDOIProperties")]
+        [InlineData("DPC_1", "DPC,SPA_4P,30,I,1,False,3,2,1,0,30,I,2,12,13,30,O,6,7,11,11,10,0,I,0", "DPCDOIProperties")]
+        [InlineData("DPC_1", "DPC,IND_ONLY,31,I,1,False,3,2,1,0", "DPCIndicationDOIProperties")]
+        [InlineData("DPC_1", "DPC,SPA_1P,32,I,1,False,7,5,4,6,32,I,2,12,13,32,O,3,6,7,11,11,10,-1,-1,-1,-1,-1,32,I,4,1,0", "DPCSinglePoint")]
+        [InlineData("DPC_1", "DPC,SPA_4P_ByPass,33,I,1,False,7,5,4,6,33,V,2,12,13,33,V,6,7,11,11,10,0,V,0,0,0,6,V,16,1,0", "DPCDOIBypass")]
+        [InlineData("SPC_1", "SPC,SPA_1P,40,I,1,1,0,40,O,2,0,1", "SPCSinglePointDOIProperties")]
+        [InlineData("MV_1", "MV,MV_SIMPLE,50,V,1,5,3,2,-100,100", "MVDOIProperties")]
+        [InlineData("CMV_1", "CMV,CMV_SIMPLE,51,V,2,29,0,1,-65535,65535", "CMVDOIProperties")]
+        [InlineData("INS_1", "INS,60,I,1,Beh_scale", "INSDOIProperties")]
+        [InlineData("INC_1", "INC,61,I,1,61,O,2", "INCDOIProperties")]
+        [InlineData("ACT_1", "ACT,SPS,70,I,1,1,0,70,I,2,1,0,70,I,3,1,0,70,I,4,1,0,70,I,5,1,0", "ACTDOIProperties")]
+        [InlineData("ACD_1", "ACD,SPS,80,I,1,1,0,80,I,2,1,0,80,I,3,1,0,80,I,4,1,0,80,I,5,1,0,S1,3", "ACDDOIProperties")]
+        [InlineData("ACD_1", "ACD,SPS_WITH_DIRECTION,50,I,1,1,0,81,I,1,2,3,4,5,50,I,2,1,0,81,I,2,2,3,4,50,I,3,1,0,81,I,3,2,3,4,50,I,4,1,0,81,I,4,2,3,4,50,I,5,1,0,81,I,5,2,3,4", "ACDWithDirection")]
+        [InlineData("WYE_1", "WYE,WYE_simple_U,1,I,1,1,I,2,1,I,3,1,I,4,29,3,0,29,3,0,-9999999999,9999999999,-99999,99999", "WYEDOIProperties")]
+        [InlineData("DEL_1", "DEL,DEL_SIMPLE,1,I,1,1,I,2,1,I,3,29,3,0,-9999999999,9999999999", "DELDOIProperties")]
+        [InlineData("DPL_1", "DPL,True,DRAVEVIO,False,1.0,False,2.1,True,1234,False,Bay 1", "DPLDOIProperties")]
+        [InlineData("LPL_1", "LPL,False,DRAVEVIO,True,2.1,False,Feeder", "LPLDOIProperties")]
+        [InlineData("RSS", "RSS,90,I,1,True,1,0,91,I,2,False,1,0,92,I,3,93,I,4", "RSSDOIProperties")]
+        public void EachKindOfSAddrDecodesIntoItsPropertiesAndEncodesBackUnchanged(string doType, string sAddr, string propertyClass)
+        {
+            DOITreeNode doi = AddDOI("Xyz", doType, sAddr);
+
+            Assert.Equal(propertyClass, doi.NodeProperties.GetType().Name);
+            Assert.Equal(sAddr, ((DOIProperties)doi.NodeProperties).ShortAddress);
+            Assert.Equal(sAddr, SAddrOf(doi));
+            Assert.Equal(string.Empty, SCLToolConstants.EventNumberMessage);
+        }
+        #endregion
+    }
+}
