@@ -280,7 +280,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
             #endregion
             
             //Call DOI to remove the data set references
-            for (int ii = (theLN_Node.Nodes.Count - 1); ii > 0; ii--)
+            for (int ii = (theLN_Node.Nodes.Count - 1); ii >= 0; ii--)
             {
                 ((DOITreeNode)theLN_Node.Nodes[ii]).DeleteDataSetRef(tempIED, theLN_Node);
             }

@@ -127,7 +127,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
             doc.LoadXml(s);
 
             XmlElement el = (XmlElement)doc.CreateNode(XmlNodeType.Element, "RptEnabled", "http://www.iec.ch/61850/2003/SCL");
-            el.SetAttribute("max", ((ReportEnabledProperties)theRENode.NodeProperties).ToString());
+            el.SetAttribute("max", ((ReportEnabledProperties)theRENode.NodeProperties).Max.ToString());
 
             doc.DocumentElement.AppendChild(el);
 

@@ -18,6 +18,11 @@ namespace DRAVEVIO.Tests
         /// </summary>
         public readonly List<string> Texts = new List<string>();
 
+        /// <summary>
+        /// The answer given to each box (OK unless a test sets, e.g., Yes).
+        /// </summary>
+        public DialogResult Answer = DialogResult.OK;
+
         public MessageBoxes()
         {
             _timer.Interval = 50;
@@ -35,7 +40,7 @@ namespace DRAVEVIO.Tests
                 }
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 Texts.Add(text == null ? form.Text : (string)text.GetValue(form));
-                form.DialogResult = DialogResult.OK;
+                form.DialogResult = Answer;
                 form.Close();
             }
         }

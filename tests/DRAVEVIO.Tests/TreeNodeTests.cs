@@ -162,6 +162,202 @@ namespace DRAVEVIO.Tests
             Assert.Equal(sAddr, SAddrOf(doi));
             Assert.Equal(string.Empty, SCLToolConstants.EventNumberMessage);
         }
+
+        [Fact]
+        public void AGridEditChangesTheSAddrAndASubTypeChangeSwapsTheProperties()
+        {
+            DOITreeNode ind = (DOITreeNode)_ggio.Nodes[0];
+            ((SPSDOIProperties)ind.NodeProperties).SPAChannelNumber = 13;
+            Assert.Equal("SPS,13,I,5,0,1", SAddrOf(ind));
+
+            DOITreeNode pos = (DOITreeNode)_ggio.Nodes[1];
+            ((DPCBaseDOIProperties)pos.NodeProperties).SubType = DPCDOTypeSubType.FourSPAPointForOperation;
+            Assert.IsType<DPCDOIProperties>(pos.NodeProperties);
+            Assert.StartsWith("DPC,SPA_4P,", SAddrOf(pos));
+
+            DOITreeNode spc = AddDOI("SPCSO1", "SPC_1", "SPC,SPA_1P,40,I,1,1,0,40,O,2,0,1");
+            ((SPCBaseDOIProperties)spc.NodeProperties).SubType = BSCAndSPCDOTypeSubType.TwoSPAPointForOperation;
+            Assert.IsType<SPCDOIProperties>(spc.NodeProperties);
+            Assert.StartsWith("SPC,SPA_2P,", SAddrOf(spc));
+        }
+
+        [Fact]
+        public void AnEventCodeThatImportEventsDoesNotAllowIsReported()
+        {
+            AddDOI("EnaOpn", "SPS_1", "SPS,12,I,6,36,37");
+            Assert.Equal(string.Empty, SCLToolConstants.EventNumberMessage);
+
+            AddDOI("EnaCls", "SPS_1", "SPS,12,I,7,0,1");
+            Assert.Equal("Event 38 (GeneralSPAOffEventCode)is not configured for channel 12 in SPS(EnaCls)\n"
+                + "Event 39 (GeneralSPAOnEventCode)is not configured for channel 12 in SPS(EnaCls)\n", SCLToolConstants.EventNumberMessage);
+        }
+        #endregion
+
+        #region Job 2: Properties grid, Expand, Collapse
+        [Fact]
+        public void PropertiesShowsTheNodeInTheDockedGridAndExpandCollapseWork()
+        {
+            using (Form host = new Form())
+            {
+                DockManager dock = new DockManager();
+                dock.Dock = DockStyle.Fill;
+                host.Controls.Add(dock);
+                host.Show();
+                DOITreeNode ind = (DOITreeNode)_ggio.Nodes[0];
+                ind.ContentDockManager = dock;
+                _ggio.ContentDockManager = dock;
+
+                Item(ind.ContextMenuStrip.Items, "Properties").PerformClick();
+                Content content = dock.Contents[0];
+                PropertyGrid grid = (PropertyGrid)content.Controls[0];
+                Assert.Equal("Properties", content.Text);
+                Assert.Equal(DockStyle.Right, content.ContentWindow.Dock);
+                Assert.Same(ind.NodeProperties, grid.SelectedObject);
+
+                Item(_ggio.ContextMenuStrip.Items, "Properties").PerformClick();
+                Assert.Single(dock.Contents);
+                Assert.Same(_ggio.NodeProperties, grid.SelectedObject);
+
+                Item(_ggio.ContextMenuStrip.Items, "Collapse").PerformClick();
+                Assert.False(_ggio.IsExpanded);
+                Item(_ggio.ContextMenuStrip.Items, "Expand").PerformClick();
+                Assert.True(_ggio.IsExpanded);
+            }
+        }
+        #endregion
+
+        #region Job 3: Delete
+        [Fact]
+        public void DeletingADOIAnLNOrADataSetRemovesTheNodeAndItsReferences()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                boxes.Answer = DialogResult.Yes;
+                Item(_ggio.Nodes[1].ContextMenuStrip.Items, "Delete").PerformClick();
+                Assert.Single(_ggio.Nodes);
+                Assert.DoesNotContain("\"Pos\"", _ied.DataTypeTemplates);
+                Assert.DoesNotContain("Pos", _ds.DataSetSCL);
+
+                Item(_ggio.ContextMenuStrip.Items, "Delete").PerformClick();
+                Assert.Empty(_ld1.Nodes);
+                Assert.DoesNotContain("GGIO_1", _ied.DataTypeTemplates);
+                Assert.DoesNotContain("GGIO", _ld1.LDCID);
+                Assert.DoesNotContain("GGIO", _ied.SubstationSCL);
+                Assert.DoesNotContain("FCDA", _ds.DataSetSCL);
+                Assert.Equal(2, boxes.Texts.Count);
+            }
+
+            Item(_ds.ContextMenuStrip.Items, "Delete").PerformClick();
+            Assert.Empty(_lln0.Nodes);
+            ((IEDProperties)_ied.NodeProperties).IEDName = "IED2";
+            Assert.Equal("IED1LD0/LLN0$BR$rcbStatUrg", _rcb.rptID);
+            Assert.Equal("StatUrg", Item(_lln0.ContextMenuStrip.Items, "Add DataSet").DropDownItems[0].Text);
+        }
+        #endregion
+
+        #region Job 4: Report Enabled and report clients
+        [Fact]
+        public void ReportEnabledTakesFiveClientsTheFifthAsksItsAddressAndClientNamesComeFromTheCID()
+        {
+            string[] clients = ClientConverter.allvalues;
+            ClientConverter.allvalues = new string[] { "OPC1", "Client2", string.Empty, string.Empty, "Dummy" };
+            Timer answer = new Timer();
+            answer.Interval = 50;
+            answer.Tick += delegate { AnswerClient5CommNodeBox("127.0.0.5"); };
+            try
+            {
+                Item(Item(_rcb.ContextMenuStrip.Items, "New").DropDownItems, "Report Enabled").PerformClick();
+                ReportEnabledTreeNode enabled = (ReportEnabledTreeNode)_rcb.Nodes[0];
+                Assert.Contains("<RptEnabled max=\"5\"", _rcb.ReportControlBlockSCL);
+
+                ToolStripMenuItem addClient = Item(Item(enabled.ContextMenuStrip.Items, "New").DropDownItems, "Report Client");
+                answer.Start();
+                for (int i = 0; i < 5; i++)
+                {
+                    addClient.PerformClick();
+                }
+                Assert.Equal(5, enabled.Nodes.Count);
+                Assert.Equal(5, ((ReportEnabledProperties)enabled.NodeProperties).Max);
+                Assert.Equal(5, _rcb.ReportControlBlockSCL.Split(new string[] { "<ClientLN" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal("Dummy", enabled.Nodes[4].Text);
+                Assert.True(Client5CommNode.GetInnstance().IsAdded);
+                Assert.Equal("127.0.0.5", Client5CommNode.GetInnstance().IPAddr);
+
+                RCBClientTreeNode client = (RCBClientTreeNode)enabled.Nodes[0];
+                RCBClientProperties properties = (RCBClientProperties)client.NodeProperties;
+                System.ComponentModel.TypeConverter names = System.ComponentModel.TypeDescriptor.GetProperties(properties)["IEDName"].Converter;
+                Assert.Equal(new object[] { "OPC1", "Client2", "Dummy" }, new System.Collections.ArrayList(names.GetStandardValues(null)).ToArray());
+                properties.IEDName = "Client2";
+                Assert.Equal("Client2", client.Text);
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    properties.IEDName = "Client9";
+                    Assert.Equal(new string[] { "The IED name must be one of the client IEDs of the CID file." }, boxes.Texts);
+                }
+                Assert.Equal("Client2", properties.IEDName);
+            }
+            finally
+            {
+                answer.Dispose();
+                ClientConverter.allvalues = clients;
+                Client5CommNode.GetInnstance().ResetClient5CommNode();
+            }
+        }
+
+        /// <summary>
+        /// Enters the IP address into an open Client5CommNodeBox and presses OK.
+        /// </summary>
+        private static void AnswerClient5CommNodeBox(string ipAddress)
+        {
+            foreach (Form form in new System.Collections.Generic.List<Form>(OpenForms()))
+            {
+                if (form is Client5CommNodeBox)
+                {
+                    foreach (Control control in form.Controls)
+                    {
+                        if (control is TextBox)
+                        {
+                            control.Text = ipAddress;
+                            break;
+                        }
+                    }
+                    foreach (Control control in form.Controls)
+                    {
+                        if (control is Button && control.Text == "OK")
+                        {
+                            ((Button)control).PerformClick();
+                        }
+                    }
+                }
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                yield return form;
+            }
+        }
+        #endregion
+
+        #region Job 5: IEDProperties
+        [Fact]
+        public void IEDPropertiesRefuseAnSNTPServerThatIsNoIPAddressAndRenameTheReportIds()
+        {
+            IEDProperties properties = (IEDProperties)_ied.NodeProperties;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                properties.SNTPServer1 = "192.168.2.10";
+                properties.SNTPServer2 = "192.168.2.300";
+                Assert.Equal(new string[] { "'192.168.2.300' is not a valid IP address for an SNTP server." }, boxes.Texts);
+            }
+            Assert.Equal("192.168.2.10", properties.SNTPServer1);
+            Assert.Equal(string.Empty, properties.SNTPServer2);
+
+            properties.IEDName = "Bay7";
+            Assert.Equal("Bay7LD0/LLN0$BR$rcbStatUrg", _rcb.rptID);
+        }
         #endregion
     }
 }

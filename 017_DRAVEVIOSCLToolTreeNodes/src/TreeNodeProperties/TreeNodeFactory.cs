@@ -53,6 +53,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
                     break;
                 case "SPC":
                     m_DOIProperty = new SPCSinglePointDOIProperties(doiProperties);
+                    ((SPCSinglePointDOIProperties)m_DOIProperty).OneSPAPointForOperation = m_DOIProperty;
                     break;
                 case "DPC":
                     DPCSubTypePropertyFactory m_DPCSubtype = new DPCSubTypePropertyFactory();
