@@ -96,7 +96,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
                 {
                     if (cm.Items[i].Text == _expand || cm.Items[i].Text == _collapse)
                     {                        
-                        cm.Items.RemoveAt(i);
+                        cm.Items[i].Visible = false;
                     }
                 }
             }
@@ -107,10 +107,12 @@ namespace DRAVEVIO.SCLTool.TreeNodes
                     if (cm.Items[i].Text == _expand)
                     {
                         cm.Items[i].Enabled = false;
+                        cm.Items[i].Visible = true;
                     }
                     if (cm.Items[i].Text == _collapse)
                     {
                         cm.Items[i].Enabled = true;
+                        cm.Items[i].Visible = true;
                     }
                 }
             }
@@ -121,10 +123,12 @@ namespace DRAVEVIO.SCLTool.TreeNodes
                     if (cm.Items[i].Text == _collapse)
                     {
                         cm.Items[i].Enabled = false;
+                        cm.Items[i].Visible = true;
                     }
                     if (cm.Items[i].Text == _expand)
                     {
                         cm.Items[i].Enabled = true;
+                        cm.Items[i].Visible = true;
                     }
                 }
             }

@@ -182,11 +182,12 @@ namespace DRAVEVIO.SCLTool.TreeNodes
         {
             ToolStripMenuItem selectedMenu = (ToolStripMenuItem)sender;
             NewDataSet = selectedMenu.Text;
-            ((ToolStripMenuItem)this.ContextMenuStrip.Items[3]).DropDownItems.Remove(selectedMenu);
+            ToolStripMenuItem addDataSetMenu = (ToolStripMenuItem)selectedMenu.OwnerItem;
+            addDataSetMenu.DropDownItems.Remove(selectedMenu);
             DataSetsAvailable.Remove(selectedMenu.Text);
             if (DataSetsAvailable.Count == 0)
             {
-                this.ContextMenuStrip.Items[3].Enabled = false;
+                addDataSetMenu.Enabled = false;
             }
             DataSetWizardEvent(this, new EventArgs());
 

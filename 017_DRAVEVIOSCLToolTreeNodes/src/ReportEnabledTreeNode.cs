@@ -34,7 +34,8 @@ namespace DRAVEVIO.SCLTool.TreeNodes
             mi.Click += new EventHandler(this.menuItem_Click);
 
             menu2.DropDownItems.Add(mi);
-            ctxmenu.Items.AddRange(new ToolStripItem[] { menu2 });
+            ToolStripMenuItem menuDelete = new ToolStripMenuItem(delete, null, new EventHandler(this.menuItem_Click));
+            ctxmenu.Items.AddRange(new ToolStripItem[] { menu2, menuDelete });
             ContextMenuStrip = ctxmenu;
             ContextMenuStrip.Opening += new CancelEventHandler(ContextMenuStrip_Opening);
 

@@ -251,7 +251,22 @@ namespace DRAVEVIO.Tests
             Assert.Empty(_lln0.Nodes);
             ((IEDProperties)_ied.NodeProperties).IEDName = "IED2";
             Assert.Equal("IED1LD0/LLN0$BR$rcbStatUrg", _rcb.rptID);
-            Assert.Equal("StatUrg", Item(_lln0.ContextMenuStrip.Items, "Add DataSet").DropDownItems[0].Text);
+
+            // The emptied LLN0 offers StatUrg again; adding it brings back Expand.
+            _lln0.DataSetWizardEvent += delegate { DSTreeNode ds = new DSTreeNode(); ds.Text = ds.Caption = _lln0.NewDataSet; _lln0.Nodes.Add(ds); };
+            Open(_lln0);
+            ToolStripMenuItem addDataSet = Item(_lln0.ContextMenuStrip.Items, "Add DataSet");
+            Item(addDataSet.DropDownItems, "StatUrg").PerformClick();
+            Assert.Equal("StatUrg", _lln0.Nodes[0].Text);
+            Assert.Equal("StatUrgA", addDataSet.DropDownItems[0].Text);
+            Open(_lln0);
+            Assert.True(Item(_lln0.ContextMenuStrip.Items, "Expand").Available);
+        }
+
+        private static void Open(TreeNode node)
+        {
+            node.ContextMenuStrip.Show(new System.Drawing.Point(0, 0));
+            node.ContextMenuStrip.Close();
         }
         #endregion
 
@@ -295,6 +310,14 @@ namespace DRAVEVIO.Tests
                     Assert.Equal(new string[] { "The IED name must be one of the client IEDs of the CID file." }, boxes.Texts);
                 }
                 Assert.Equal("Client2", properties.IEDName);
+
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    boxes.Answer = DialogResult.Yes;
+                    Item(enabled.ContextMenuStrip.Items, "Delete").PerformClick();
+                }
+                Assert.Empty(_rcb.Nodes);
+                Assert.DoesNotContain("RptEnabled", _rcb.ReportControlBlockSCL);
             }
             finally
             {
