@@ -182,11 +182,12 @@ namespace DRAVEVIO.SCLTool.TreeNodes
         {
             ToolStripMenuItem selectedMenu = (ToolStripMenuItem)sender;
             NewDataSet = selectedMenu.Text;
-            ((ToolStripMenuItem)this.ContextMenuStrip.Items[3]).DropDownItems.Remove(selectedMenu);
+            ToolStripMenuItem addDataSetMenu = (ToolStripMenuItem)selectedMenu.OwnerItem;
+            addDataSetMenu.DropDownItems.Remove(selectedMenu);
             DataSetsAvailable.Remove(selectedMenu.Text);
             if (DataSetsAvailable.Count == 0)
             {
-                this.ContextMenuStrip.Items[3].Enabled = false;
+                addDataSetMenu.Enabled = false;
             }
             DataSetWizardEvent(this, new EventArgs());
 
@@ -280,7 +281,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
             #endregion
             
             //Call DOI to remove the data set references
-            for (int ii = (theLN_Node.Nodes.Count - 1); ii > 0; ii--)
+            for (int ii = (theLN_Node.Nodes.Count - 1); ii >= 0; ii--)
             {
                 ((DOITreeNode)theLN_Node.Nodes[ii]).DeleteDataSetRef(tempIED, theLN_Node);
             }

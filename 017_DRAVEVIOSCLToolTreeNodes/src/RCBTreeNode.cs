@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using DRAVEVIO.SCLTool.TreeNodes.Commands;
 using System.ComponentModel;
 using System.Xml;
 using System.Resources;
@@ -128,7 +127,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
             doc.LoadXml(s);
 
             XmlElement el = (XmlElement)doc.CreateNode(XmlNodeType.Element, "RptEnabled", "http://www.iec.ch/61850/2003/SCL");
-            el.SetAttribute("max", ((ReportEnabledProperties)theRENode.NodeProperties).ToString());
+            el.SetAttribute("max", ((ReportEnabledProperties)theRENode.NodeProperties).Max.ToString());
 
             doc.DocumentElement.AppendChild(el);
 
