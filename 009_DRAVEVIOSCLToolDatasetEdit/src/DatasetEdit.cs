@@ -288,6 +288,11 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
         {
             try
             {
+                string CurrentPath = _currentAssembly.GetCurrentAssemblyPath();
+                CurrentPath = CurrentPath + "\\SCL schema file pool\\dataset.xsd";
+                dataSet1.ReadXmlSchema(CurrentPath);
+                if (_myDSTreeNode == null)
+                    return; // started alone: the empty FCDA table
                 String importFile = System.Environment.GetEnvironmentVariable("TEMP") + @"\import.xml";
 
                 FileInfo fi = new FileInfo(importFile);
@@ -296,9 +301,6 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
                 str.Close();
 
                 _datasetElement.LoadXml(_myDSTreeNode.DataSetSCL);
-                string CurrentPath = _currentAssembly.GetCurrentAssemblyPath();
-                CurrentPath = CurrentPath + "\\SCL schema file pool\\dataset.xsd";
-                dataSet1.ReadXmlSchema(CurrentPath);
                 dataSet1.ReadXml(importFile);
 
                 Dv = new DataView(dataSet1.Tables[0]);
@@ -350,7 +352,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
 
                 foreach (XmlElement fcda in attributes)
                 {
-                    if (attributes.Count != 1 && fcda.Attributes.Count != 0)
+                    if (fcda.Attributes.Count != 0)
                     {
                         datasetElement.DocumentElement.AppendChild(datasetElement.ImportNode(fcda, true));
                     }
@@ -426,6 +428,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
             loadDatasetFromProperty();
 
             dataTableFCDA = dataSet1.Tables["FCDA"];
+            dataTableFCDA.RowDeleted += new DataRowChangeEventHandler(RowDeleted);
 
             //set all the columns of the datatable readonly type.
             foreach (DataColumn datatableColumn in dataTableFCDA.Columns)
@@ -449,7 +452,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
                 e.Effect = DragDropEffects.None;
                 return;
             }
-            else if (dragObj.TreeNodeType == TreeNodeTypes.DOInstance)
+            else if (dragObj.TreeNodeType == TreeNodeTypes.DOI)
             {
                 e.Effect = DragDropEffects.Link;
             }
@@ -470,7 +473,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
             {
                 e.Effect = DragDropEffects.None;
             }
-            else if (dragObj.TreeNodeType == TreeNodeTypes.DOInstance)
+            else if (dragObj.TreeNodeType == TreeNodeTypes.DOI)
             {
                 e.Effect = DragDropEffects.Link;
             }
@@ -491,7 +494,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
                     e.Effect = DragDropEffects.None;
                     return;
                 }
-                else if (dragObj.TreeNodeType == TreeNodeTypes.DOInstance)
+                else if (dragObj.TreeNodeType == TreeNodeTypes.DOI)
                 {
                     Application.DoEvents();
                     this.Cursor = Cursors.WaitCursor;
@@ -513,7 +516,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
         private void DoPostDragDropAction(DOITreeNode doi)
         {
             DOITreeNode doDso = doi;
-            if (doDso != null && doDso.TreeNodeType == TreeNodeTypes.DOInstance)
+            if (doDso != null && doDso.TreeNodeType == TreeNodeTypes.DOI)
             {
                 LNTreeNode lnDso = (LNTreeNode)doi.Parent;
                 LDTreeNode ldNode = (LDTreeNode)doi.Parent.Parent;
@@ -671,9 +674,15 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
             }
             else
             {
+                // Delete the selected rows from the table (the grid follows); take them all before the first goes.
+                ArrayList selectedRows = new ArrayList();
                 foreach (DataGridViewRow r in dataGridView1.SelectedRows)
                 {
-                    dataGridView1.Rows.Remove(r);
+                    selectedRows.Add(r.DataBoundItem);
+                }
+                foreach (DataRowView r in selectedRows)
+                {
+                    r.Delete();
                 }
             }
             storeDatasetToProperty();
@@ -946,7 +955,7 @@ namespace DRAVEVIO.SCLTool.DatasetEdit
         {
             dataGrid1.ContextMenuStrip = contextMenuDataset;
             if (e.Button == MouseButtons.Right)
-                contextMenuDataset.Show(dataGrid1, e.Location);
+                contextMenuDataset.Show(dataGridView1, e.Location);
         }
 
 	}

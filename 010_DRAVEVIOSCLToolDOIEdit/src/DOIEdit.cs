@@ -90,7 +90,6 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 		private void DOEdit_Load(object sender, EventArgs e)
 		{
 			loadFromProperty();
-			dataGrid1.DataSource = datatable;
             dataGridView1.DataSource = datatable;
             SetColor(dataGridView1);
 
@@ -163,7 +162,7 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 		private void loadFromProperty()
 		{
 			XmlDocument doc = new XmlDocument();
-			string doiScl = _myDOITreeNode.DOISCL;
+			string doiScl = _myDOITreeNode == null ? "" : _myDOITreeNode.DOISCL;
 			if (doiScl != "")
 			{
 				doc.LoadXml(doiScl);
@@ -176,6 +175,8 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 			datatable.Columns.Add("sAddr").Caption = "Short Address ( sAddr )";
             datatable.Columns["sAddr"].ReadOnly = true;
             datatable.Columns.Add("Val").Caption = "Value ( Val )";
+			if (_myDOITreeNode == null)
+				return; // started alone: the empty table
 
 			foreach (XmlElement data in doc.GetElementsByTagName("DAI"))
 			{
@@ -301,6 +302,7 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 			{
 				if (row.RowState == DataRowState.Modified)
 				{
+					bRowFound = false;
 					foreach (XmlElement data in doc.GetElementsByTagName("DAI"))
 					{
 						if(data.GetAttribute("name").ToString()==row["name"].ToString())
@@ -349,6 +351,7 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 			try
 			{
 				_myDOITreeNode.DOISCL = doc.OuterXml;
+				MyDOITreeNode = _myDOITreeNode; // the node has new properties now: follow their short address
                 Trace.WriteLine(doc.OuterXml);
 				datatable.AcceptChanges();
 			}

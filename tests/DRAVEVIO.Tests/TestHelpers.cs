@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using DRAVEVIO.SCLTool.TreeNodes;
 
 namespace DRAVEVIO.Tests
 {
@@ -57,6 +58,44 @@ namespace DRAVEVIO.Tests
         {
             _timer.Stop();
             _timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Builds the nodes of an imported CID below an IED node as 011 DongleCIDImport fills them in.
+    /// </summary>
+    public static class CidTree
+    {
+        public const string Ns = "http://www.iec.ch/61850/2003/SCL";
+
+        public static LDTreeNode AddLD(IEDTreeNode ied, string inst)
+        {
+            LDTreeNode ld = new LDTreeNode();
+            ld.Text = ld.Caption = inst;
+            ied.Nodes.Add(ld);
+            return ld;
+        }
+
+        public static LNTreeNode AddLN(LDTreeNode ld, string lnClass, string prefix, string inst, string lnType)
+        {
+            LNTreeNode ln = new LNTreeNode();
+            ln.Text = ln.Caption = prefix + lnClass + inst;
+            ln.LNType = lnType;
+            ln.LNClass = lnClass;
+            ln.Prefix = prefix;
+            ln.Inst = inst;
+            ld.Nodes.Add(ln);
+            return ln;
+        }
+
+        public static DOITreeNode AddDOI(LNTreeNode ln, string name, string doType, string dais)
+        {
+            DOITreeNode doi = new DOITreeNode();
+            doi.Text = doi.Caption = name;
+            ln.Nodes.Add(doi);
+            doi.DOType = doType;
+            doi.DOISCL = "<DOI xmlns='" + Ns + "' name='" + name + "'>" + dais + "</DOI>";
+            return doi;
         }
     }
 }
