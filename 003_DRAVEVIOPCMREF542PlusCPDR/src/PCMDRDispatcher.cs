@@ -201,9 +201,10 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             else
             {
                 FTPNativeSolution ftpNative = null;
-                // Uses whatever address DRCommon.FTPServer last held, set by GetNumberOfRecordings
-                // or ExecuteCommand. This connection serves the CID read and, unless the listing
+                // Uses the address of the IED's IP property, read before the connection is built.
+                // This connection serves the CID read and, unless the listing
                 // branch below replaces it, the downloads.
+                DRCommon.FTPServer = nsoSelectedObject.Dso.GetPropertyValue("IP").ToString();
                 ftpNative = new FTPNativeSolution(DRCommon.FTPServer, DRCommon.UserId, DRCommon.Password);
                 _theDisturbanceRList.Clear();
                 PCMToolMessage msg = new PCMToolMessage("Using FTP native methods and DOS script", LogCategory.Information);

@@ -36,6 +36,8 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		public ComtradeDataProvider(string comtradeFilePath, string comtradeFileName, HeaderData headerData)
 		{
 			string cfgName = comtradeFilePath + comtradeFileName+".cfg";
+			//the relay names its files in upper case (RE001.CFG, RE001.DAT)
+			if (File.Exists(cfgName) == false) cfgName = comtradeFilePath + comtradeFileName+".CFG";
 
 			//cfg file must always exist
 			if (File.Exists(cfgName) == false) 
@@ -43,6 +45,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 
 			//check if .dat file exist if not try .d00
 			string datName = comtradeFilePath + comtradeFileName+".dat";
+			if (File.Exists(datName) == false) datName = comtradeFilePath + comtradeFileName+".DAT";
 			if (File.Exists(datName) == false)
 			{
 				datName = comtradeFilePath + comtradeFileName+".d00";
@@ -344,7 +347,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		private ArrayList ReadDataFile(DatFileEncoding dfme, string datBaseName)
 		{
 			ArrayList al = new ArrayList();
-            if (fDatFileName.EndsWith("dat"))
+            if (fDatFileName.ToLower().EndsWith("dat"))
 			{
 				//*.dat
 				DecodeDatFile(fDatFileName,al,dfme);

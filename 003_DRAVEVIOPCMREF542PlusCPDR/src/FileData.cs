@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace DRAVEVIO.SCLTool.SCLGenerator
+namespace DRAVEVIO.PCM.REF542Plus.CP.DR
 {
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public class FileData
