@@ -55,10 +55,7 @@ namespace DRAVEVIO.PCM.REF542plus.Comtrade
 
 		public bool GetHeaderRecordingNumber(ref long value)
 		{
-			string s = null;
-			if (!GetHeaderGeneralValue(MapConstants.GENERALTAG_RecordingNumber, ref s)) return false;
-			value = Convert.ToInt64(s);
-			return true;
+			return GetHeaderLongValue(MapConstants.GENERALTAG_RecordingNumber, ref value);
 		}
 
 		public bool GetHeaderTrigChannel(ref string value)
@@ -68,34 +65,22 @@ namespace DRAVEVIO.PCM.REF542plus.Comtrade
 
 		public bool GetHeaderLineLength(ref long value)
 		{
-			string s = null;
-			if (!GetHeaderGeneralValue(MapConstants.GENERALTAG_LineLength, ref s)) return false;
-			value = Convert.ToInt64(s);
-			return true;
+			return GetHeaderLongValue(MapConstants.GENERALTAG_LineLength, ref value);
 		}
 
 		public bool GetHeaderPreTrigRecordingTime(ref long value)
 		{
-			string s = null;
-			if (!GetHeaderGeneralValue(MapConstants.GENERALTAG_PreTrigRecordingTime, ref s)) return false;
-			value = Convert.ToInt64(s);
-			return true;
+			return GetHeaderLongValue(MapConstants.GENERALTAG_PreTrigRecordingTime, ref value);
 		}
 
 		public bool GetHeaderPostFaultRecordingTime(ref long value)
 		{
-			string s = null;
-			if (!GetHeaderGeneralValue(MapConstants.GENERALTAG_PostFaultRecordingTime, ref s)) return false;
-			value = Convert.ToInt64(s);
-			return true;
+			return GetHeaderLongValue(MapConstants.GENERALTAG_PostFaultRecordingTime, ref value);
 		}
 
 		public bool GetHeaderTotalRecordingTime(ref long value)
 		{
-			string s = null;
-			if (!GetHeaderGeneralValue(MapConstants.GENERALTAG_TotalRecordingTime, ref s)) return false;
-			value = Convert.ToInt64(s);
-			return true;
+			return GetHeaderLongValue(MapConstants.GENERALTAG_TotalRecordingTime, ref value);
 		}
 
 		public bool GetHeaderSequenceNumber(ref int value)
@@ -103,6 +88,18 @@ namespace DRAVEVIO.PCM.REF542plus.Comtrade
 			string s = null;
 			if (!GetHeaderGeneralValue(MapConstants.GENERALTAG_SequenceNumber, ref s)) return false;
 			value = Convert.ToInt32(s);
+			return true;
+		}
+
+		/// <summary>
+		/// Numeric value of the header's general item with this (mapped) name; false when the
+		/// recording has no header or the header has no such item.
+		/// </summary>
+		private bool GetHeaderLongValue(string name, ref long value)
+		{
+			string s = null;
+			if (!GetHeaderGeneralValue(name, ref s)) return false;
+			value = Convert.ToInt64(s);
 			return true;
 		}
 
