@@ -100,18 +100,6 @@ namespace DRAVEVIO.Tests
             throw new InvalidOperationException("no grid");
         }
 
-        private static ToolStripItem Item(ToolStripItemCollection items, string text)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                if (item.Text == text)
-                {
-                    return item;
-                }
-            }
-            throw new InvalidOperationException("no menu item " + text);
-        }
-
         private static string Rows(DataGridView grid, int column)
         {
             List<string> cells = new List<string>();
@@ -135,7 +123,7 @@ namespace DRAVEVIO.Tests
                 editor.MyDOITreeNode = ind1;
                 Dock(editor, "GGIO1-Ind1 : DOI Editor");
             };
-            Item(ind1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
+            CidTree.Item(ind1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
             DataGridView grid = Grid(editor);
             Assert.Same(editor, _dock.Contents[0]);
             Assert.Equal("stVal,d,q,t", Rows(grid, 0));
@@ -169,7 +157,7 @@ namespace DRAVEVIO.Tests
                 editor.MyDSTreeNode = _ds;
                 Dock(editor, "StatUrg : DataSet Editor");
             };
-            Item(_ds.ContextMenuStrip.Items, "DataSet Editor").PerformClick();
+            CidTree.Item(_ds.ContextMenuStrip.Items, "DataSet Editor").PerformClick();
             DataGridView grid = editor.dataGridView1;
             Assert.Equal("Ind1", Rows(grid, 4));
 
@@ -182,7 +170,7 @@ namespace DRAVEVIO.Tests
             Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0));
             ContextMenuStrip menu = editor.dataGrid1.ContextMenuStrip;
             Assert.Equal(grid.PointToScreen(new System.Drawing.Point(20, 20)), menu.Location);
-            Item(menu.Items, "Delete").PerformClick();
+            CidTree.Item(menu.Items, "Delete").PerformClick();
             Assert.Equal("Ind1", Rows(grid, 4));
             XmlNodeList fcdas = Fcdas();
             Assert.Single(fcdas);
@@ -193,7 +181,7 @@ namespace DRAVEVIO.Tests
             {
                 Drop(grid, (DOITreeNode)_ggio.Nodes[2]);
                 grid.Rows[0].Selected = true;
-                Item(menu.Items, "Delete").PerformClick();
+                CidTree.Item(menu.Items, "Delete").PerformClick();
                 Assert.Equal(new string[] { "A dataset can hold at most 31 data attributes. Data attributes after adding this DOI: 32",
                     "All the rows of the dataset cannot be deleted." }, boxes.Texts);
             }

@@ -97,5 +97,20 @@ namespace DRAVEVIO.Tests
             doi.DOISCL = "<DOI xmlns='" + Ns + "' name='" + name + "'>" + dais + "</DOI>";
             return doi;
         }
+
+        /// <summary>
+        /// The menu item with this text; a test fails when the menu lacks it.
+        /// </summary>
+        public static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Text == text)
+                {
+                    return (ToolStripMenuItem)item;
+                }
+            }
+            throw new InvalidOperationException("no menu item " + text);
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace DRAVEVIO.Tests
             _tree.Nodes.Add(_ied);
 
             AddLD(_ld0, "LD0");
-            _lln0 = AddLN(_ld0, "LLN0", "", "", "LLN0_1");
+            _lln0 = CidTree.AddLN(_ld0, "LLN0", "", "", "LLN0_1");
             _ds.Text = _ds.Caption = "StatUrg";
             _ds.DataSetSCL = "<DataSet xmlns='" + Ns + "' name='StatUrg'>" + Fcda("Ind1") + Fcda("Pos") + "</DataSet>";
             _lln0.Nodes.Add(_ds);
@@ -57,7 +57,7 @@ namespace DRAVEVIO.Tests
             ((IEDProperties)_ied.NodeProperties).updateRptId += ((RCBProperties)_rcb.NodeProperties).UpdateRptId;
 
             AddLD(_ld1, "LD1");
-            _ggio = AddLN(_ld1, "GGIO", "", "1", "GGIO_1");
+            _ggio = CidTree.AddLN(_ld1, "GGIO", "", "1", "GGIO_1");
             AddDOI("Ind1", "SPS_1", "SPS,12,I,5,0,1");
             AddDOI("Pos", "DPC_1", "DPC,IND_ONLY,30,I,1,False,3,2,1,0");
             _tree.ExpandAll();
@@ -80,18 +80,6 @@ namespace DRAVEVIO.Tests
             ld.LDCID = "<LDevice xmlns='" + Ns + "' inst='" + inst + "'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1' />"
                 + "<LN lnClass='GGIO' inst='1' prefix='' lnType='GGIO_1' /></LDevice>";
             _ied.Nodes.Add(ld);
-        }
-
-        private static LNTreeNode AddLN(LDTreeNode ld, string lnClass, string prefix, string inst, string lnType)
-        {
-            LNTreeNode ln = new LNTreeNode();
-            ln.Text = ln.Caption = prefix + lnClass + inst;
-            ln.LNType = lnType;
-            ln.LNClass = lnClass;
-            ln.Prefix = prefix;
-            ln.Inst = inst;
-            ld.Nodes.Add(ln);
-            return ln;
         }
 
         private DOITreeNode AddDOI(string name, string doType, string sAddr)
@@ -118,18 +106,6 @@ namespace DRAVEVIO.Tests
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(doi.DOISCL);
             return ((XmlElement)doc.GetElementsByTagName("DAI")[0]).GetAttribute("sAddr");
-        }
-
-        private static ToolStripMenuItem Item(ToolStripItemCollection items, string text)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                if (item.Text == text)
-                {
-                    return (ToolStripMenuItem)item;
-                }
-            }
-            throw new InvalidOperationException("no menu item " + text);
         }
         #endregion
 
@@ -207,20 +183,20 @@ namespace DRAVEVIO.Tests
                 ind.ContentDockManager = dock;
                 _ggio.ContentDockManager = dock;
 
-                Item(ind.ContextMenuStrip.Items, "Properties").PerformClick();
+                CidTree.Item(ind.ContextMenuStrip.Items, "Properties").PerformClick();
                 Content content = dock.Contents[0];
                 PropertyGrid grid = (PropertyGrid)content.Controls[0];
                 Assert.Equal("Properties", content.Text);
                 Assert.Equal(DockStyle.Right, content.ContentWindow.Dock);
                 Assert.Same(ind.NodeProperties, grid.SelectedObject);
 
-                Item(_ggio.ContextMenuStrip.Items, "Properties").PerformClick();
+                CidTree.Item(_ggio.ContextMenuStrip.Items, "Properties").PerformClick();
                 Assert.Single(dock.Contents);
                 Assert.Same(_ggio.NodeProperties, grid.SelectedObject);
 
-                Item(_ggio.ContextMenuStrip.Items, "Collapse").PerformClick();
+                CidTree.Item(_ggio.ContextMenuStrip.Items, "Collapse").PerformClick();
                 Assert.False(_ggio.IsExpanded);
-                Item(_ggio.ContextMenuStrip.Items, "Expand").PerformClick();
+                CidTree.Item(_ggio.ContextMenuStrip.Items, "Expand").PerformClick();
                 Assert.True(_ggio.IsExpanded);
             }
         }
@@ -233,12 +209,12 @@ namespace DRAVEVIO.Tests
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 boxes.Answer = DialogResult.Yes;
-                Item(_ggio.Nodes[1].ContextMenuStrip.Items, "Delete").PerformClick();
+                CidTree.Item(_ggio.Nodes[1].ContextMenuStrip.Items, "Delete").PerformClick();
                 Assert.Single(_ggio.Nodes);
                 Assert.DoesNotContain("\"Pos\"", _ied.DataTypeTemplates);
                 Assert.DoesNotContain("Pos", _ds.DataSetSCL);
 
-                Item(_ggio.ContextMenuStrip.Items, "Delete").PerformClick();
+                CidTree.Item(_ggio.ContextMenuStrip.Items, "Delete").PerformClick();
                 Assert.Empty(_ld1.Nodes);
                 Assert.DoesNotContain("GGIO_1", _ied.DataTypeTemplates);
                 Assert.DoesNotContain("GGIO", _ld1.LDCID);
@@ -247,7 +223,7 @@ namespace DRAVEVIO.Tests
                 Assert.Equal(2, boxes.Texts.Count);
             }
 
-            Item(_ds.ContextMenuStrip.Items, "Delete").PerformClick();
+            CidTree.Item(_ds.ContextMenuStrip.Items, "Delete").PerformClick();
             Assert.Empty(_lln0.Nodes);
             ((IEDProperties)_ied.NodeProperties).IEDName = "IED2";
             Assert.Equal("IED1LD0/LLN0$BR$rcbStatUrg", _rcb.rptID);
@@ -255,12 +231,12 @@ namespace DRAVEVIO.Tests
             // The emptied LLN0 offers StatUrg again; adding it brings back Expand.
             _lln0.DataSetWizardEvent += delegate { DSTreeNode ds = new DSTreeNode(); ds.Text = ds.Caption = _lln0.NewDataSet; _lln0.Nodes.Add(ds); };
             Open(_lln0);
-            ToolStripMenuItem addDataSet = Item(_lln0.ContextMenuStrip.Items, "Add DataSet");
-            Item(addDataSet.DropDownItems, "StatUrg").PerformClick();
+            ToolStripMenuItem addDataSet = CidTree.Item(_lln0.ContextMenuStrip.Items, "Add DataSet");
+            CidTree.Item(addDataSet.DropDownItems, "StatUrg").PerformClick();
             Assert.Equal("StatUrg", _lln0.Nodes[0].Text);
             Assert.Equal("StatUrgA", addDataSet.DropDownItems[0].Text);
             Open(_lln0);
-            Assert.True(Item(_lln0.ContextMenuStrip.Items, "Expand").Available);
+            Assert.True(CidTree.Item(_lln0.ContextMenuStrip.Items, "Expand").Available);
         }
 
         private static void Open(TreeNode node)
@@ -281,11 +257,11 @@ namespace DRAVEVIO.Tests
             answer.Tick += delegate { AnswerClient5CommNodeBox("127.0.0.5"); };
             try
             {
-                Item(Item(_rcb.ContextMenuStrip.Items, "New").DropDownItems, "Report Enabled").PerformClick();
+                CidTree.Item(CidTree.Item(_rcb.ContextMenuStrip.Items, "New").DropDownItems, "Report Enabled").PerformClick();
                 ReportEnabledTreeNode enabled = (ReportEnabledTreeNode)_rcb.Nodes[0];
                 Assert.Contains("<RptEnabled max=\"5\"", _rcb.ReportControlBlockSCL);
 
-                ToolStripMenuItem addClient = Item(Item(enabled.ContextMenuStrip.Items, "New").DropDownItems, "Report Client");
+                ToolStripMenuItem addClient = CidTree.Item(CidTree.Item(enabled.ContextMenuStrip.Items, "New").DropDownItems, "Report Client");
                 answer.Start();
                 for (int i = 0; i < 5; i++)
                 {
@@ -314,7 +290,7 @@ namespace DRAVEVIO.Tests
                 using (MessageBoxes boxes = new MessageBoxes())
                 {
                     boxes.Answer = DialogResult.Yes;
-                    Item(enabled.ContextMenuStrip.Items, "Delete").PerformClick();
+                    CidTree.Item(enabled.ContextMenuStrip.Items, "Delete").PerformClick();
                 }
                 Assert.Empty(_rcb.Nodes);
                 Assert.DoesNotContain("RptEnabled", _rcb.ReportControlBlockSCL);
