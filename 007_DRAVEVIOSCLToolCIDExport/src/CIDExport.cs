@@ -345,7 +345,7 @@ namespace DRAVEVIO.SCLTool.CIDExport
                 prefix = lnNodeParent.Prefix;
             }
             string instance = string.Empty;
-            if (int.Parse (lnNodeParent.Inst) != 0)
+            if (lnNodeParent.Inst != "" && int.Parse (lnNodeParent.Inst) != 0)
             {
                 instance = lnNodeParent.Inst;
             }
@@ -399,7 +399,7 @@ namespace DRAVEVIO.SCLTool.CIDExport
                         XmlDocument commnDoc = new XmlDocument ();
                         commnDoc.LoadXml (xconnAPElmt.OuterXml);
                         XmlNodeList description = commnDoc.GetElementsByTagName ("P");
-                        XmlNodeList localPrivateSrvIpAddrNode = commnDoc.GetElementsByTagName ("Private");
+                        XmlNodeList localPrivateSrvIpAddrNode = xconnAPElmt.GetElementsByTagName ("Private");
                         foreach (XmlNode localSNTPSrvIpAddrNode1 in localPrivateSrvIpAddrNode)
                         {
                             XmlElement xelmnt_P = (XmlElement) localSNTPSrvIpAddrNode1;
@@ -504,7 +504,7 @@ namespace DRAVEVIO.SCLTool.CIDExport
                     case "client1":
                         XmlDocument localClientconnAps = new XmlDocument ();
                         localClientconnAps.LoadXml (xconnAPElmt.OuterXml);
-                        XmlNodeList localSrvAddressNodes = localClientconnAps.GetElementsByTagName ("P");
+                        XmlNodeList localSrvAddressNodes = xconnAPElmt.GetElementsByTagName ("P");
                         foreach (XmlNode localSrvIpAddrNode1 in localSrvAddressNodes)
                         {
                             XmlElement xelmnt_P = (XmlElement) localSrvIpAddrNode1;
@@ -615,7 +615,7 @@ namespace DRAVEVIO.SCLTool.CIDExport
 
         private void IncConfRevision ()
         {
-            CommonTreeNode ctndMyNode = (CommonTreeNode) _exportIEDTreeNode.Nodes [0];
+            CommonTreeNode ctndMyNode = (CommonTreeNode) _exportIEDTreeNode.Nodes [0].Nodes [0];
 
             int nodeIndex = 0;
             foreach (CommonTreeNode ctnd in ctndMyNode.Nodes)
