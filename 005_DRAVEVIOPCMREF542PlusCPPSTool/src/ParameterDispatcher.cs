@@ -209,6 +209,9 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
             List<string> oneAndTwoCycleSettings = new List<string>();
             oneAndTwoCycleSettings.Add("271"); oneAndTwoCycleSettings.Add("272"); oneAndTwoCycleSettings.Add("273"); oneAndTwoCycleSettings.Add("274"); oneAndTwoCycleSettings.Add("275"); oneAndTwoCycleSettings.Add("276"); oneAndTwoCycleSettings.Add("277"); oneAndTwoCycleSettings.Add("278"); oneAndTwoCycleSettings.Add("281"); oneAndTwoCycleSettings.Add("282"); oneAndTwoCycleSettings.Add("283"); oneAndTwoCycleSettings.Add("284"); oneAndTwoCycleSettings.Add("285"); oneAndTwoCycleSettings.Add("286"); oneAndTwoCycleSettings.Add("287"); oneAndTwoCycleSettings.Add("288");
             Application.DoEvents();
+            // The session check, the IDMT mode read and the mode change are the dispatcher's own jobs.
+            _communicationWrapper.PCMParameterJobReadyEventHandler = new PCMParameterJobReadyEvent(StoreJobReadyEvent);
+            _communicationWrapper.PCMParameterJobStatusEventHandler = new PCMParameterJobStatusEvent(StoreStatusEvent);
             if (CheckSessionStatus("V156"))
             {
                 _flag = true;
@@ -925,7 +928,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
                 try
                 {
                     //begin session
-                    this.BeginSession(e.Nso);
+                    this.BeginSession(GetParentIEDNso(e.Nso));
                 }
                 catch (BeginSessionCancelledException)
                 {

@@ -238,7 +238,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
 		/// </summary>
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			Form.ActiveForm.DialogResult = DialogResult.OK;
+			this.DialogResult = DialogResult.OK;
 		}
 		/// <summary>
 		///	get the password
@@ -253,7 +253,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
 		/// </summary>
 		private void button2_Click(object sender, System.EventArgs e)
 		{
-			Form.ActiveForm.DialogResult = DialogResult.Cancel;
+			this.DialogResult = DialogResult.Cancel;
 		}
 	}
 }

@@ -4,9 +4,11 @@
  * the data object of its node) has a table of parameter values, which whoever sets up the relay
  * (the example host, a test) fills through RelayParameters. A write job stores each description's
  * value, a read job fills each description's Value from the table; a name the relay does not
- * have gives Error. Jobs run at once: the status handler is called after each parameter (with its
- * index), then the ready handler with the job's status. Without an open session (no table for the
- * IED, or after EndSession) every parameter is NotOpen.
+ * have gives Error. The open password "V160" is not stored but checked: a value other than the
+ * one the relay holds gives Error. Jobs run at once: the status handler is called for each
+ * parameter (with its index) after it is read, or before its value is stored, so that the handler
+ * can skip it or mark it failed; then the ready handler with the job's status. Without an open
+ * session (no table for the IED, or after EndSession) every parameter is NotOpen.
  */
 using System;
 using System.Collections;
@@ -113,7 +115,8 @@ namespace DRAVEVIO.PCM.Communication
         }
 
         /// <summary>
-        /// Goes on after the failed current parameter, also under AbortOnError.
+        /// Goes on after the failed current parameter, also under AbortOnError; a value not yet
+        /// stored is not written.
         /// </summary>
         public void SkipParameterJob()
         {
@@ -139,17 +142,13 @@ namespace DRAVEVIO.PCM.Communication
                 {
                     parameter.Status = ParameterJobStatus.NotOpen;
                 }
-                else if (!_relay.ContainsKey(parameter.Name))
+                else if (!_relay.ContainsKey(parameter.Name) || (write && parameter.Name == "V160" && !Equals(_relay["V160"], parameter.Value)))
                 {
                     parameter.Status = ParameterJobStatus.Error;
                 }
                 else
                 {
-                    if (write)
-                    {
-                        _relay[parameter.Name] = parameter.Value;
-                    }
-                    else
+                    if (!write)
                     {
                         parameter.Value = _relay[parameter.Name];
                     }
@@ -160,6 +159,10 @@ namespace DRAVEVIO.PCM.Communication
                 if (_statusHandler != null)
                 {
                     _statusHandler(parameter.Status, description, i, description.Length);
+                }
+                if (write && parameter.Status == ParameterJobStatus.Ready && !_skip)
+                {
+                    _relay[parameter.Name] = parameter.Value;
                 }
                 if (parameter.Status != ParameterJobStatus.Ready)
                 {
