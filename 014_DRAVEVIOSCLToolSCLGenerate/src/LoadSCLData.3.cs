@@ -9,10 +9,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 
-using DRAVEVIO.SCLTool.Utilities.Resources;
-using DRAVEVIO.SCLTool.Core.Exceptions;
 using DRAVEVIO.SCLTool.Core.Interfaces;
-using DRAVEVIO.SCLTool.Core.Constants;
 using DRAVEVIO.SCLTool.Core.Helper;
 using DRAVEVIO.SCLTool.SLDGenerate;
 
@@ -301,7 +298,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                                     #region Update Attributes
                                     XmlNode tempnode = listNodes[nodeCounter];
 
-                                    string doiPath = "/SCL/DOIS/DOI[@name='" + listNodes[nodeCounter].Attributes["doiname"].InnerText + "";
+                                    string doiPath = "/SCL/DOIs/DOI[@name='" + listNodes[nodeCounter].Attributes["doiname"].InnerText + "";
                                     doiPath = doiPath + "" + listNodes[nodeCounter].Attributes["fuplaobjecttype"].InnerText + "']";
                                     TempXmlDoc = LoadDocument(FolderPathString + "ApplicationFolders" + "\\" + "61850 XML File Pool" + "\\" + "General Status and Control.xml");
                                     

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using DRAVEVIO.SCLTool.Core.Helper;
 using DRAVEVIO.SCLTool.Core.Interfaces;
-using DRAVEVIO.SCLTool.Core.Model;
 using DRAVEVIO.SCLTool.SLDGenerate;
 using DRAVEVIO.SCLTool.Utilities;
 

@@ -25,7 +25,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
             String[] RCBQueryArr = RCBQuery.Split(",".ToCharArray());
             string newDataSetName = string.Empty;
             XmlNodeList dw;
-            if (RCBQueryArr.Length < (SCLToolConstants.MaxDataSet + 1))
+            if (RCBQueryArr.Length < (SCLToolConstants.MaxDataSet + 1) && !RCBQuery.Contains(SCLToolConstants.StatUrgDataSets[SCLToolConstants.StatUrgDataSets.Length - 1]))
             {
 
                 // Find out the next name of the dataset 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using DRAVEVIO.SCLTool.Core.DataObjects;
 using DRAVEVIO.SCLTool.Core.Interfaces;
 using DRAVEVIO.SCLTool.SLDGenerate;
 using DRAVEVIO.SCLTool.Utilities;

@@ -40,7 +40,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                     string XMLSCL = SCLXMLDoc.InnerXml;
                     // The namespace declarations are removed as text and the document reloaded.
                     XMLSCL = XMLSCL.Replace("xmlns:sxy=\"http://www.iec.ch/61850/2003/SCLcoordinates\"", "");
-                    XMLSCL = XMLSCL.Replace("xmlns:esld=\"http://www.sld-vendor.example/61850/2006/SCL_SLD\"", "");
+                    XMLSCL = XMLSCL.Replace("xmlns:esld=\"http://www.dravevio.com/61850/2006/SCL_SLD\"", "");
                     SCLXMLDoc.LoadXml(XMLSCL);
                     XMLSCL = null;
                 }
