@@ -136,7 +136,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
 		{
 			expand = this.GetStringFromResourceFile("TreeNodes_CommonTreeNode_MT_CM_1");
 			collapse = this.GetStringFromResourceFile("TreeNodes_CommonTreeNode_MT_CM_2");
-			this._toolStripItem = new string[]{expand, collapse};
+			this._toolStripItem = new string[]{expand, collapse, this.GetStringFromResourceFile("TreeNodes_CommonTreeNode_MT_CM_3")};
 
 			ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
 			ToolStripMenuItem[] toolStripMenuItem = new ToolStripMenuItem[this._toolStripItem.Length];
@@ -241,6 +241,10 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
 			if(clickedMenuItem.Text == collapse)
 			{
 				commonTreeNodeForSCD.Collapse(true);	
+			}
+			if(clickedMenuItem.Text == this.GetStringFromResourceFile("TreeNodes_CommonTreeNode_MT_CM_3"))
+			{
+				this.InvokePropertyGrid(commonTreeNodeForSCD);
 			}
 		}
 

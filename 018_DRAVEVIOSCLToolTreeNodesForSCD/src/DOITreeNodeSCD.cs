@@ -19,8 +19,8 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
         private System.String _dELSubType = System.String.Empty;
         private System.String _mVSubType = System.String.Empty;
 
-        private DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties.DPCDOTypeSubType _doiSubType;
-        private DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties.ACDDOTypeSubType _doiACDSubType;
+        private DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties.DPCDOTypeSubType _doiSubType;
+        private DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties.ACDDOTypeSubType _doiACDSubType;
         private DOIProperties _doiProperties = new DOIProperties();
         private System.Collections.Hashtable _hashTablesSAddr = new System.Collections.Hashtable();
 
@@ -53,7 +53,11 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
             get
             {
                 TreeNodeProperties.DOITypeBuilder doiTypeBuilder = new TreeNodeProperties.DOITypeBuilder();
-                _sAddr = doiTypeBuilder.CreateAddressValue((DOIProperties)NodeProperties, _doiProperties.CommonDataClass);
+                // a common data class without a property class keeps the sAddr it was read with
+                if (NodeProperties != null)
+                {
+                    _sAddr = doiTypeBuilder.CreateAddressValue((DOIProperties)NodeProperties, _doiProperties.CommonDataClass);
+                }
 
                 System.Xml.XmlDocument xmldoc = new System.Xml.XmlDocument();
                 System.String s = _doiSCD;
@@ -119,7 +123,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
             return true;
         }
 
-        public DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties.ACDDOTypeSubType ACDSubType
+        public DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties.ACDDOTypeSubType ACDSubType
         {
             get
             {
@@ -134,7 +138,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
         /// <summary>
         /// Sets the subType attribute of DPC DOI
         /// </summary>
-        public DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties.DPCDOTypeSubType DPCSubType
+        public DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties.DPCDOTypeSubType DPCSubType
         {
             get
             {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.ComponentModel;
 using DRAVEVIO.SCLTool.Utilities;
+using DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD
 {

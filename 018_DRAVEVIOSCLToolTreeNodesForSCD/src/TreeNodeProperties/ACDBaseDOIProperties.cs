@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {

@@ -1,4 +1,5 @@
 using System;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {

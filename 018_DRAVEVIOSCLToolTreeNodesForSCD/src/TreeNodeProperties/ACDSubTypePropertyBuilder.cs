@@ -1,5 +1,6 @@
 using System;
 using DRAVEVIO.SCLTool.Utilities;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {

@@ -1,3 +1,4 @@
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {
 	// **********************************************************************************

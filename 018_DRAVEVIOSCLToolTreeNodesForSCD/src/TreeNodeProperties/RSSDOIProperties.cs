@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties

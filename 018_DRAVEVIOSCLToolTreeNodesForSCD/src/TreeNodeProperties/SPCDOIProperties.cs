@@ -1,5 +1,6 @@
 using DRAVEVIO.SCLTool.Utilities;
 using System.ComponentModel;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {

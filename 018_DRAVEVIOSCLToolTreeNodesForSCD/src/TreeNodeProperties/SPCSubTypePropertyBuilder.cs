@@ -2,6 +2,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {
     using System;
     using DRAVEVIO.SCLTool.Utilities;
+    using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
     /// <summary>
     /// Class to builder for the sAddr atrribute for the SPC SubType control 

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
 namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 {
@@ -93,7 +94,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
         {
             get
             {
-                if (_scale == SPSDOTypeScale.None)
+                if (_scale == SPSDOTypeScale.NotApplicable)
                 {
                     return string.Empty;
                 }
