@@ -16,6 +16,7 @@ using System.Xml;
 using DRAVEVIO.SCLTool.Core;
 using DRAVEVIO.SCLTool.Core.Helper;
 using DRAVEVIO.SCLTool.TreeNodesForSCD;
+using DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties;
 using System.Globalization;
 
 namespace DRAVEVIO.SCLTool.DongleSCDImport
@@ -143,7 +144,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
             this.Controls.Add(this.btnSCDImport);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "DongleSCDImport";
-            this.Text = "SCD Import";
+            this.Text = "SCD File Import";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -735,6 +736,10 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                                     subNetData.GetAttribute("iedName");
                                     ((IEDNodeProperties)bayRootNode.NodeProperties).IEDName = bayRootNode.IEDName;
                                     subNetData.GetAttribute("apName");
+                                    if (subNetData.GetAttribute("iedName") != bayRootNode.IEDName)
+                                    {
+                                        continue;
+                                    }
                                     XmlDocument connectedApDoc = new XmlDocument();
                                     connectedApDoc.LoadXml(subNetData.OuterXml);
                                     XmlNodeList subNetDataPNode = connectedApDoc.GetElementsByTagName("P");
@@ -1036,6 +1041,9 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                         return;
                     }
                 }
+                this.count = 0;
+                this._htLDName.Clear();
+                this._sNotImportedDOs = string.Empty;
                 this._docSCD = this.ReadSCDFile();
 
                 if (this._docSCD != null)
@@ -1377,7 +1385,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                                                 {
                                                     string sAddr = DAIElement.GetAttribute("sAddr");
                                                     string[] sAddrAttribute = sAddr.Split(",".ToCharArray());
-                                                    TreeNodesForSCD.TreeNodeProperties.DPCDOTypeSubType dpcDoType =
+                                                    TreeNodes.TreeNodeProperties.DPCDOTypeSubType dpcDoType =
                                                         TreeNodesForSCD.TreeNodeProperties.ConvertEnumTypes.GetDPCDOTypeSubType(sAddrAttribute[1]);
                                                     doNode2.DPCSubType = dpcDoType;
                                                 }
@@ -1396,7 +1404,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                                                 (XmlElement) daiNewDoc.DocumentElement.GetElementsByTagName("DAI").Item(0);
                                                 string sAddr = daiElement.GetAttribute("sAddr");
                                             string[] sAddrAttribute = sAddr.Split(",".ToCharArray());
-                                            TreeNodesForSCD.TreeNodeProperties.ACDDOTypeSubType acdType =
+                                            TreeNodes.TreeNodeProperties.ACDDOTypeSubType acdType =
                                                 TreeNodesForSCD.TreeNodeProperties.ConvertEnumTypes.GetACDDOTypeSubType(sAddrAttribute[1]);
                                             doNode2.ACDSubType = acdType;
                                         }
@@ -1409,14 +1417,14 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                                 {
                                     if (this._sNotImportedDOs == "")
                                     {
-                                        this._sNotImportedDOs = Environment.NewLine + nsoLN.Name + @" " +
+                                        this._sNotImportedDOs = Environment.NewLine + nsoLN.Text + @" " +
                                                                 doNode.Attributes.GetNamedItem("name").Value;
                                         break;
                                     }
                                     else
                                     {
                                         this._sNotImportedDOs = this._sNotImportedDOs + Environment.NewLine +
-                                                                nsoLN.Name + @" " +
+                                                                nsoLN.Text + @" " +
                                                                 doNode.Attributes.GetNamedItem("name").Value;
                                     }
 
@@ -1576,8 +1584,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                                 dSetTrNode.Text = tempNo.GetAttribute("name");
                                 dSetTrNode.Caption = tempNo.GetAttribute("name");
                                 dSetTrNode.ContentDockManager = base.DockManager;
-                                dSetTrNode.SCLDataSet = dSNode.OuterXml;
-                                dSetTrNode.SCLLN0 = childNode.OuterXml;
+                                dSetTrNode.DataSetSCL = dSNode.OuterXml;
                                 nsoLN.Nodes.Add(dSetTrNode);
                                 break;
                             }

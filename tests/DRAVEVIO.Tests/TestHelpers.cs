@@ -24,6 +24,11 @@ namespace DRAVEVIO.Tests
         /// </summary>
         public DialogResult Answer = DialogResult.OK;
 
+        /// <summary>
+        /// The file picked in each open file dialog (none is answered while it is null).
+        /// </summary>
+        public string FileName;
+
         public MessageBoxes()
         {
             _timer.Interval = 50;
@@ -35,6 +40,11 @@ namespace DRAVEVIO.Tests
         {
             foreach (Form form in new List<Form>(EnumerateForms()))
             {
+                if (form.GetType().Name == "DialogForm" && FileName != null)
+                {
+                    PickFile(form);
+                    continue;
+                }
                 if (form.GetType().Name != "MessageBoxForm")
                 {
                     continue;
@@ -43,6 +53,27 @@ namespace DRAVEVIO.Tests
                 Texts.Add(text == null ? form.Text : (string)text.GetValue(form));
                 form.DialogResult = Answer;
                 form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Types the file name into the file dialog and presses Open.
+        /// </summary>
+        private void PickFile(Form dialog)
+        {
+            foreach (Control control in dialog.Controls)
+            {
+                if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+                {
+                    control.Text = FileName;
+                }
+            }
+            foreach (Control control in dialog.Controls)
+            {
+                if (control is Button && control.Text == "Open")
+                {
+                    ((Button)control).PerformClick();
+                }
             }
         }
 
