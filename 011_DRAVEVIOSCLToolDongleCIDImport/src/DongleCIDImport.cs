@@ -4,6 +4,7 @@ using DRAVEVIO.SCLTool.DOIEdit;
 using DRAVEVIO.SCLTool.LNWizard;
 using DRAVEVIO.SCLTool.DatasetEdit;
 using DRAVEVIO.SCLTool.TreeNodes;
+using TreeNodeProperties = DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 using System;
 using System.Drawing;
 using System.Collections;
@@ -151,7 +152,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
             this.Controls.Add(this.button1);
             this.Font = new System.Drawing.Font("Arial Unicode MS", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Text = "SCL Import";
+            this.Text = "SCL File Import";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -826,7 +827,10 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
 
 
                 }
-                ((IEDProperties)(bayRootNode.NodeProperties)).updateRptId = _tempIEDProperties.updateRptId;
+                if (_tempIEDProperties != null)
+                {
+                    ((IEDProperties)(bayRootNode.NodeProperties)).updateRptId = _tempIEDProperties.updateRptId;
+                }
 
                 _tempIEDProperties = null;
 
@@ -863,7 +867,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     {
                         TreeView tv = (TreeView)DbCntnt.Controls[i];
 
-                        //Watch part. that's how IED's are drag n dropped over dataset wizard
+                        //Watch part. that's how DOIs are drag n dropped over dataset editor
                         tv.ItemDrag += new ItemDragEventHandler(treeView1_ItemDrag);
                         rootTreeNode = tv.Nodes[0];
                         ImageList imList = tv.ImageList;
@@ -933,13 +937,13 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     }
                 }
                 // If same kind of content does not exist, then check if there any contents except the LD To Dataset Wizard / LD To RCB Wizard LD To DataSet
-                // If contents other than LD To DataSet Wizard / LD To RCB Wizard exist , then associate the new content to the first content window amoing the existing contents
+                // If contents other than LD To DataSet Wizard / LD To RCB Wizard / the Project Explorer exist , then associate the new content to the first content window amoing the existing contents
                 // else if no contents are found, then create new content window 
                 if (bFoundContent == false)
                 {
                     foreach (Content loopContent in localDockManager.Contents)
                     {
-                        if (loopContent.Text != strLDtoDSWiz && loopContent.Text != strLDtoRCBWiz)
+                        if (loopContent.Text != strLDtoDSWiz && loopContent.Text != strLDtoRCBWiz && loopContent.Text != "Project Explorer")
                         {
                             cw = loopContent.ContentWindow;
                             bFoundContentWindow = true;
@@ -1466,7 +1470,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                 if (IedNode.Attributes.GetNamedItem("type").Value.ToString() == "OPCServer" || IedNode.Attributes.GetNamedItem("type").Value.ToString() == "General Client")
                 {
                     count = count + 1;
-                    ClientConverter.allvalues[k] = iedList[count].Attributes["name"].Value;
+                    ClientConverter.allvalues[k] = IedNode.Attributes["name"].Value;
                     k = k + 1;
                 }
             }
@@ -1485,7 +1489,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
         private void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
         {
             // Set the drag node and initiate the DragDrop
-            if (e.Button == MouseButtons.Left && ((CommonTreeNode)e.Item).TreeNodeType == TreeNodeTypes.REF542plus_IED)
+            if (e.Button == MouseButtons.Left && ((CommonTreeNode)e.Item).TreeNodeType == TreeNodeTypes.DOI)
             {
                 CommonTreeNode rDS = (CommonTreeNode)e.Item;
                 if (rDS.ContentDockManager != null)
@@ -1686,6 +1690,8 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
             if (!bIsActivated)
             {
                 LNWizardContent.MyLDTreeNode = LDNode;
+                LNWizardContent.DOWizardEventHandler = new TreeNodeEventHandler(nsoLN_DOWizardEvent);
+                LNWizardContent.DOIEditorEventHandler = new TreeNodeEventHandler(nsoDO_DOIEditorEvent);
                 LNWizardContent.Visible = true;
                 LNWizardContent.DockManager = LDNode.ContentDockManager;
                 ActivateContent(LNWizardContent, myContentName);
@@ -1831,6 +1837,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
             if (!bIsActivated)
             {
                 DOWizardContent.MyLNTreeNode = LDNode;
+                DOWizardContent.DOIEditorEventHandler = new TreeNodeEventHandler(nsoDO_DOIEditorEvent);
                 DOWizardContent.Visible = true;
                 DOWizardContent.DockManager = LDNode.ContentDockManager;
                 ActivateContent(DOWizardContent, myContentName);
@@ -1858,7 +1865,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
             string strAddRCB = string.Empty;
             XmlDocument RCBModelDoc = new XmlDocument();
             CurrentAssembly assembly = new CurrentAssembly();
-            string rcbToModel = assembly.GetCurrentAssemblyPath() + @"ApplicationFolders\61850 XML File Pool\Report Control Block.xml";
+            string rcbToModel = assembly.GetCurrentAssemblyPath() + @"\ApplicationFolders\61850 XML File Pool\Report Control Block.xml";
             RCBModelDoc.Load(rcbToModel);
             string myXPath = "/SCL/ReportControl[@datSet='" + LDNode.NewDataSet + "']";
             XmlElement root2 = RCBModelDoc.DocumentElement;
@@ -1873,7 +1880,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
 
                 int iMax = 4;
 
-                for (int i = ((TreeNode)LDNode).Nodes.Count - 1; i <= 0; i--)
+                for (int i = ((TreeNode)LDNode).Nodes.Count - 1; i >= 0; i--)
                 {
                     if (((TreeNode)LDNode).Nodes[i] is RCBTreeNode)
                     {
@@ -1882,21 +1889,21 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                         {
 
                             XmlNode rpt = RCBdoc.GetElementsByTagName("ReportControl")[0];
-                            rpt.Attributes["buffered"].Value = ((RCBProperties)node.NodeProperties).Buffered.ToString();
-                            rpt.Attributes["buffered"].Value = ((RCBProperties)node.NodeProperties).BufferTime.ToString();
+                            rpt.Attributes["buffered"].Value = ((RCBProperties)node.NodeProperties).Buffered.ToString().ToLower();
+                            rpt.Attributes["bufTime"].Value = ((RCBProperties)node.NodeProperties).BufferTime.ToString();
 
-                            rpt.Attributes["buffered"].Value = ((RCBProperties)node.NodeProperties).DataChange.ToString();
+                            rpt.ChildNodes[0].Attributes["dchg"].Value = ((RCBProperties)node.NodeProperties).DataChange.ToString().ToLower();
 
                             XmlNode trg = rpt.ChildNodes[1];
                             if (trg.Name == "OptFields")
                             {
-                                trg.Attributes["seqNum"].Value = ((RCBProperties)node.NodeProperties).SequenceNumber.ToString();
-                                trg.Attributes["timeStamp"].Value = ((RCBProperties)node.NodeProperties).TimeStamp.ToString();
-                                trg.Attributes["dataSet"].Value = ((RCBProperties)node.NodeProperties).DataSet.ToString();
-                                trg.Attributes["reasonCode"].Value = ((RCBProperties)node.NodeProperties).ReasonCode.ToString();
-                                trg.Attributes["dataRef"].Value = ((RCBProperties)node.NodeProperties).DataRef.ToString();
-                                trg.Attributes["entryID"].Value = ((RCBProperties)node.NodeProperties).EntryID.ToString();
-                                trg.Attributes["configRef"].Value = ((RCBProperties)node.NodeProperties).ConfigReference.ToString();
+                                trg.Attributes["seqNum"].Value = ((RCBProperties)node.NodeProperties).SequenceNumber.ToString().ToLower();
+                                trg.Attributes["timeStamp"].Value = ((RCBProperties)node.NodeProperties).TimeStamp.ToString().ToLower();
+                                trg.Attributes["dataSet"].Value = ((RCBProperties)node.NodeProperties).DataSet.ToString().ToLower();
+                                trg.Attributes["reasonCode"].Value = ((RCBProperties)node.NodeProperties).ReasonCode.ToString().ToLower();
+                                trg.Attributes["dataRef"].Value = ((RCBProperties)node.NodeProperties).DataRef.ToString().ToLower();
+                                trg.Attributes["entryID"].Value = ((RCBProperties)node.NodeProperties).EntryID.ToString().ToLower();
+                                trg.Attributes["configRef"].Value = ((RCBProperties)node.NodeProperties).ConfigReference.ToString().ToLower();
                             }
                             iMax = ((ReportEnabledProperties)((ReportEnabledTreeNode)node.Nodes[0]).NodeProperties).Max;
                             if (iMax < 4)
@@ -1912,7 +1919,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     }
                 }
 
-                if (((IEDProperties)((IEDTreeNode)((LDNode.Parent)).Parent).NodeProperties).IsCID == true)
+                if (((IEDProperties)((IEDTreeNode)((LDNode.Parent).Parent)).NodeProperties).IsCID == true)
                 {
                     for (int i = 0; i < 4; i++)
                     {
@@ -1932,7 +1939,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
 
                     XmlNode a = RCBdoc.GetElementsByTagName("ReportControl")[0];
                     string arptID = a.Attributes["rptID"].Value;
-                    string iedName = ((IEDProperties)((IEDTreeNode)((LDNode.Parent)).Parent).NodeProperties).IEDName;
+                    string iedName = ((IEDProperties)((IEDTreeNode)((LDNode.Parent).Parent)).NodeProperties).IEDName;
                     arptID = arptID.Replace("REF542plus_", iedName);
                     a.Attributes["rptID"].Value = arptID;
                 }
@@ -2230,12 +2237,12 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                             {
                                 if (_sNotImportedDOs == "")
                                 {
-                                    _sNotImportedDOs += System.Environment.NewLine + nsoLN.Name + " " + doNode.Attributes.GetNamedItem("name").Value;
+                                    _sNotImportedDOs += System.Environment.NewLine + nsoLN.Text + " " + doNode.Attributes.GetNamedItem("name").Value;
                                     break;
                                 }
                                 else
                                 {
-                                    _sNotImportedDOs += System.Environment.NewLine + nsoLN.Name + " " + doNode.Attributes.GetNamedItem("name").Value;
+                                    _sNotImportedDOs += System.Environment.NewLine + nsoLN.Text + " " + doNode.Attributes.GetNamedItem("name").Value;
                                     break;
                                 }
                             }
