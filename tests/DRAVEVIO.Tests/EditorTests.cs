@@ -21,13 +21,13 @@ namespace DRAVEVIO.Tests
     {
         private readonly Form _host = new Form();
         private readonly DockManager _dock = new DockManager();
-        private readonly TreeView _tree = new TreeView();
-        private readonly IEDTreeNode _ied = new IEDTreeNode();
         private readonly LNTreeNode _ggio;
-        private readonly DSTreeNode _ds = new DSTreeNode();
+        private readonly DSTreeNode _ds;
 
         /// <summary>
-        /// IED1 -> LD1 -> LLN0 -> DataSet StatUrg (one FCDA); LD1 -> GGIO1 -> DOIs Ind1, Ind2 (SPS_1), Big (SPS_2).
+        /// The sample CID, with the DOIs Ind2 (SPS_1) and Big (SPS_2, one DA more than a dataset holds) in
+        /// GGIO1, imported into the Project Explorer of a dock: LD0 -> LLN0 -> DataSet StatUrg (Ind1.stVal and
+        /// Pos's stVal, q, t); LD1 -> GGIO1 -> DOIs Ind1, Ind2, Big, Pos.
         /// </summary>
         public EditorTests()
         {
@@ -39,48 +39,37 @@ namespace DRAVEVIO.Tests
             string big = string.Empty;
             for (int i = 0; i < SCLToolConstants.MaxAttribute; i++)
             {
-                big += Da("x" + i, "BOOLEAN", "ST");
+                big += CidTree.Da("x" + i, "BOOLEAN", "ST");
             }
-            _ied.Text = _ied.Caption = "IED1";
-            _ied.DataTypeTemplates = "<DataTypeTemplates xmlns='" + CidTree.Ns + "'><DOType id='SPS_1' cdc='SPS'>"
-                + Da("stVal", "BOOLEAN", "ST") + Da("q", "Quality", "ST") + Da("t", "Timestamp", "ST") + Da("d", "VisString255", "DC")
-                + "</DOType><DOType id='SPS_2' cdc='SPS'>" + big + "</DOType></DataTypeTemplates>";
-            _tree.Nodes.Add(_ied);
-            LDTreeNode ld = CidTree.AddLD(_ied, "LD1");
-            LNTreeNode lln0 = CidTree.AddLN(ld, "LLN0", "", "", "LLN0_1");
-            _ds.Text = _ds.Caption = "StatUrg";
-            _ds.DataSetSCL = "<DataSet xmlns='" + CidTree.Ns + "' name='StatUrg'><FCDA ldInst='LD1' prefix='' lnClass='GGIO' lnInst='1' doName='Ind1' daName='stVal' fc='ST' /></DataSet>";
-            lln0.Nodes.Add(_ds);
-            _ggio = CidTree.AddLN(ld, "GGIO", "", "1", "GGIO_1");
-            CidTree.AddDOI(_ggio, "Ind1", "SPS_1", "<DAI name='stVal' sAddr='SPS,12,I,5,0,1' /><DAI name='d'><Val>Ind 1</Val></DAI>");
-            CidTree.AddDOI(_ggio, "Ind2", "SPS_1", "<DAI name='stVal' sAddr='SPS,12,I,6,36,37' />");
-            CidTree.AddDOI(_ggio, "Big", "SPS_2", "<DAI name='x0' sAddr='SPS,12,I,7,0,1' />");
-
+            string cid = CidTree.Cid().Replace("<DO name='Pos' type='DPC_1' />", "<DO name='Ind2' type='SPS_1' /><DO name='Big' type='SPS_2' /><DO name='Pos' type='DPC_1' />")
+                .Replace("<DAType ", "<DOType id='SPS_2' cdc='SPS'>" + big + "</DOType><DAType ")
+                .Replace("<DOI name='Pos'>", "<DOI name='Ind2'><DAI name='stVal' sAddr='SPS,12,I,6,36,37' /></DOI><DOI name='Big'><DAI name='x0' sAddr='SPS,12,I,7,0,1' /></DOI><DOI name='Pos'>");
             _dock.Dock = DockStyle.Fill;
             _host.Controls.Add(_dock);
             _host.Show();
+            IEDTreeNode ied = CidTree.Import(cid, _dock);
+            _ds = (DSTreeNode)ied.Nodes[0].Nodes[0].Nodes[0];
+            _ggio = (LNTreeNode)ied.Nodes[1].Nodes[1];
         }
 
         public void Dispose()
         {
             _host.Dispose();
-            _tree.Dispose();
-        }
-
-        private static string Da(string name, string bType, string fc)
-        {
-            return "<DA name='" + name + "' bType='" + bType + "' fc='" + fc + "' />";
         }
 
         /// <summary>
-        /// Docks the editor as a document, as 011's nsoDO_DOIEditorEvent / nsoDataSet_DataSetEditorEvent do.
+        /// The content that the dock shows with this title.
         /// </summary>
-        private void Dock(Content editor, string title)
+        private Content Docked(string title)
         {
-            editor.Text = title;
-            editor.Visible = true;
-            editor.DockManager = _dock;
-            new ContentWindow(editor, DockState.Document);
+            foreach (Content content in _dock.Contents)
+            {
+                if (content.Text == title)
+                {
+                    return content;
+                }
+            }
+            throw new InvalidOperationException("no content " + title);
         }
 
         private static void Raise(Control control, string onEvent, EventArgs args)
@@ -115,17 +104,10 @@ namespace DRAVEVIO.Tests
         public void TheDOIEditorShowsTheDAIsWritesAChangedValBackAndFollowsTheShortAddress()
         {
             DOITreeNode ind1 = (DOITreeNode)_ggio.Nodes[0];
-            ind1.ContentDockManager = _dock;
-            DOIEdit editor = null;
-            ind1.DOIEditorEvent += delegate
-            {
-                editor = new DOIEdit();
-                editor.MyDOITreeNode = ind1;
-                Dock(editor, "GGIO1-Ind1 : DOI Editor");
-            };
             CidTree.Item(ind1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
+            DOIEdit editor = (DOIEdit)Docked("GGIO1-Ind1 : DOI Editor");
+            Assert.Same(ind1, editor.MyDOITreeNode);
             DataGridView grid = Grid(editor);
-            Assert.Same(editor, _dock.Contents[0]);
             Assert.Equal("stVal,d,q,t", Rows(grid, 0));
             Assert.Equal("SPS,12,I,5,0,1,,,", Rows(grid, 1));
             Assert.True(grid.Columns[0].ReadOnly && grid.Columns[1].ReadOnly && !grid.Columns[2].ReadOnly);
@@ -149,44 +131,40 @@ namespace DRAVEVIO.Tests
         [Fact]
         public void TheDatasetEditorTakesADroppedDOIRefusesOneTooBigDeletesRowsAndStoresTheDataSet()
         {
-            _ds.ContentDockManager = _dock;
-            DatasetEdit editor = null;
-            _ds.DataSetEditorEvent += delegate
-            {
-                editor = new DatasetEdit();
-                editor.MyDSTreeNode = _ds;
-                Dock(editor, "StatUrg : DataSet Editor");
-            };
             CidTree.Item(_ds.ContextMenuStrip.Items, "DataSet Editor").PerformClick();
+            DatasetEdit editor = (DatasetEdit)Docked("StatUrg : DataSet Editor");
             DataGridView grid = editor.dataGridView1;
-            Assert.Equal("Ind1", Rows(grid, 4));
+            Assert.Equal("Ind1,Pos,Pos,Pos", Rows(grid, 4));
 
             Drop(grid, (DOITreeNode)_ggio.Nodes[1]);
-            Assert.Equal("Ind1,Ind2,Ind2,Ind2", Rows(grid, 4));
-            Assert.Equal("stVal,stVal,q,t", Rows(grid, 5));
-            Assert.Equal(4, Fcdas().Count);
+            Assert.Equal("Ind1,Pos,Pos,Pos,Ind2,Ind2,Ind2", Rows(grid, 4));
+            Assert.Equal("stVal,stVal,q,t,stVal,q,t", Rows(grid, 5));
+            Assert.Equal(7, Fcdas().Count);
 
-            // Right-click on the grid: Delete removes the selected rows (those of Ind2) and leaves one FCDA.
+            // Right-click on the grid: Delete removes the selected rows (those of Ind2) and leaves four FCDAs.
             Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0));
             ContextMenuStrip menu = editor.dataGrid1.ContextMenuStrip;
             Assert.Equal(grid.PointToScreen(new System.Drawing.Point(20, 20)), menu.Location);
             CidTree.Item(menu.Items, "Delete").PerformClick();
-            Assert.Equal("Ind1", Rows(grid, 4));
+            Assert.Equal("Ind1,Pos,Pos,Pos", Rows(grid, 4));
             XmlNodeList fcdas = Fcdas();
-            Assert.Single(fcdas);
-            Assert.Equal("Ind1", ((XmlElement)fcdas[0]).GetAttribute("doName"));
+            Assert.Equal(4, fcdas.Count);
+            Assert.Equal("Pos", ((XmlElement)fcdas[3]).GetAttribute("doName"));
             Assert.Contains("<DataSet xmlns=\"" + CidTree.Ns + "\" name=\"StatUrg\">", _ds.DataSetSCL);
 
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 Drop(grid, (DOITreeNode)_ggio.Nodes[2]);
-                grid.Rows[0].Selected = true;
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    row.Selected = true;
+                }
                 CidTree.Item(menu.Items, "Delete").PerformClick();
-                Assert.Equal(new string[] { "A dataset can hold at most 31 data attributes. Data attributes after adding this DOI: 32",
+                Assert.Equal(new string[] { "A dataset can hold at most 31 data attributes. Data attributes after adding this DOI: 35",
                     "All the rows of the dataset cannot be deleted." }, boxes.Texts);
             }
-            Assert.Equal("Ind1", Rows(grid, 4));
-            Assert.Single(Fcdas());
+            Assert.Equal("Ind1,Pos,Pos,Pos", Rows(grid, 4));
+            Assert.Equal(4, Fcdas().Count);
         }
 
         private static void Drop(Control grid, DOITreeNode doi)

@@ -18,48 +18,28 @@ namespace DRAVEVIO.Tests
         private const string Ns = "http://www.iec.ch/61850/2003/SCL";
 
         private readonly TreeView _tree = new TreeView();
-        private readonly IEDTreeNode _ied = new IEDTreeNode();
-        private readonly LDTreeNode _ld0 = new LDTreeNode();
-        private readonly LDTreeNode _ld1 = new LDTreeNode();
+        private readonly IEDTreeNode _ied;
+        private readonly LDTreeNode _ld1;
         private readonly LNTreeNode _lln0;
         private readonly LNTreeNode _ggio;
-        private readonly DSTreeNode _ds = new DSTreeNode();
-        private readonly RCBTreeNode _rcb = new RCBTreeNode();
+        private readonly DSTreeNode _ds;
+        private readonly RCBTreeNode _rcb;
 
         /// <summary>
-        /// IED1 -> LD0 -> LLN0 -> DataSet StatUrg + RCB rcbStatUrg; IED1 -> LD1 -> GGIO1 -> DOIs Ind1, Pos.
+        /// The sample CID imported (its report control block without Report Enabled): IED1 -> LD0 -> LLN0 ->
+        /// DataSet StatUrg + RCB rcbStatUrg; IED1 -> LD1 -> GGIO1 -> DOIs Ind1, Pos.
         /// </summary>
         public TreeNodeTests()
         {
             LHClass.cul = new System.Globalization.CultureInfo("en-US");
+            _ied = CidTree.Import(CidTree.Without(CidTree.Cid(), "RptEnabled"));
             SCLToolConstants.EventNumberMessage = string.Empty;
-            _ied.Text = _ied.Caption = _ied.IEDName = "IED1";
-            _ied.ImportedFileType = "CID";
-            ((IEDProperties)_ied.NodeProperties).IEDName = "IED1";
-            _ied.DataTypeTemplates = "<DataTypeTemplates xmlns='" + Ns + "'><LNodeType id='GGIO_1' lnClass='GGIO'>"
-                + "<DO name='Ind1' type='SPS_1' /><DO name='Pos' type='DPC_1' /></LNodeType><LNodeType id='LLN0_1' lnClass='LLN0' />"
-                + "<DOType id='SPS_1' cdc='SPS' /><DOType id='DPC_1' cdc='DPC' /></DataTypeTemplates>";
-            _ied.SubstationSCL = "<Substation xmlns='" + Ns + "' name='S1'><VoltageLevel name='V1'><Voltage>20</Voltage><Bay name='B1'>"
-                + "<LNode lnClass='LLN0' lnInst='' prefix='' /><LNode lnClass='GGIO' lnInst='1' prefix='' /></Bay></VoltageLevel></Substation>";
             _tree.Nodes.Add(_ied);
-
-            AddLD(_ld0, "LD0");
-            _lln0 = CidTree.AddLN(_ld0, "LLN0", "", "", "LLN0_1");
-            _ds.Text = _ds.Caption = "StatUrg";
-            _ds.DataSetSCL = "<DataSet xmlns='" + Ns + "' name='StatUrg'>" + Fcda("Ind1") + Fcda("Pos") + "</DataSet>";
-            _lln0.Nodes.Add(_ds);
-            _lln0.UpdateDataSetMenu();
-            _rcb.Text = _rcb.Caption = "rcbStatUrg";
-            _rcb.ReportControlBlockSCL = "<ReportControl xmlns='" + Ns + "' name='rcbStatUrg' datSet='StatUrg' rptID='IED1LD0/LLN0$BR$rcbStatUrg'><TrgOps dchg='true' /></ReportControl>";
-            _rcb.rptID = "IED1LD0/LLN0$BR$rcbStatUrg";
-            ((RCBProperties)_rcb.NodeProperties).DataSetName = "StatUrg";
-            _lln0.Nodes.Add(_rcb);
-            ((IEDProperties)_ied.NodeProperties).updateRptId += ((RCBProperties)_rcb.NodeProperties).UpdateRptId;
-
-            AddLD(_ld1, "LD1");
-            _ggio = CidTree.AddLN(_ld1, "GGIO", "", "1", "GGIO_1");
-            AddDOI("Ind1", "SPS_1", "SPS,12,I,5,0,1");
-            AddDOI("Pos", "DPC_1", "DPC,IND_ONLY,30,I,1,False,3,2,1,0");
+            _lln0 = (LNTreeNode)_ied.Nodes[0].Nodes[0];
+            _ds = (DSTreeNode)_lln0.Nodes[0];
+            _rcb = (RCBTreeNode)_lln0.Nodes[1];
+            _ld1 = (LDTreeNode)_ied.Nodes[1];
+            _ggio = (LNTreeNode)_ld1.Nodes[1];
             _tree.ExpandAll();
         }
 
@@ -69,19 +49,6 @@ namespace DRAVEVIO.Tests
         }
 
         #region The tree as 011 builds it
-        private static string Fcda(string doName)
-        {
-            return "<FCDA ldInst='LD1' prefix='' lnClass='GGIO' lnInst='1' doName='" + doName + "' fc='ST' />";
-        }
-
-        private void AddLD(LDTreeNode ld, string inst)
-        {
-            ld.Text = ld.Caption = inst;
-            ld.LDCID = "<LDevice xmlns='" + Ns + "' inst='" + inst + "'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1' />"
-                + "<LN lnClass='GGIO' inst='1' prefix='' lnType='GGIO_1' /></LDevice>";
-            _ied.Nodes.Add(ld);
-        }
-
         private DOITreeNode AddDOI(string name, string doType, string sAddr)
         {
             DOITreeNode doi = new DOITreeNode();
@@ -215,7 +182,7 @@ namespace DRAVEVIO.Tests
                 Assert.DoesNotContain("Pos", _ds.DataSetSCL);
 
                 CidTree.Item(_ggio.ContextMenuStrip.Items, "Delete").PerformClick();
-                Assert.Empty(_ld1.Nodes);
+                Assert.False(_ld1.Nodes.Contains(_ggio));
                 Assert.DoesNotContain("GGIO_1", _ied.DataTypeTemplates);
                 Assert.DoesNotContain("GGIO", _ld1.LDCID);
                 Assert.DoesNotContain("GGIO", _ied.SubstationSCL);
@@ -229,7 +196,6 @@ namespace DRAVEVIO.Tests
             Assert.Equal("IED1LD0/LLN0$BR$rcbStatUrg", _rcb.rptID);
 
             // The emptied LLN0 offers StatUrg again; adding it brings back Expand.
-            _lln0.DataSetWizardEvent += delegate { DSTreeNode ds = new DSTreeNode(); ds.Text = ds.Caption = _lln0.NewDataSet; _lln0.Nodes.Add(ds); };
             Open(_lln0);
             ToolStripMenuItem addDataSet = CidTree.Item(_lln0.ContextMenuStrip.Items, "Add DataSet");
             CidTree.Item(addDataSet.DropDownItems, "StatUrg").PerformClick();

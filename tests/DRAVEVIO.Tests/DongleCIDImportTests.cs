@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DRAVEVIO.SCLTool.DOWizard;
+using DRAVEVIO.SCLTool.DongleCIDImport;
+using DRAVEVIO.SCLTool.LNWizard;
+using DRAVEVIO.SCLTool.TreeNodes;
+using DRAVEVIO.SCLTool.Utilities;
+using WeifenLuo.WinFormsUI;
+using Xunit;
+
+namespace DRAVEVIO.Tests
+{
+    /// <summary>
+    /// 011 DongleCIDImport: a CID imported into the Project Explorer's tree, the "Add DataSet" of LLN0 in LD0,
+    /// and the LN and DO wizards. (The DOI and dataset editors opened from the imported nodes: EditorTests.)
+    /// </summary>
+    public class DongleCIDImportTests : IDisposable
+    {
+        private readonly Form _host = new Form();
+        private readonly DockManager _dock = new DockManager();
+
+        public DongleCIDImportTests()
+        {
+            LHClass.cul = new System.Globalization.CultureInfo("en-US");
+            _dock.Dock = DockStyle.Fill;
+            _host.Controls.Add(_dock);
+            _host.Show();
+        }
+
+        public void Dispose()
+        {
+            _host.Dispose();
+        }
+
+        /// <summary>
+        /// The node's subtree as text: "name(child,child(...))".
+        /// </summary>
+        private static string Tree(TreeNode node)
+        {
+            List<string> children = new List<string>();
+            foreach (TreeNode child in node.Nodes)
+            {
+                children.Add(Tree(child));
+            }
+            return node.Text + (children.Count == 0 ? "" : "(" + string.Join(",", children.ToArray()) + ")");
+        }
+
+        private static T Control<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is T)
+                {
+                    return (T)control;
+                }
+            }
+            throw new InvalidOperationException("no " + typeof(T).Name);
+        }
+
+        private Content Docked(string title)
+        {
+            foreach (Content content in _dock.Contents)
+            {
+                if (content.Text == title)
+                {
+                    return content;
+                }
+            }
+            throw new InvalidOperationException("no content " + title);
+        }
+
+        #region Job 1: import
+        [Fact]
+        public void TheImportBuildsTheCIDsTreeInTheProjectExplorerAndListsTheDOsItCannotImport()
+        {
+            TreeView explorer = CidTree.ProjectExplorer(_dock);
+            DongleCIDImport import = new DongleCIDImport();
+            import.DockManager = _dock;
+            IEDTreeNode ied = import.ImportCID(CidTree.Write(CidTree.Cid()));
+
+            Assert.Same(ied, explorer.Nodes[0].Nodes[0]);
+            Assert.Equal("Bay 1(LD0(LLN0(StatUrg,rcbStatUrg(ReportEnabled(OPC1,Client2)))),"
+                + "LD1(LLN0(Mod),GGIO1(Ind1,Pos),MMXU1(TotW),CSWI1(SPCSO1)))", Tree(ied));
+            List<string> properties = new List<string>();
+            foreach (TreeNode ln in ied.Nodes[1].Nodes)
+            {
+                foreach (DOITreeNode doi in ln.Nodes)
+                {
+                    properties.Add(doi.NodeProperties.GetType().Name);
+                }
+            }
+            Assert.Equal("INCDOIProperties,SPSDOIProperties,DPCIndicationDOIProperties,MVDOIProperties,SPCSinglePointDOIProperties",
+                string.Join(",", properties.ToArray()));
+            Assert.Equal("SPS,12,I,5,0,1", ((DOIProperties)((DOITreeNode)ied.Nodes[1].Nodes[1].Nodes[0]).NodeProperties).ShortAddress);
+
+            // The DO of the DataSet becomes one FCDA per data attribute of its FC.
+            DSTreeNode ds = (DSTreeNode)ied.Nodes[0].Nodes[0].Nodes[0];
+            Assert.Contains("doName=\"Ind1\" daName=\"stVal\"", ds.DataSetSCL);
+            Assert.Contains("doName=\"Pos\" fc=\"ST\" daName=\"stVal\" /><FCDA ldInst=\"LD1\" prefix=\"\" lnClass=\"GGIO\" lnInst=\"1\" doName=\"Pos\" fc=\"ST\" daName=\"q\" />", ds.DataSetSCL);
+            RCBTreeNode rcb = (RCBTreeNode)ied.Nodes[0].Nodes[0].Nodes[1];
+            RCBProperties rcbProperties = (RCBProperties)rcb.NodeProperties;
+            Assert.Equal("StatUrg/50/True", rcbProperties.DataSetName + "/" + rcbProperties.BufferTime + "/" + rcbProperties.Buffered);
+            Assert.Equal(2, ((ReportEnabledProperties)((CommonTreeNode)rcb.Nodes[0]).NodeProperties).Max);
+
+            IEDProperties iedProperties = (IEDProperties)ied.NodeProperties;
+            Assert.Equal("IED1 192.168.2.10 192.168.2.1 60 1999 S1 B1 20 True", string.Join(" ", new string[] { iedProperties.IEDName, iedProperties.IPAddress,
+                iedProperties.SNTPServer1, iedProperties.TimeZoneCorrection, iedProperties.COMTRADE_rev, iedProperties.Substation_Name,
+                iedProperties.Bay_Designation, iedProperties.Voltage_Level_Value, iedProperties.IsCID.ToString() }));
+            Assert.Equal(new string[] { "OPC1", "Client2" }, new string[] { ClientConverter.allvalues[0], ClientConverter.allvalues[1] });
+            Assert.Contains("CSWI1 Loc", Control<TextBox>(import).Text);
+
+            // The IED's new name reaches the report ids.
+            iedProperties.IEDName = "Bay7";
+            Assert.Equal("Bay7LD0/LLN0$BR$rcbStatUrg", rcb.rptID);
+        }
+
+        [Fact]
+        public void ACIDOfAnotherToolIsRefusedAndOneWithoutReportControlImports()
+        {
+            Exception refused = Assert.Throws<Exception>(() => new DongleCIDImport().ImportCID(CidTree.Write(CidTree.Cid().Replace("REF542plus SCL Tool 2.x", "Other Tool 1.0"))));
+            Assert.Equal("The file was not made by the REF542plus SCL Tool and cannot be imported.", refused.Message);
+
+            IEDTreeNode ied = CidTree.Import(CidTree.Without(CidTree.Cid(), "ReportControl"));
+            Assert.Equal("LLN0(StatUrg)", Tree(ied.Nodes[0].Nodes[0]));
+        }
+        #endregion
+
+        #region Job 3: Add DataSet
+        [Fact]
+        public void AddDataSetOnLLN0OfLD0AddsTheNextStatUrgDataSetWithItsReportControlBlock()
+        {
+            IEDTreeNode ied = CidTree.Import(CidTree.Cid(), _dock);
+            LNTreeNode lln0 = (LNTreeNode)ied.Nodes[0].Nodes[0];
+            ToolStripMenuItem addDataSet = CidTree.Item(lln0.ContextMenuStrip.Items, "Add DataSet");
+            CidTree.Item(addDataSet.DropDownItems, "StatUrgA").PerformClick();
+
+            Assert.Equal("LLN0(StatUrg,rcbStatUrg(ReportEnabled(OPC1,Client2)),StatUrgA,brcbStatUrgA(ReportEnabled(OPC1,Client2)))", Tree(lln0));
+            Assert.Equal("<DataSet name=\"StatUrgA\" xmlns=\"" + CidTree.Ns + "\" />", ((DSTreeNode)lln0.Nodes[2]).DataSetSCL);
+            RCBTreeNode rcb = (RCBTreeNode)lln0.Nodes[3];
+            RCBProperties rcbProperties = (RCBProperties)rcb.NodeProperties;
+            // The new block takes the settings of the existing StatUrg block and the CID's report clients.
+            Assert.Equal("IED1LD0/LLN0$BR$brcbStatUrgA StatUrgA/50/True/True", rcb.rptID + " " + rcbProperties.DataSetName + "/"
+                + rcbProperties.BufferTime + "/" + rcbProperties.Buffered + "/" + rcbProperties.SequenceNumber);
+            Assert.Contains("<RptEnabled max=\"2\"><ClientLN iedName=\"OPC1\"", rcb.ReportControlBlockSCL);
+            Assert.Equal("StatUrgB", addDataSet.DropDownItems[0].Text);
+
+            ((IEDProperties)ied.NodeProperties).IEDName = "Bay7";
+            Assert.Equal("Bay7LD0/LLN0$BR$brcbStatUrgA", rcb.rptID);
+        }
+        #endregion
+
+        #region Job 4: LN and DO wizards
+        [Fact]
+        public void TheLNWizardAddsAnLNToLD1AndTheDOWizardADOToAGGIO()
+        {
+            IEDTreeNode ied = CidTree.Import(CidTree.Cid(), _dock);
+            LDTreeNode ld1 = (LDTreeNode)ied.Nodes[1];
+            CidTree.Item(ld1.ContextMenuStrip.Items, "LNWizard").PerformClick();
+            LNWizard lnWizard = (LNWizard)Docked("LD1 : LN Wizard");
+            Control<ComboBox>(lnWizard).SelectedItem = "GGIO_GenericIO";
+            Control<NumericUpDown>(lnWizard).Value = 2;
+            Control<Button>(lnWizard).PerformClick();
+
+            LNTreeNode ggio2 = (LNTreeNode)ld1.Nodes[4];
+            Assert.Equal("GGIO2(Mod,Beh,Health,Ind1)", Tree(ggio2));
+            Assert.Equal("SPS,", ((DOIProperties)((DOITreeNode)ggio2.Nodes[3]).NodeProperties).ShortAddress.Substring(0, 4));
+            Assert.Contains("<LN lnClass=\"GGIO\" inst=\"2\" lnType=\"GGIO_GenericIO_LD1_GGIO2\" /></LDevice>", ld1.LDCID);
+            Assert.Contains("<LNode iedName=\"IED1\" ldInst=\"LD1\" prefix=\"\" lnClass=\"GGIO\" lnInst=\"2\" /></Bay>", ied.SubstationSCL);
+            // The types go into the templates in the schema's order: LNodeType, DOType, DAType, EnumType.
+            string templates = ied.DataTypeTemplates;
+            Assert.True(templates.IndexOf("<LNodeType id=\"GGIO_GenericIO_LD1_GGIO2\"") < templates.IndexOf("<DOType id=\"INC_1\"")
+                && templates.IndexOf("<DOType id=\"SPS_Indication\"") < templates.IndexOf("<DAType")
+                && templates.IndexOf("<EnumType id=\"ctlModel\"") > templates.IndexOf("<DAType"));
+
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Control<NumericUpDown>(lnWizard).Value = 2;
+                Control<Button>(lnWizard).PerformClick();
+                Assert.Equal(new string[] { "The logical device LD1 already has a logical node GGIO2." }, boxes.Texts);
+            }
+
+            // The new GGIO offers the DO wizard; its new DOI opens the DOI editor.
+            CidTree.Item(ggio2.ContextMenuStrip.Items, "DOWizard").PerformClick();
+            DOWizard doWizard = (DOWizard)Docked("GGIO2 : DO Wizard");
+            Control<ComboBox>(doWizard).SelectedItem = "SPC_Control";
+            Control<TextBox>(doWizard).Text = "SPCSO1";
+            Control<Button>(doWizard).PerformClick();
+
+            DOITreeNode spcso1 = (DOITreeNode)ggio2.Nodes[4];
+            Assert.Equal("SPCSO1", spcso1.Text);
+            Assert.IsType<SCLTool.TreeNodes.TreeNodeProperties.SPCSinglePointDOIProperties>(spcso1.NodeProperties);
+            Assert.Contains("<DAI name=\"stVal\" sAddr=\"SPC,", spcso1.DOISCL);
+            Assert.Contains("<DO name=\"SPCSO1\" type=\"SPC_Control\" /></LNodeType>", ied.DataTypeTemplates);
+            CidTree.Item(spcso1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
+            Docked("GGIO2-SPCSO1 : DOI Editor");
+        }
+        #endregion
+    }
+}
