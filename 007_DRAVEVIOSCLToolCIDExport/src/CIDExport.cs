@@ -234,7 +234,7 @@ namespace DRAVEVIO.SCLTool.CIDExport
                         if (((CommonTreeNode) llnNode.Nodes [i]).TreeNodeType == TreeNodeTypes.RCB)
                         {
                             RCBTreeNode rcbNso = llnNode.Nodes [i] as RCBTreeNode;
-                            if (rcbNso.Nodes [0].Nodes.Count > 0)
+                            if (rcbNso.Nodes.Count > 0 && rcbNso.Nodes [0].Nodes.Count > 0)
                             {
                                 for (int j = 0; j < rcbNso.Nodes [0].Nodes.Count; j++)
                                 {

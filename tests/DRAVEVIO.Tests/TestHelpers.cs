@@ -29,7 +29,7 @@ namespace DRAVEVIO.Tests
         public DialogResult Answer = DialogResult.OK;
 
         /// <summary>
-        /// The file picked in each open file dialog (none is answered while it is null).
+        /// The file picked in each open or save file dialog (none is answered while it is null).
         /// </summary>
         public string FileName;
 
@@ -61,7 +61,7 @@ namespace DRAVEVIO.Tests
         }
 
         /// <summary>
-        /// Types the file name into the file dialog and presses Open.
+        /// Types the file name into the file dialog and presses Open (or Save).
         /// </summary>
         private void PickFile(Form dialog)
         {
@@ -74,7 +74,7 @@ namespace DRAVEVIO.Tests
             }
             foreach (Control control in dialog.Controls)
             {
-                if (control is Button && control.Text == "Open")
+                if (control is Button && (control.Text == "Open" || control.Text == "Save"))
                 {
                     ((Button)control).PerformClick();
                 }
