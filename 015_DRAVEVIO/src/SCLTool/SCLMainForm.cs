@@ -7,17 +7,13 @@ using System.Windows.Forms;
 using DataAccess;
 using System.Xml;
 using System.IO;
-using ECMUtilities;
-using CIDExport;
-using FTPTransfer;
-using ZipUtility;
-using VersionInfo;
-using CIDExportForSCD;
-using Utilities;
+using DRAVEVIO.SCLTool.ECM_Utilities;
+using DRAVEVIO.SCLTool.CIDExport;
+using DRAVEVIO.SCLTool.CIDExportForSCD;
+using DRAVEVIO.SCLTool.Utilities;
 using ProgressDialog;
 using XYResolver;
 using iptb;
-using CryptoUtility;
 
 namespace SCLTool
 {

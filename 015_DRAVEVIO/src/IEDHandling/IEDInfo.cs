@@ -1,0 +1,9 @@
+namespace IEDHandling
+{
+    /// <summary>
+    /// Information on an IED.
+    /// </summary>
+    public class IEDInfo
+    {
+    }
+}

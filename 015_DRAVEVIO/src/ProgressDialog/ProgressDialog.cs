@@ -1,0 +1,9 @@
+namespace ProgressDialog
+{
+    /// <summary>
+    /// Progress window.
+    /// </summary>
+    public class ProgressDialog : System.Windows.Forms.Form
+    {
+    }
+}

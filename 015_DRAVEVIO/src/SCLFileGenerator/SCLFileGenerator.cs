@@ -1,0 +1,9 @@
+namespace SCLFileGenerator
+{
+    /// <summary>
+    /// SCL file generator.
+    /// </summary>
+    public class SCLFileGenerator
+    {
+    }
+}

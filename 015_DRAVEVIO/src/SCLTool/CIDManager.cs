@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// Business logic of the CID files.
+    /// </summary>
+    public class CIDManager
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// Writer of the ECM file.
+    /// </summary>
+    public class ECMExport
+    {
+    }
+}

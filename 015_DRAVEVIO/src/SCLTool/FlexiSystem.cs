@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// FlexiSystem library.
+    /// </summary>
+    public class FlexiSystem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// Logger of the tool.
+    /// </summary>
+    public class Logger
+    {
+    }
+}

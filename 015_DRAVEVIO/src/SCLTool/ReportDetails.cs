@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// Details of a report control block.
+    /// </summary>
+    public class ReportDetails
+    {
+    }
+}

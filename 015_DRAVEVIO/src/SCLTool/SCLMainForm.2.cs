@@ -1,0 +1,1476 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using WeifenLuo.WinFormsUI;
+
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// SCLMainForm: the controls, the public members the PCM plug-in uses, and the event handlers.
+    /// </summary>
+    public partial class SCLMainForm
+    {
+        #region Windows Form Designer generated fields
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private ContextMenuStrip contextMenuStrip1;
+        private ToolStripMenuItem importToolStripMenuItem;
+        private ToolStripMenuItem expandToolStripMenuItem;
+        private ToolStripMenuItem collapseToolStripMenuItem;
+        private ContextMenuStrip contextMenuStrip2;
+        private ToolStripMenuItem importSCDStripMenuItem;
+        private ToolStripMenuItem expandSCDStripMenuItem;
+        private ToolStripMenuItem collapseSCDStripMenuItem;
+        public Button ExitButton;
+        private FolderBrowserDialog FileBrowser;
+        private TabControl tabSensorProtection;
+        private TabPage tabSCLGen;
+        private Panel panel2;
+        private PictureBox pictureBox1;
+        private GroupBox groupBox5;
+        private Label label1;
+        private Button btnImportDDEF;
+        private TextBox txtDDEF;
+        private Button btnFilterTypeImport;
+        private Button btnSVGImport;
+        private Button btnGUDImport;
+        private Button btnBrowse;
+        private TextBox txtSCL;
+        private Label lblSCLGen;
+        private ProgressBar progressBar1;
+        private Label lblDeviceReference;
+        private TextBox txtDevicereference;
+        private Button btnImport;
+        private ComboBox cmbType;
+        private Label lblType;
+        private TextBox txtImport;
+        private Label lblXML;
+        private TabPage tabSubstation;
+        private GroupBox groupBoxECM;
+        private Button btnECMGenerate;
+        private GroupBox groupBoxSecurity;
+        private Button btnSecurity;
+        private CheckBox checkBoxSecurity;
+        private Button btnImportECM;
+        private ProgressBar progressECM;
+        private GroupBox groupSNTP;
+        private Button btnSNTP;
+        private CheckBox checkBoxSNTP;
+        private GroupBox groupBoxWEB;
+        private CheckBox checkBoxWEB;
+        private GroupBox groupBoxSPA;
+        private Button btnSPA;
+        private CheckBox checkBoxSPA;
+        private GroupBox groupBoxMOD;
+        private Button btnMOD;
+        private CheckBox checkBoxMOD;
+        private GroupBox groupBoxIEC;
+        private CheckBox checkBoxIEC;
+        private GroupBox groupBoxCommunication;
+        private GroupBox groupBox7;
+        private RadioButton comtradeValue2;
+        private RadioButton comtradeValue1;
+        private Label lbltopolgyChannel;
+        private TextBox txtTopolgyChannel;
+        private TextBox txtTopology;
+        private Label lblTopology;
+        private GroupBox groupBox3;
+        private TextBox txtGateway;
+        private Label lblSubnet;
+        private TextBox txtSubnet;
+        private TextBox txtIP;
+        private Label lblGateway;
+        private Label lblIP;
+        private GroupBox groupBox4;
+        private TextBox txt2Gateway;
+        private TextBox txt2Subnet;
+        private TextBox txt2IP;
+        private Label lblGateway2;
+        private Label lblIP2;
+        private Label lblSubnet2;
+        private GroupBox groupBox1;
+        private Label lblIEDDesignation;
+        private TextBox txtIEDDesignation;
+        private CheckBox checkBoxIEDName;
+        private Label lblVoltagelvlIndex;
+        private ComboBox cmbVoltageIndex;
+        private TextBox txtIEDName;
+        private Label lblIED;
+        private Label lblVoltagelevel;
+        private Label lblSubstation;
+        private TextBox txtSubstation;
+        private TextBox txtBay;
+        private Label lblBay;
+        private ComboBox cmbVoltagelvl;
+        private TextBox txtVoltagevalue;
+        private Label lblVoltagevalue;
+        private PictureBox pictureBox8;
+        private TabPage tabMeasure;
+        private GroupBox groupBoxProtection;
+        private GroupBox groupBoxSignaling;
+        private Button btnSgnReset;
+        private Button btnSgnSet;
+        private DataGridView _signalingProtectionDataGridView;
+        private GroupBox groupBoxTripping;
+        private Button btnTripReset;
+        private Button btnTripSet;
+        private DataGridView _trippingProtectionDataGridView;
+        private GroupBox groupBoxMeasurement;
+        private GroupBox groupBoxPower;
+        private TextBox txtNetPower;
+        private Label lblNetPower;
+        private TextBox txtPowerFactor;
+        private Label lblPowerFactor;
+        private GroupBox groupBoxSensor;
+        private TextBox txtSensornet4;
+        private TextBox txtSensortype8;
+        private TextBox txtSensortype7;
+        private TextBox txtSensortype5;
+        private TextBox txtSensornet8;
+        private TextBox txtSensornet7;
+        private TextBox txtSensornet6;
+        private TextBox txtSensornet5;
+        private TextBox txtSensornet3;
+        private TextBox txtSensornet2;
+        private TextBox txtSensortype6;
+        private TextBox txtSensortype4;
+        private TextBox txtSensortype2;
+        private TextBox txtSensortype3;
+        private TextBox txtSensornet1;
+        private TextBox txtSensortype1;
+        private Label lblSensor8;
+        private Label lblSensor7;
+        private Label lblSensor6;
+        private Label lblSensor5;
+        private Label lblSensor4;
+        private Label lblSensor3;
+        private Label lblSensor2;
+        private Label lblSensor1;
+        private Label lblSensorNet;
+        private Label lblSensorType;
+        private PictureBox pictureBox3;
+        private TabPage tabMeasurement;
+        private GroupBox groupBoxMeasure;
+        private Button btnReset;
+        private DataGridView _MeasurementdataGridView;
+        private Button btnSetAll;
+        private TabPage tabSwitches;
+        private DataGridView _primarySwitchesDataGridView;
+        private PictureBox pictureBox5;
+        private TabPage tabStatus;
+        private Button buttonPrint;
+        private Button buttonSearch;
+        private TextBox textBoxSearch;
+        private Label labelFind;
+        private Label label4;
+        private ComboBox comboBoxFilter;
+        private DataGridView _generalstatusDataGridView;
+        private TabPage tabPage1;
+        private DataGridView _rcbClientDataGridView;
+        private DataGridView _reportcontrolDataGridView;
+        private ProgressBar progressBar2;
+        public Button BtnGenerateSCL;
+        private PictureBox pictureBox9;
+        private FolderBrowserDialog folderBrowser;
+        private OpenFileDialog Xmlimport;
+        private ToolTip toolTip1;
+        private System.Windows.Forms.Timer timer1;
+        public TabControl TabControlMain;
+        public TabPage tabSCLGeneration;
+        public TabPage tabSCLImport;
+        private TabPage tabSCDImport;
+        public TabPage tabFTPDownload;
+        private ProgressBar progressBarFTPUpload;
+        private ProgressBar progressBarFTPDownload;
+        private RadioButton radioBtnUpload;
+        private RadioButton radioButnDownload;
+        private GroupBox groupBoxUpload;
+        private RadioButton CBMonCheckButton;
+        private RadioButton CIDcheckButton;
+        private iptb.IPTextBox txtIPUpload;
+        private ComboBox cmbUpFileType;
+        private Label lblUpFileType;
+        private Button btn_ViewIedFileUpload;
+        private Button ftpUploadBrowse;
+        private TextBox txtFTPUploadtoHDPath;
+        private Label lblFTPFolderU;
+        private Button btnFTPUpload;
+        private TextBox txtPWUpload;
+        private TextBox txtIDUpload;
+        private Label lblFTPPassU;
+        private Label lblFTPIDU;
+        private Label lblFTPIPU;
+        private GroupBox groupBoxDownload;
+        private iptb.IPTextBox _cmbIP1;
+        private Button btnFTPDownload;
+        private ComboBox _cmbIP;
+        private Button btn_ViewIedFileDownload;
+        private Button btnFTPBrowse;
+        private Button ftpButton;
+        private ComboBox cmbDeviceReference;
+        private TextBox txtFTPPassword;
+        private TextBox txtFTP;
+        private TextBox txtFTPFolder;
+        private Label lblFTPPass;
+        private Label lblFTPID;
+        private Label label14;
+        private Label lblFTPIP;
+        private Label lblFTPFolder;
+        private PictureBox pictureBox14;
+        private ProgressBar progressBar6;
+        private TabPage tabFWDownload;
+        private PictureBox pictureBox11;
+        private GroupBox groupBox2;
+        private Button btn_FWDownload;
+        private GroupBox groupBox6;
+        private Label label31;
+        private Label label28;
+        private iptb.IPTextBox txtIPUpper;
+        private iptb.IPTextBox txtIPLower;
+        private TextBox txtPwFW;
+        private Label label24;
+        private Label label27;
+        private Button btn_ImportFW;
+        private TextBox txtUserIDFW;
+        private Label label30;
+        private TextBox txt_FolderPath;
+        private TextBox textBox1;
+        private Label label2;
+        private ProgressBar progressBar4;
+        private Button button2;
+        private Button button3;
+        private ComboBox comboBox1;
+        private TextBox textBox2;
+        private TextBox textBox3;
+        private Label label3;
+        private Label label5;
+        private Label label6;
+        private ProgressBar progressBar5;
+        private ComboBox comboBox2;
+        private Button button4;
+        private Button button5;
+        private ComboBox comboBox3;
+        private TextBox textBox4;
+        private TextBox textBox5;
+        private TextBox textBox6;
+        private Label label7;
+        private Label label8;
+        private Label label9;
+        private Label label10;
+        private Label label11;
+        private Panel panel1;
+        private Label lblUpdateTime;
+        private Label lblCurrentDateDisplayer;
+        private PictureBox DRAVEVIOPictureBox;
+        private ProgressBar progressBar7;
+        private ComboBox comboBox6;
+        private Button button8;
+        private Button button9;
+        private ComboBox comboBox7;
+        private TextBox textBox10;
+        private TextBox textBox11;
+        private TextBox textBox12;
+        private Label label18;
+        private Label label19;
+        private Label label20;
+        private Label label25;
+        private Label label26;
+        private SaveFileDialog saveFileDialog1;
+        private MenuStrip menuStrip1;
+        private System.Windows.Forms.Timer _updateTimeInPannel;
+        private PictureBox pictureBox6;
+        private PictureBox pictureBox7;
+        private PictureBox pictureBox10;
+        private OpenFileDialog FWImport;
+        private PrintDialog printDialogGGIO;
+        private System.Drawing.Printing.PrintDocument printDocumentGGIO;
+        private PrintPreviewDialog printPreviewDialogGGIO;
+        private ContextMenuStrip ContextMenuSort;
+        private ToolStripMenuItem SortAscMenu;
+        private ToolStripMenuItem SortDescMenu;
+        #endregion
+
+        #region Window members
+
+        /// <summary>
+        /// Caption of the window; Title adds the name of the open file.
+        /// </summary>
+        const string TOOLTITLE = "REF542plus SCL Tool";
+
+        /// <summary>
+        /// Path, below the local application data folder, of the substation configuration that the PCM plug-in writes.
+        /// </summary>
+        const string PCMSUBSTATIONCONFIG = "REF542plus\\3.0\\GUIData\\PCMSubstationConfig.xml";
+
+        /// <summary>
+        /// True if the splash screen is shown while the window loads.
+        /// </summary>
+        private static bool displaySplashScreen = true;
+
+        /// <summary>
+        /// True if the substation relationship is read from PCMSubstationConfig.xml at load.
+        /// </summary>
+        private static bool readPCMSubStationConfig = false;
+
+        /// <summary>
+        /// True once the SCL file has been generated.
+        /// </summary>
+        private bool hasSCLCreated = false;
+
+        /// <summary>
+        /// Full path of the generated SCL file.
+        /// </summary>
+        private string createdSCLFileName = string.Empty;
+
+        /// <summary>
+        /// Window that exports the imported CID file.
+        /// </summary>
+        private CIDExport.CIDExport cidExport;
+
+        /// <summary>
+        /// Menu item that exports the imported SCL file.
+        /// </summary>
+        private ToolStripMenuItem exportToolStrip = new ToolStripMenuItem("Export SCL File");
+
+        /// <summary>
+        /// Dock manager of the SCL File Import tab.
+        /// </summary>
+        private DockManager sclDockManager;
+
+        /// <summary>
+        /// Dock manager of the SCD File Import tab.
+        /// </summary>
+        private DockManager scdDockManager;
+
+        /// <summary>
+        /// COMTRADE format written to the SCL file: "0" for 1991, "1" for 1999.
+        /// </summary>
+        private string comtradeFormat = "0";
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Sets whether the splash screen is shown while the window loads.
+        /// </summary>
+        public static bool DisplaySplashScreen
+        {
+            get { return displaySplashScreen; }
+            set { displaySplashScreen = value; }
+        }
+
+        /// <summary>
+        /// Sets whether the substation relationship is read from PCMSubstationConfig.xml at load.
+        /// </summary>
+        public static bool ReadPCMSubStationConfig
+        {
+            get { return readPCMSubStationConfig; }
+            set { readPCMSubStationConfig = value; }
+        }
+
+        /// <summary>
+        /// Gets whether the SCL file has been generated.
+        /// </summary>
+        public bool HasSCLCreated
+        {
+            get { return hasSCLCreated; }
+        }
+
+        /// <summary>
+        /// Gets or sets the full path of the generated SCL file.
+        /// </summary>
+        public string CreatedSCLFileName
+        {
+            get { return createdSCLFileName; }
+            set { createdSCLFileName = value; }
+        }
+
+        /// <summary>
+        /// Gets the window that exports the imported CID file.
+        /// </summary>
+        public CIDExport.CIDExport CidExport
+        {
+            get { return cidExport; }
+        }
+
+        /// <summary>
+        /// Gets the menu item that exports the imported SCL file.
+        /// </summary>
+        public ToolStripItem ExportToolStrip
+        {
+            get { return exportToolStrip; }
+        }
+
+        /// <summary>
+        /// Gets the dock manager of the SCL File Import tab.
+        /// </summary>
+        public DockManager DockManager
+        {
+            get { return sclDockManager; }
+        }
+
+        /// <summary>
+        /// Sets the text shown after the tool's name in the caption.
+        /// </summary>
+        public string Title
+        {
+            set { this.Text = TOOLTITLE + value; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Docks a "Project Explorer" with an empty tree into a new dock manager on the tab page.
+        /// </summary>
+        /// <param name="tabPage">Tab page that hosts the dock manager.</param>
+        /// <param name="rootText">Text of the tree's root node.</param>
+        /// <param name="contextMenu">Context menu of the tree.</param>
+        /// <returns>The dock manager.</returns>
+        private DockManager CreateProjectExplorer(TabPage tabPage, string rootText, ContextMenuStrip contextMenu)
+        {
+            DockManager dockManager = new DockManager();
+            dockManager.Dock = DockStyle.Fill;
+            tabPage.Controls.Add(dockManager);
+
+            TreeView treeView = new TreeView();
+            treeView.Dock = DockStyle.Fill;
+            treeView.ImageList = new ImageList();
+            treeView.Nodes.Add(rootText);
+            treeView.ContextMenuStrip = contextMenu;
+
+            Content projectExplorer = new Content();
+            projectExplorer.Text = "Project Explorer";
+            projectExplorer.DockManager = dockManager;
+            projectExplorer.Controls.Add(treeView);
+            new ContentWindow(projectExplorer, DockState.Document);
+            return dockManager;
+        }
+
+        /// <summary>
+        /// Fills the substation relationship from PCMSubstationConfig.xml, which the PCM plug-in writes.
+        /// </summary>
+        private void ReadSubStationConfig()
+        {
+            string configPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\" + PCMSUBSTATIONCONFIG;
+            if (!File.Exists(configPath))
+            {
+                return;
+            }
+            XmlDocument configDocument = new XmlDocument();
+            configDocument.Load(configPath);
+            XmlElement substationDetails = configDocument.DocumentElement;
+            txtSubstation.Text = _subStation = substationDetails["SubstationName"].InnerText;
+            cmbVoltagelvl.Text = _voltageLevel = substationDetails["VoltageDesignation"].InnerText;
+            txtBay.Text = _bay = substationDetails["BayDesignation"].InnerText;
+            txtIEDName.Text = _iedName = substationDetails["IEDName"].InnerText;
+        }
+
+        /// <summary>
+        /// While checkBoxIEDName is checked, composes the IED name from the substation name, the voltage level
+        /// designation and index, the bay designation and the IED designation.
+        /// </summary>
+        private void ComposeIEDName()
+        {
+            if (checkBoxIEDName.Checked)
+            {
+                txtIEDName.Text = _iedName = txtSubstation.Text + cmbVoltagelvl.Text + cmbVoltageIndex.Text + txtBay.Text + txtIEDDesignation.Text;
+            }
+        }
+
+        /// <summary>
+        /// Gets the default value of a protection property.
+        /// </summary>
+        /// <param name="groupName">Group of the property.</param>
+        /// <param name="moduleName">Module of the property.</param>
+        /// <param name="iedModuleProperty">Module property.</param>
+        /// <returns>The default value, or an empty string if the property has none.</returns>
+        private string GetValue(string groupName, string moduleName, string iedModuleProperty)
+        {
+            ProtectionProperty defaultProperty = this.protectionPropertyCollection._protectionPropertyCollection.Find(property =>
+                (property.GroupName == groupName && property.ModuleName == moduleName && property.IEDModuleProperty == iedModuleProperty));
+            return (defaultProperty == null) ? string.Empty : defaultProperty.Value;
+        }
+
+        #endregion
+
+        #region Window handlers
+
+        /// <summary>
+        /// Handles the Load event: shows the splash screen while the window is set up, docks the import tabs'
+        /// project explorers, adds the export menu item and reads the PCM substation configuration.
+        /// </summary>
+        private void SCLMainForm_Load(object sender, EventArgs e)
+        {
+            Form splashScreen = null;
+            if (displaySplashScreen)
+            {
+                splashScreen = new Form();
+                splashScreen.FormBorderStyle = FormBorderStyle.None;
+                splashScreen.StartPosition = FormStartPosition.CenterScreen;
+                splashScreen.ShowInTaskbar = false;
+                splashScreen.BackgroundImage = Properties.Resources.REF542plus_new;
+                splashScreen.Size = splashScreen.BackgroundImage.Size;
+                splashScreen.Show();
+                splashScreen.Refresh();
+            }
+
+            Title = string.Empty;
+            menuStrip1.Items.Add(exportToolStrip);
+            exportToolStrip.Click += new EventHandler(ExportToolStrip_Click);
+            sclDockManager = CreateProjectExplorer(tabSCLImport, "REF542plus", contextMenuStrip1);
+            scdDockManager = CreateProjectExplorer(tabSCDImport, "SCD", contextMenuStrip2);
+            _generalstatusDataGridView.ContextMenuStrip = ContextMenuSort;
+            cmbType.SelectedIndex = 0;
+            _updateTimeInPannel_Tick(sender, e);
+            if (readPCMSubStationConfig)
+            {
+                ReadSubStationConfig();
+            }
+
+            if (splashScreen != null)
+            {
+                splashScreen.Close();
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of ExitButton: closes the window.
+        /// </summary>
+        private void ExitButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Handles the Tick event of _updateTimeInPannel: shows the date and time in the bottom panel.
+        /// </summary>
+        private void _updateTimeInPannel_Tick(object sender, EventArgs e)
+        {
+            DateTime now = DateTime.Now;
+            lblCurrentDateDisplayer.Text = now.ToShortDateString();
+            lblUpdateTime.Text = now.ToLongTimeString();
+        }
+
+        #endregion
+
+        #region Files/Folders handlers
+
+        /// <summary>
+        /// Handles the Click event of btnBrowse: chooses the folder of the SCL file.
+        /// </summary>
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            if (folderBrowser.ShowDialog() == DialogResult.OK)
+            {
+                txtSCL.Text = folderBrowser.SelectedPath;
+            }
+        }
+
+        /// <summary>
+        /// Handles the SelectedIndexChanged event of cmbType: an ICD file is a template without
+        /// substation relationship, so that group is enabled for CID files only.
+        /// </summary>
+        private void CmbFileType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            groupBox1.Enabled = (cmbType.Text == CID);
+        }
+
+        /// <summary>
+        /// Handles the MouseHover events of txtSCL, txtDevicereference and txtImport: the tooltip shows
+        /// the whole text.
+        /// </summary>
+        private void FilesFoldersTabpage_txtBox_MouseHover(object sender, EventArgs e)
+        {
+            TextBox textBox = (TextBox)sender;
+            toolTip1.SetToolTip(textBox, textBox.Text);
+        }
+
+        #endregion
+
+        #region Substation relationship and communication handlers
+
+        /// <summary>
+        /// Handles the Leave event of txtSubstation.
+        /// </summary>
+        private void TxtSubstation_Leave(object sender, EventArgs e)
+        {
+            _subStation = txtSubstation.Text;
+            ComposeIEDName();
+        }
+
+        /// <summary>
+        /// Handles the KeyPress events of txtIEDName, txtSubstation and txtBay: only letters and digits are taken.
+        /// </summary>
+        private void txtIEDName_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = !(char.IsControl(e.KeyChar) || char.IsLetterOrDigit(e.KeyChar));
+        }
+
+        /// <summary>
+        /// Handles the MouseHover event of txtSubstation.
+        /// </summary>
+        private void TxtSubstation_MouseHover(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(txtSubstation, "Substation name: up to 3 letters or digits, e.g. AA1");
+        }
+
+        /// <summary>
+        /// Handles the MouseHover event of txtIEDName.
+        /// </summary>
+        private void TxtIEDName_MouseHover(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(txtIEDName, "IED name: up to 10 letters or digits; check the box to compose it from the designations, e.g. AA1J1Q01A1");
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtBay.
+        /// </summary>
+        private void txtBay_Leave(object sender, EventArgs e)
+        {
+            _bay = txtBay.Text;
+            ComposeIEDName();
+        }
+
+        /// <summary>
+        /// Handles the MouseHover event of txtBay.
+        /// </summary>
+        private void TxtBay_MouseHover(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(txtBay, "Bay designation: up to 3 letters or digits, e.g. Q01");
+        }
+
+        /// <summary>
+        /// Handles the Enter event of cmbVoltagelvl: the tooltip tells the voltage range of each designation.
+        /// </summary>
+        private void cmbVoltagelvl_Enter(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(cmbVoltagelvl, "B: over 420 kV, C: 380-420 kV, D: 220-380 kV, E: 110-220 kV, F: 60-110 kV, G: 45-60 kV,\n"
+                + "H: 30-45 kV, J: 20-30 kV, K: 10-20 kV, L: 6-10 kV, M: 1-6 kV, N: under 1 kV");
+        }
+
+        /// <summary>
+        /// Handles the SelectedValueChanged event of cmbVoltagelvl.
+        /// </summary>
+        private void CmbVoltagelvl_SelectedValueChanged(object sender, EventArgs e)
+        {
+            _voltageLevel = cmbVoltagelvl.Text;
+            ComposeIEDName();
+        }
+
+        /// <summary>
+        /// Handles the SelectedValueChanged event of cmbVoltageIndex.
+        /// </summary>
+        private void cmbVoltageIndex_SelectedValueChanged(object sender, EventArgs e)
+        {
+            ComposeIEDName();
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtVoltagevalue: a value that is not a number of kV is refused.
+        /// </summary>
+        private void TxtVoltagevalue_Leave(object sender, EventArgs e)
+        {
+            decimal voltage;
+            if (txtVoltagevalue.Text.Length > 0
+                && !decimal.TryParse(txtVoltagevalue.Text, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out voltage))
+            {
+                MessageBox.Show("The voltage level value must be a number of kV, e.g. 20 or 0.4.", "Warning", MessageBoxButtons.OK);
+                txtVoltagevalue.Text = string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Handles the KeyPress event of txtVoltagevalue: only digits and one decimal point are taken.
+        /// </summary>
+        private void TxtVoltagevalue_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = !(char.IsControl(e.KeyChar) || char.IsDigit(e.KeyChar)
+                || (e.KeyChar == '.' && !txtVoltagevalue.Text.Contains(".")));
+        }
+
+        /// <summary>
+        /// Handles the MouseHover event of txtVoltagevalue.
+        /// </summary>
+        private void TxtVoltagevalue_MouseHover(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(txtVoltagevalue, "Voltage level value in kV, e.g. 20 or 0.4");
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtIEDDesignation.
+        /// </summary>
+        private void txtIEDDesignation_Leave(object sender, EventArgs e)
+        {
+            ComposeIEDName();
+        }
+
+        /// <summary>
+        /// Handles the KeyPress event of txtIEDDesignation: only letters and digits are taken.
+        /// </summary>
+        private void txtIEDDesignation_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            txtIEDName_KeyPress(sender, e);
+        }
+
+        /// <summary>
+        /// Handles the MouseHover event of txtIEDDesignation.
+        /// </summary>
+        private void txtIEDDesignation_MouseHover(object sender, EventArgs e)
+        {
+            toolTip1.SetToolTip(txtIEDDesignation, "IED designation: up to 2 letters or digits, e.g. A1");
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxIEDName: while checked, the IED name is composed
+        /// from the designations and cannot be typed.
+        /// </summary>
+        private void checkBoxIEDName_CheckedChanged(object sender, EventArgs e)
+        {
+            txtIEDName.ReadOnly = checkBoxIEDName.Checked;
+            ComposeIEDName();
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of comtradeValue1 (COMTRADE 1991).
+        /// </summary>
+        private void comtradeValue1_CheckedChanged(object sender, EventArgs e)
+        {
+            if (comtradeValue1.Checked)
+            {
+                comtradeFormat = "0";
+            }
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of comtradeValue2 (COMTRADE 1999).
+        /// </summary>
+        private void comtradeValue2_CheckedChanged(object sender, EventArgs e)
+        {
+            if (comtradeValue2.Checked)
+            {
+                comtradeFormat = "1";
+            }
+        }
+
+        #endregion
+
+        #region Issue 17: RCA import and grids
+
+        /// <summary>
+        /// Handles the Click event of btnImport.
+        /// </summary>
+        private void BtnImport_Click_1(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the CellContentClick event of _signalingProtectionDataGridView.
+        /// </summary>
+        private void _signalingProtectionDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the CellContentClick event of _trippingProtectionDataGridView.
+        /// </summary>
+        private void _trippingProtectionDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSgnReset.
+        /// </summary>
+        private void btnSgnReset_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSgnSet.
+        /// </summary>
+        private void btnSgnSet_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnTripReset.
+        /// </summary>
+        private void btnTripReset_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnTripSet.
+        /// </summary>
+        private void btnTripSet_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the CellContentDoubleClick event of _MeasurementdataGridView.
+        /// </summary>
+        private void _MeasurementdataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSetAll.
+        /// </summary>
+        private void btnSetAll_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnReset.
+        /// </summary>
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Leave events of tabMeasurement, tabPage1, tabStatus, tabSwitches.
+        /// </summary>
+        private void TabPage_Leave(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Selected event of tabSensorProtection.
+        /// </summary>
+        private void tabControl1_Selected(object sender, TabControlEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the SelectedIndexChanged event of tabSensorProtection.
+        /// </summary>
+        private void TabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the SelectionChangeCommitted event of comboBoxFilter.
+        /// </summary>
+        private void comboBoxFilter_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of buttonSearch.
+        /// </summary>
+        private void buttonSearch_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of textBoxSearch.
+        /// </summary>
+        private void textBoxSearch_Leave(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the MouseDown event of _generalstatusDataGridView.
+        /// </summary>
+        private void _generalstatusDataGridView_MouseDown(object sender, MouseEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the CellDoubleClick event of _generalstatusDataGridView.
+        /// </summary>
+        private void _generalstatusDataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of SortAscMenu.
+        /// </summary>
+        private void SortAscMenu_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of SortDescMenu.
+        /// </summary>
+        private void SortDescMenu_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the Click event of buttonPrint.
+        /// </summary>
+        private void buttonPrint_Click(object sender, EventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        /// <summary>
+        /// Handles the PrintPage event of printDocumentGGIO.
+        /// </summary>
+        private void printdocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            // Issue 17: RCA import and grids.
+        }
+
+        #endregion
+
+        #region Issue 18: ECM tab
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxIEC.
+        /// </summary>
+        private void checkBoxIEC_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxMOD.
+        /// </summary>
+        private void checkBoxMOD_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnMOD.
+        /// </summary>
+        private void btnMOD_Click(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxSPA.
+        /// </summary>
+        private void checkBoxSPA_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSPA.
+        /// </summary>
+        private void btnSPA_Click(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxSNTP.
+        /// </summary>
+        private void checkBoxSNTP_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSNTP.
+        /// </summary>
+        private void btnSNTP_Click(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxSecurity.
+        /// </summary>
+        private void checkBoxSecurity_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSecurity.
+        /// </summary>
+        private void btnSecurity_Click(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnECMGenerate.
+        /// </summary>
+        private void btnECMGenerate_Click(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnImportECM.
+        /// </summary>
+        private void btnImportECM_Click(object sender, EventArgs e)
+        {
+            // Issue 18: ECM tab.
+        }
+
+        #endregion
+
+        #region Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF
+
+        /// <summary>
+        /// Handles the Click event of the export menu item.
+        /// </summary>
+        private void ExportToolStrip_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of BtnGenerateSCL.
+        /// </summary>
+        private void GenerateSCL_Button_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the SelectedIndexChanged event of TabControlMain.
+        /// </summary>
+        private void tabControlMain_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnGUDImport.
+        /// </summary>
+        private void btnGUDImport_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the FileOk event of saveFileDialog1.
+        /// </summary>
+        private void saveFileDialog1_FileOk(object sender, CancelEventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnImportDDEF.
+        /// </summary>
+        private void btnImportDDEF_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnSVGImport.
+        /// </summary>
+        private void btnSVGImport_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnFilterTypeImport.
+        /// </summary>
+        private void btnFilterTypeImport_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Opening event of contextMenuStrip1.
+        /// </summary>
+        private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of importToolStripMenuItem.
+        /// </summary>
+        private void importToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of expandToolStripMenuItem.
+        /// </summary>
+        private void expandToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of collapseToolStripMenuItem.
+        /// </summary>
+        private void collapseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Opening event of contextMenuStrip2.
+        /// </summary>
+        private void contextMenuStrip2_Opening(object sender, CancelEventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of importSCDStripMenuItem.
+        /// </summary>
+        private void importSCDStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of expandSCDStripMenuItem.
+        /// </summary>
+        private void expandSCDStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        /// <summary>
+        /// Handles the Click event of collapseSCDStripMenuItem.
+        /// </summary>
+        private void collapseSCDStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+        }
+
+        #endregion
+
+        #region Issue 20: FTP and FW download tabs
+
+        /// <summary>
+        /// Handles the CheckedChanged event of radioBtnUpload.
+        /// </summary>
+        private void radioBtnUpload_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of radioButnDownload.
+        /// </summary>
+        private void radioButnDownload_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of CIDcheckButton.
+        /// </summary>
+        private void CIDcheckButton_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of CBMonCheckButton.
+        /// </summary>
+        private void CBMonCheckButton_CheckedChanged(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of ftpUploadBrowse.
+        /// </summary>
+        private void BtnFTPUploadBrowse_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtFTPUploadtoHDPath.
+        /// </summary>
+        private void txtFTPUploadtoHDPath_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of cmbUpFileType.
+        /// </summary>
+        private void cmbUpFileType_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtIPUpload.
+        /// </summary>
+        private void txtIP2_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of txtIDUpload.
+        /// </summary>
+        private void txtIDUpload_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtIDUpload.
+        /// </summary>
+        private void txtIDUpload_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of txtPWUpload.
+        /// </summary>
+        private void txtPWUpload_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtPWUpload.
+        /// </summary>
+        private void txtPWUpload_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnFTPUpload.
+        /// </summary>
+        private void btn_Click_FTPUpload(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btn_ViewIedFileUpload.
+        /// </summary>
+        private void btn_ViewIedFileUpload_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnFTPBrowse.
+        /// </summary>
+        private void BtnFTPBrowse_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Enter event of cmbDeviceReference.
+        /// </summary>
+        private void CmbDeviceReference_Enter(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the SelectedIndexChanged event of cmbDeviceReference.
+        /// </summary>
+        private void CmbDeviceReference_SelectedIndexChanged_1(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the SelectionChangeCommitted event of cmbDeviceReference.
+        /// </summary>
+        private void cmbDeviceReference_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of cmbDeviceReference.
+        /// </summary>
+        private void cmbDeviceReference_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of cmbDeviceReference.
+        /// </summary>
+        private void cmbDeviceReference_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of _cmbIP.
+        /// </summary>
+        private void _cmbIP_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of _cmbIP.
+        /// </summary>
+        private void _cmbIP_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of _cmbIP1.
+        /// </summary>
+        private void txtIP1_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of txtFTP.
+        /// </summary>
+        private void txtFTP_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtFTP.
+        /// </summary>
+        private void txtFTP_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of txtFTPPassword.
+        /// </summary>
+        private void txtFTPPassword_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtFTPPassword.
+        /// </summary>
+        private void txtFTPPassword_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnFTPDownload and Click event of ftpButton.
+        /// </summary>
+        private void FTPpButton_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btn_ViewIedFileDownload.
+        /// </summary>
+        private void btn_ViewIedFileDownload_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btn_ImportFW.
+        /// </summary>
+        private void btn_ImportFW_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtIPLower and Leave event of txtIPUpper.
+        /// </summary>
+        private void txtIP_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of txtUserIDFW.
+        /// </summary>
+        private void txtUserIDFW_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtUserIDFW.
+        /// </summary>
+        private void txtUserIDFW_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the KeyDown event of txtPwFW.
+        /// </summary>
+        private void txtPwFW_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Leave event of txtPwFW.
+        /// </summary>
+        private void txtPwFW_Leave(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        /// <summary>
+        /// Handles the Click event of btn_FWDownload.
+        /// </summary>
+        private void btn_FWDownload_Click(object sender, EventArgs e)
+        {
+            // Issue 20: FTP and FW download tabs.
+        }
+
+        #endregion
+    }
+}

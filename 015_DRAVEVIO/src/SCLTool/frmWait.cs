@@ -1,0 +1,9 @@
+namespace DRAVEVIO.SCLTool.SCLGenerator
+{
+    /// <summary>
+    /// Wait window.
+    /// </summary>
+    public class frmWait : System.Windows.Forms.Form
+    {
+    }
+}

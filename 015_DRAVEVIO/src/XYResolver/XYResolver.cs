@@ -1,0 +1,9 @@
+namespace XYResolver
+{
+    /// <summary>
+    /// XY resolver.
+    /// </summary>
+    public class XYResolver
+    {
+    }
+}
