@@ -465,7 +465,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             projectExplorer.Text = "Project Explorer";
             projectExplorer.DockManager = dockManager;
             projectExplorer.Controls.Add(treeView);
-            new ContentWindow(projectExplorer, DockState.Document);
+            new ContentWindow(projectExplorer, DockState.DockRight);
             return dockManager;
         }
 
