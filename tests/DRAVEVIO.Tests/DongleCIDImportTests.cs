@@ -23,6 +23,7 @@ namespace DRAVEVIO.Tests
         public DongleCIDImportTests()
         {
             LHClass.cul = new System.Globalization.CultureInfo("en-US");
+            _host.Size = new System.Drawing.Size(1000, 700);
             _dock.Dock = DockStyle.Fill;
             _host.Controls.Add(_dock);
             _host.Show();
@@ -116,13 +117,36 @@ namespace DRAVEVIO.Tests
         }
 
         [Fact]
-        public void ACIDOfAnotherToolIsRefusedAndOneWithoutReportControlImports()
+        public void TheWindowRefusesACIDOfAnotherToolAndACIDWithoutReportControlImports()
         {
-            Exception refused = Assert.Throws<Exception>(() => new DongleCIDImport().ImportCID(CidTree.Write(CidTree.Cid().Replace("REF542plus SCL Tool 2.x", "Other Tool 1.0"))));
-            Assert.Equal("The file was not made by the REF542plus SCL Tool and cannot be imported.", refused.Message);
-
-            IEDTreeNode ied = CidTree.Import(CidTree.Without(CidTree.Cid(), "ReportControl"));
+            IEDTreeNode ied = CidTree.Import(CidTree.Without(CidTree.Cid(), "ReportControl"), _dock);
             Assert.Equal("LLN0(StatUrg)", Tree(ied.Nodes[0].Nodes[0]));
+
+            // With a tree there, the window asks first, keeps itself open and shows why it refuses the file.
+            DongleCIDImport import = new DongleCIDImport();
+            import.DockManager = _dock;
+            new ContentWindow(import, DockState.Document);
+            string other = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Other.cid");
+            System.IO.File.WriteAllText(other, CidTree.Cid().Replace("REF542plus SCL Tool 2.x", "Other Tool 1.0"));
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                boxes.Answer = DialogResult.Yes;
+                boxes.FileName = other;
+                Button select = null;
+                foreach (Control control in import.Controls)
+                {
+                    if (control.Text == "Select SCL File")
+                    {
+                        select = (Button)control;
+                    }
+                }
+                select.PerformClick();
+                Assert.Equal(new string[] { "An SCL file is imported already. Importing another one closes it. Continue?",
+                    "The file was not made by the REF542plus SCL Tool and cannot be imported." }, boxes.Texts);
+                Assert.True(select.Enabled);
+            }
+            Assert.Contains(import, _dock.Contents);
+            Assert.Null(ied.TreeView);
         }
         #endregion
 
@@ -158,20 +182,22 @@ namespace DRAVEVIO.Tests
             LDTreeNode ld1 = (LDTreeNode)ied.Nodes[1];
             CidTree.Item(ld1.ContextMenuStrip.Items, "LNWizard").PerformClick();
             LNWizard lnWizard = (LNWizard)Docked("LD1 : LN Wizard");
-            Control<ComboBox>(lnWizard).SelectedItem = "GGIO_GenericIO";
+            Control<ComboBox>(lnWizard).SelectedItem = "ABBREF542plus_GGIO";
             Control<NumericUpDown>(lnWizard).Value = 2;
             Control<Button>(lnWizard).PerformClick();
 
             LNTreeNode ggio2 = (LNTreeNode)ld1.Nodes[4];
-            Assert.Equal("GGIO2(Mod,Beh,Health,Ind1)", Tree(ggio2));
-            Assert.Equal("SPS,", ((DOIProperties)((DOITreeNode)ggio2.Nodes[3]).NodeProperties).ShortAddress.Substring(0, 4));
-            Assert.Contains("<LN lnClass=\"GGIO\" inst=\"2\" lnType=\"GGIO_GenericIO_LD1_GGIO2\" /></LDevice>", ld1.LDCID);
+            Assert.Equal("GGIO2(Mod,Beh,Health,NamPlt,EEHealth,AnIn,SPCSO,DPCSO,ISCSO,IntIn,Alm,Ind)", Tree(ggio2));
+            DOITreeNode ind = (DOITreeNode)ggio2.Nodes[11];
+            Assert.Contains("name=\"Ind\"><DAI name=\"stVal\" sAddr=\"SPS,", ind.DOISCL);
+            Assert.Contains("<LN lnClass=\"GGIO\" inst=\"2\" lnType=\"ABBREF542plus_GGIO_LD1_GGIO2\" /></LDevice>", ld1.LDCID);
             Assert.Contains("<LNode iedName=\"IED1\" ldInst=\"LD1\" prefix=\"\" lnClass=\"GGIO\" lnInst=\"2\" /></Bay>", ied.SubstationSCL);
-            // The types go into the templates in the schema's order: LNodeType, DOType, DAType, EnumType.
+            // The types go into the templates, in the SCL namespace, in the schema's order: LNodeType, DOType, DAType, EnumType.
             string templates = ied.DataTypeTemplates;
-            Assert.True(templates.IndexOf("<LNodeType id=\"GGIO_GenericIO_LD1_GGIO2\"") < templates.IndexOf("<DOType id=\"INC_1\"")
-                && templates.IndexOf("<DOType id=\"SPS_Indication\"") < templates.IndexOf("<DAType")
+            Assert.True(templates.IndexOf("<LNodeType id=\"ABBREF542plus_GGIO_LD1_GGIO2\"") < templates.IndexOf("<DOType id=\"INC_1\"")
+                && templates.IndexOf("<DOType id=\"SPS\"") < templates.IndexOf("<DAType")
                 && templates.IndexOf("<EnumType id=\"ctlModel\"") > templates.IndexOf("<DAType"));
+            Assert.DoesNotContain("xmlns=\"\"", templates);
 
             using (MessageBoxes boxes = new MessageBoxes())
             {
@@ -183,15 +209,15 @@ namespace DRAVEVIO.Tests
             // The new GGIO offers the DO wizard; its new DOI opens the DOI editor.
             CidTree.Item(ggio2.ContextMenuStrip.Items, "DOWizard").PerformClick();
             DOWizard doWizard = (DOWizard)Docked("GGIO2 : DO Wizard");
-            Control<ComboBox>(doWizard).SelectedItem = "SPC_Control";
+            Control<ComboBox>(doWizard).SelectedItem = "SPC";
             Control<TextBox>(doWizard).Text = "SPCSO1";
             Control<Button>(doWizard).PerformClick();
 
-            DOITreeNode spcso1 = (DOITreeNode)ggio2.Nodes[4];
+            DOITreeNode spcso1 = (DOITreeNode)ggio2.Nodes[12];
             Assert.Equal("SPCSO1", spcso1.Text);
             Assert.IsType<SCLTool.TreeNodes.TreeNodeProperties.SPCSinglePointDOIProperties>(spcso1.NodeProperties);
             Assert.Contains("<DAI name=\"stVal\" sAddr=\"SPC,", spcso1.DOISCL);
-            Assert.Contains("<DO name=\"SPCSO1\" type=\"SPC_Control\" /></LNodeType>", ied.DataTypeTemplates);
+            Assert.Contains("<DO name=\"SPCSO1\" type=\"SPC\" /></LNodeType>", ied.DataTypeTemplates);
             CidTree.Item(spcso1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
             Docked("GGIO2-SPCSO1 : DOI Editor");
         }

@@ -44,6 +44,7 @@ namespace DRAVEVIO.Tests
             string cid = CidTree.Cid().Replace("<DO name='Pos' type='DPC_1' />", "<DO name='Ind2' type='SPS_1' /><DO name='Big' type='SPS_2' /><DO name='Pos' type='DPC_1' />")
                 .Replace("<DAType ", "<DOType id='SPS_2' cdc='SPS'>" + big + "</DOType><DAType ")
                 .Replace("<DOI name='Pos'>", "<DOI name='Ind2'><DAI name='stVal' sAddr='SPS,12,I,6,36,37' /></DOI><DOI name='Big'><DAI name='x0' sAddr='SPS,12,I,7,0,1' /></DOI><DOI name='Pos'>");
+            _host.Size = new System.Drawing.Size(1000, 700);
             _dock.Dock = DockStyle.Fill;
             _host.Controls.Add(_dock);
             _host.Show();

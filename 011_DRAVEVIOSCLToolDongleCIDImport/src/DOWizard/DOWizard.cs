@@ -115,13 +115,15 @@ namespace DRAVEVIO.SCLTool.DOWizard
 
         #region Methods shared with the LN wizard
         /// <summary>
-        /// Loads the DataTypeTemplates of the installation folder's Data Type Templates.xml.
+        /// Loads the DataTypeTemplates of the installation folder's Data Type Templates.xml into the SCL namespace.
         /// </summary>
         public static XmlElement LoadTemplatePool()
         {
             XmlDocument poolDoc = new XmlDocument();
             poolDoc.Load(new CurrentAssembly().GetCurrentAssemblyPath() + "\\ApplicationFolders\\61850 XML File Pool\\Data Type Templates.xml");
-            return poolDoc.DocumentElement;
+            XmlDocument sclDoc = new XmlDocument();
+            sclDoc.LoadXml(poolDoc.GetElementsByTagName("DataTypeTemplates")[0].OuterXml.Insert("<DataTypeTemplates".Length, " xmlns=\"" + _strNs + "\""));
+            return sclDoc.DocumentElement;
         }
 
         /// <summary>
@@ -180,7 +182,8 @@ namespace DRAVEVIO.SCLTool.DOWizard
         }
 
         /// <summary>
-        /// Adds a DOI node of the DOType to the LN node, as the import creates one, with a default short address.
+        /// Adds a DOI node of the DOType to the LN node, as the import creates one, with a default short address
+        /// on the first status or measured value of the DOType (else on its first DA).
         /// </summary>
         public static DOITreeNode CreateDOI(LNTreeNode parentLN, string doName, XmlElement doType, TreeNodeEventHandler doiEditorHandler)
         {
@@ -191,6 +194,14 @@ namespace DRAVEVIO.SCLTool.DOWizard
             doiNode.ContentDockManager = parentLN.ContentDockManager;
             doiNode.DOType = doType.GetAttribute("id");
             XmlElement daNode = (XmlElement)doType.GetElementsByTagName("DA")[0];
+            foreach (XmlElement valueNode in doType.GetElementsByTagName("DA"))
+            {
+                if (valueNode.GetAttribute("fc") == "ST" || valueNode.GetAttribute("fc") == "MX")
+                {
+                    daNode = valueNode;
+                    break;
+                }
+            }
             doiNode.DOISCL = "<DOI xmlns=\"" + _strNs + "\" name=\"" + doName + "\"><DAI name=\"" + daNode.GetAttribute("name") + "\" sAddr=\"\" /></DOI>";
             if (doiEditorHandler != null)
             {

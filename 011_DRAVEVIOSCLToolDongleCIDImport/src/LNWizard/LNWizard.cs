@@ -59,7 +59,7 @@ namespace DRAVEVIO.SCLTool.LNWizard
 
         #region Event Handlers
         /// <summary>
-        /// Offers the LNodeTypes of the installation folder's templates.
+        /// Offers the LNodeTypes of the installation folder's templates (LLN0 is each LD's own).
         /// </summary>
         private void LNWizard_Load(object sender, EventArgs e)
         {
@@ -68,7 +68,10 @@ namespace DRAVEVIO.SCLTool.LNWizard
                 _templatePool = DOWizard.DOWizard.LoadTemplatePool();
                 foreach (XmlElement lnodeType in _templatePool.GetElementsByTagName("LNodeType"))
                 {
-                    _comboBoxType.Items.Add(lnodeType.GetAttribute("id"));
+                    if (lnodeType.GetAttribute("lnClass") != "LLN0")
+                    {
+                        _comboBoxType.Items.Add(lnodeType.GetAttribute("id"));
+                    }
                 }
                 if (_comboBoxType.Items.Count > 0)
                 {
