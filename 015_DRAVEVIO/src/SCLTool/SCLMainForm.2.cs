@@ -777,14 +777,173 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
 
         #endregion
 
-        #region Issue 17: RCA import and grids
+        #region RCA import and grid handlers
 
         /// <summary>
-        /// Handles the Click event of btnImport.
+        /// Parser of the last imported RCA file; its internal members hold what the dataset leaves out.
+        /// </summary>
+        private RCAParserXML rcaParser;
+
+        /// <summary>
+        /// Data of the last imported RCA file: the tables that RCAParserXML.CreateDatasetView makes.
+        /// </summary>
+        private System.Data.DataSet rcaData;
+
+        /// <summary>
+        /// Next row of the general status list to print.
+        /// </summary>
+        private int printRowIndex = 0;
+
+        /// <summary>
+        /// Imports the relay's RCA file: parses it, shows the parser's messages, and fills the tabs.
+        /// </summary>
+        /// <param name="fileName">RCA file</param>
+        private void ImportRCAFile(string fileName)
+        {
+            Utilities.SCLToolException messageBox = new Utilities.SCLToolException();
+            RCAParserXML parser = new RCAParserXML(new System.Data.DataSet("RCA"), fileName);
+            System.Data.DataSet data;
+            try
+            {
+                data = parser.parse();
+            }
+            catch (Exception exception)
+            {
+                messageBox.SCLToolErrorMessage(exception.Message);
+                return;
+            }
+            if (data.Tables.Count == 0)
+            {
+                return;
+            }
+            if (parser.ErrorMessage.Length > 0)
+            {
+                messageBox.SCLToolInformationMessage(parser.ErrorMessage);
+            }
+            rcaParser = parser;
+            rcaData = data;
+
+            System.Data.DataRow communication = data.Tables["Communication"].Rows[0];
+            txtTopology.Text = communication["duodriver"].ToString();
+            txtTopolgyChannel.Text = communication["topologychannel"].ToString();
+            txtIP.Text = communication["channel1ip"].ToString();
+            txtSubnet.Text = communication["channel1subnet"].ToString();
+            txtGateway.Text = communication["channel1gateway"].ToString();
+            txt2IP.Text = communication["channel2ip"].ToString();
+            txt2Subnet.Text = communication["channel2subnet"].ToString();
+            txt2Gateway.Text = communication["channel2gateway"].ToString();
+
+            TextBox[] sensorTypes = new TextBox[] { txtSensortype1, txtSensortype2, txtSensortype3, txtSensortype4, txtSensortype5, txtSensortype6, txtSensortype7, txtSensortype8 };
+            TextBox[] sensorNetworks = new TextBox[] { txtSensornet1, txtSensornet2, txtSensornet3, txtSensornet4, txtSensornet5, txtSensornet6, txtSensornet7, txtSensornet8 };
+            for (int sensor = 0; sensor < sensorTypes.Length; sensor++)
+            {
+                sensorTypes[sensor].Text = data.Tables["Sensor"].Rows[sensor]["Type"].ToString();
+                sensorNetworks[sensor].Text = data.Tables["Sensor"].Rows[sensor]["Network"].ToString();
+            }
+            txtNetPower.Text = data.Tables["Measurement"].Rows[0]["netPower"].ToString();
+            txtPowerFactor.Text = data.Tables["Measurement"].Rows[0]["netPowerFactor"].ToString();
+            groupBoxPower.Visible = (txtNetPower.Text.Length > 0);
+
+            System.Data.DataTable protection = data.Tables["Protection"];
+            BindGrid(_trippingProtectionDataGridView, new System.Data.DataView(protection, "Mode = '" + TRIPPING + "'", string.Empty, System.Data.DataViewRowState.CurrentRows), "Select");
+            BindGrid(_signalingProtectionDataGridView, new System.Data.DataView(protection, "Mode = '" + SIGNALING + "'", string.Empty, System.Data.DataViewRowState.CurrentRows), "Select");
+            BindGrid(_MeasurementdataGridView, data.Tables["MeasurementData"], "Select");
+            BindGrid(_primarySwitchesDataGridView, data.Tables["PrimarySwitch"], null);
+            BindGrid(_generalstatusDataGridView, new System.Data.DataView(data.Tables["GeneralStatus"]), null);
+            _generalstatusDataGridView.Columns["DOI Name"].ReadOnly = true;
+            BindGrid(_reportcontrolDataGridView, data.Tables["ReportControl"], null);
+            BindGrid(_rcbClientDataGridView, data.Tables["RCBClient"], null);
+
+            comboBoxFilter.Items.Clear();
+            comboBoxFilter.Items.Add("All");
+            foreach (System.Data.DataRow signal in data.Tables["GeneralStatus"].Rows)
+            {
+                if (!comboBoxFilter.Items.Contains(signal["FUPLA Object Reference"]))
+                {
+                    comboBoxFilter.Items.Add(signal["FUPLA Object Reference"]);
+                }
+            }
+            comboBoxFilter.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Shows the data in the grid; with a selection column, only that column can be edited and no row added.
+        /// </summary>
+        /// <param name="grid">Grid</param>
+        /// <param name="dataSource">Table or view</param>
+        /// <param name="selectColumn">Name of the check box column, or null to leave every column editable</param>
+        private void BindGrid(DataGridView grid, object dataSource, string selectColumn)
+        {
+            grid.DataSource = dataSource;
+            if (selectColumn != null)
+            {
+                grid.AllowUserToAddRows = false;
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    column.ReadOnly = (column.Name != selectColumn);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Commits the edits of every grid to the RCA data.
+        /// </summary>
+        private void CommitGridEdits()
+        {
+            foreach (DataGridView grid in new DataGridView[] { _trippingProtectionDataGridView, _signalingProtectionDataGridView, _MeasurementdataGridView,
+                _primarySwitchesDataGridView, _generalstatusDataGridView, _reportcontrolDataGridView, _rcbClientDataGridView })
+            {
+                if (grid.DataSource != null)
+                {
+                    grid.EndEdit();
+                    grid.BindingContext[grid.DataSource].EndCurrentEdit();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks or unchecks every row of a grid's Select column.
+        /// </summary>
+        /// <param name="grid">Grid of protection functions or measurements</param>
+        /// <param name="selected">true to check</param>
+        private void SetAllSelected(DataGridView grid, bool selected)
+        {
+            if (grid.DataSource == null)
+            {
+                return;
+            }
+            grid.EndEdit();
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                ((System.Data.DataRowView)row.DataBoundItem)["Select"] = selected;
+            }
+            grid.BindingContext[grid.DataSource].EndCurrentEdit();
+            grid.Refresh();
+        }
+
+        /// <summary>
+        /// Commits a click on a check box of the grid at once.
+        /// </summary>
+        private void CommitSelection(DataGridView grid, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && grid.Columns[e.ColumnIndex].Name == "Select")
+            {
+                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                grid.BindingContext[grid.DataSource].EndCurrentEdit();
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of btnImport: chooses the relay's RCA file and imports it.
         /// </summary>
         private void BtnImport_Click_1(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            Xmlimport.Filter = "RCA files (*.xml)|*.xml|All files (*.*)|*.*";
+            if (Xmlimport.ShowDialog() == DialogResult.OK)
+            {
+                txtImport.Text = Xmlimport.FileName;
+                ImportRCAFile(Xmlimport.FileName);
+            }
         }
 
         /// <summary>
@@ -792,7 +951,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void _signalingProtectionDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            CommitSelection(_signalingProtectionDataGridView, e);
         }
 
         /// <summary>
@@ -800,39 +959,39 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void _trippingProtectionDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            CommitSelection(_trippingProtectionDataGridView, e);
         }
 
         /// <summary>
-        /// Handles the Click event of btnSgnReset.
+        /// Handles the Click event of btnSgnReset: unchecks every signaling protection function.
         /// </summary>
         private void btnSgnReset_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            SetAllSelected(_signalingProtectionDataGridView, false);
         }
 
         /// <summary>
-        /// Handles the Click event of btnSgnSet.
+        /// Handles the Click event of btnSgnSet: checks every signaling protection function.
         /// </summary>
         private void btnSgnSet_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            SetAllSelected(_signalingProtectionDataGridView, true);
         }
 
         /// <summary>
-        /// Handles the Click event of btnTripReset.
+        /// Handles the Click event of btnTripReset: unchecks every tripping protection function.
         /// </summary>
         private void btnTripReset_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            SetAllSelected(_trippingProtectionDataGridView, false);
         }
 
         /// <summary>
-        /// Handles the Click event of btnTripSet.
+        /// Handles the Click event of btnTripSet: checks every tripping protection function.
         /// </summary>
         private void btnTripSet_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            SetAllSelected(_trippingProtectionDataGridView, true);
         }
 
         /// <summary>
@@ -840,39 +999,40 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void _MeasurementdataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            CommitSelection(_MeasurementdataGridView, e);
         }
 
         /// <summary>
-        /// Handles the Click event of btnSetAll.
+        /// Handles the Click event of btnSetAll: checks every measurement.
         /// </summary>
         private void btnSetAll_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            SetAllSelected(_MeasurementdataGridView, true);
         }
 
         /// <summary>
-        /// Handles the Click event of btnReset.
+        /// Handles the Click event of btnReset: unchecks every measurement.
         /// </summary>
         private void btnReset_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            SetAllSelected(_MeasurementdataGridView, false);
         }
 
         /// <summary>
-        /// Handles the Leave events of tabMeasurement, tabPage1, tabStatus, tabSwitches.
+        /// Handles the Leave events of tabMeasurement, tabPage1, tabStatus, tabSwitches: commits the grids' edits.
         /// </summary>
         private void TabPage_Leave(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            CommitGridEdits();
         }
 
         /// <summary>
-        /// Handles the Selected event of tabSensorProtection.
+        /// Handles the Selected event of tabSensorProtection: commits the grids' edits, also those of the
+        /// Sensor and Protection page, which has no Leave handler.
         /// </summary>
         private void tabControl1_Selected(object sender, TabControlEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            CommitGridEdits();
         }
 
         /// <summary>
@@ -880,79 +1040,167 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void TabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            // Nothing to do: tabControl1_Selected commits the grids' edits.
         }
 
         /// <summary>
-        /// Handles the SelectionChangeCommitted event of comboBoxFilter.
+        /// Handles the SelectionChangeCommitted event of comboBoxFilter: shows the signals of the chosen FUPLA
+        /// object reference, or all of them.
         /// </summary>
         private void comboBoxFilter_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            System.Data.DataView signals = _generalstatusDataGridView.DataSource as System.Data.DataView;
+            if (signals != null)
+            {
+                signals.RowFilter = (comboBoxFilter.SelectedIndex <= 0) ? string.Empty
+                    : "[FUPLA Object Reference] = '" + comboBoxFilter.SelectedItem.ToString().Replace("'", "''") + "'";
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of buttonSearch.
+        /// Handles the Click event of buttonSearch: selects the signal of the SPA channel number typed in textBoxSearch.
         /// </summary>
         private void buttonSearch_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            int channel;
+            if (!int.TryParse(textBoxSearch.Text, out channel))
+            {
+                MessageBox.Show("Type the SPA channel number to find, e.g. 20.", "Warning", MessageBoxButtons.OK);
+                return;
+            }
+            foreach (DataGridViewRow row in _generalstatusDataGridView.Rows)
+            {
+                if (channel.Equals(row.Cells["SPA Channel"].Value))
+                {
+                    _generalstatusDataGridView.ClearSelection();
+                    _generalstatusDataGridView.CurrentCell = row.Cells["SPA Channel"];
+                    row.Selected = true;
+                    return;
+                }
+            }
+            MessageBox.Show("No signal of the list has the SPA channel number " + channel + ".", "Information", MessageBoxButtons.OK);
         }
 
         /// <summary>
-        /// Handles the Leave event of textBoxSearch.
+        /// Handles the Leave event of textBoxSearch: drops the blanks around the number.
         /// </summary>
         private void textBoxSearch_Leave(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            textBoxSearch.Text = textBoxSearch.Text.Trim();
         }
 
         /// <summary>
-        /// Handles the MouseDown event of _generalstatusDataGridView.
+        /// Handles the MouseDown event of _generalstatusDataGridView: a right click makes the clicked cell (the first
+        /// of the column, on its header) the current one, whose column the sort menu sorts.
         /// </summary>
         private void _generalstatusDataGridView_MouseDown(object sender, MouseEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            DataGridView.HitTestInfo hit = _generalstatusDataGridView.HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.ColumnIndex >= 0 && _generalstatusDataGridView.Rows.Count > 0)
+            {
+                MouseDownRowIndex = Math.Max(hit.RowIndex, 0);
+                _generalstatusDataGridView.CurrentCell = _generalstatusDataGridView[hit.ColumnIndex, MouseDownRowIndex];
+            }
         }
 
         /// <summary>
-        /// Handles the CellDoubleClick event of _generalstatusDataGridView.
+        /// Handles the CellDoubleClick event of _generalstatusDataGridView: a double click on the DOI name of a
+        /// Binary Read signal makes it an alarm (Alm) instead of an indication (Ind), or back.
         /// </summary>
         private void _generalstatusDataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || _generalstatusDataGridView.Columns[e.ColumnIndex].Name != "DOI Name")
+            {
+                return;
+            }
+            DataGridViewRow row = _generalstatusDataGridView.Rows[e.RowIndex];
+            if (row.Cells["FUPLA Object Type"].Value.ToString() == "Binary Read")
+            {
+                row.Cells["DOI Name"].Value = (row.Cells["DOI Name"].Value.ToString() == "Ind") ? "Alm" : "Ind";
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of SortAscMenu.
+        /// Handles the Click event of SortAscMenu: sorts the general status list by the current cell's column.
         /// </summary>
         private void SortAscMenu_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            if (_generalstatusDataGridView.CurrentCell != null)
+            {
+                _generalstatusDataGridView.Sort(_generalstatusDataGridView.CurrentCell.OwningColumn, ListSortDirection.Ascending);
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of SortDescMenu.
+        /// Handles the Click event of SortDescMenu: sorts the general status list by the current cell's column, descending.
         /// </summary>
         private void SortDescMenu_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            if (_generalstatusDataGridView.CurrentCell != null)
+            {
+                _generalstatusDataGridView.Sort(_generalstatusDataGridView.CurrentCell.OwningColumn, ListSortDirection.Descending);
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of buttonPrint.
+        /// Handles the Click event of buttonPrint: shows the general status list, as filtered and sorted, in the
+        /// print preview, from which it is printed.
         /// </summary>
         private void buttonPrint_Click(object sender, EventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            if (_generalstatusDataGridView.DataSource != null)
+            {
+                printRowIndex = 0;
+                printPreviewDialogGGIO.ShowDialog();
+            }
         }
 
         /// <summary>
-        /// Handles the PrintPage event of printDocumentGGIO.
+        /// Handles the PrintPage event of printDocumentGGIO: prints the column headers and as many rows of the
+        /// general status list as the page holds.
         /// </summary>
         private void printdocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            // Issue 17: RCA import and grids.
+            DataGridView grid = _generalstatusDataGridView;
+            float width = 0;
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                width += column.Visible ? column.Width : 0;
+            }
+            float scale = e.MarginBounds.Width / width;
+            float lineHeight = grid.Font.GetHeight(e.Graphics) + 4;
+            float y = e.MarginBounds.Top;
+            using (Font headerFont = new Font(grid.Font, FontStyle.Bold))
+            {
+                PrintLine(e.Graphics, headerFont, y, scale, e.MarginBounds.Left, lineHeight, -1);
+            }
+            for (y += lineHeight; printRowIndex < grid.Rows.Count && y + lineHeight <= e.MarginBounds.Bottom; y += lineHeight)
+            {
+                PrintLine(e.Graphics, grid.Font, y, scale, e.MarginBounds.Left, lineHeight, printRowIndex++);
+            }
+            e.HasMorePages = (printRowIndex < grid.Rows.Count);
+            if (!e.HasMorePages)
+            {
+                printRowIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// Prints one line of the general status list: the column headers (row -1) or the cells of a row.
+        /// </summary>
+        private void PrintLine(Graphics graphics, Font font, float y, float scale, float x, float lineHeight, int rowIndex)
+        {
+            StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
+            format.Trimming = StringTrimming.EllipsisCharacter;
+            foreach (DataGridViewColumn column in _generalstatusDataGridView.Columns)
+            {
+                if (column.Visible)
+                {
+                    object text = (rowIndex < 0) ? column.HeaderText : _generalstatusDataGridView[column.Index, rowIndex].FormattedValue;
+                    graphics.DrawString(Convert.ToString(text), font, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight), format);
+                    x += column.Width * scale;
+                }
+            }
         }
 
         #endregion

@@ -8,10 +8,6 @@ using System.Diagnostics;
 using System.Resources;
 
 using DRAVEVIO.SCLTool.Core;
-using DRAVEVIO.SCLTool.DMS;
-using DRAVEVIO.SCLTool.Configurator;
-using DRAVEVIO.SCLTool.CommonUtilities;
-using DRAVEVIO.SCLTool.SCDImportForIED;
 using DRAVEVIO.SCLTool.Utilities;
 using DRAVEVIO.SCLTool.CIDExport;
 using DRAVEVIO.SCLTool.CIDExportForSCD;
@@ -297,7 +293,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                     string items = string.Empty;
                     items = GetAttrribute(_myNavigator,filename, Locate, "Name", true);
                     filtercond = GetAttrribute(_myNavigator,filename, Locate, "Name", true);
-                    if (filtercond != null && filtercond.StartsWith("Switching object") && (filtercond.Contains("2-2")))
+                    if (filtercond != null && filtercond.StartsWith("Switching object") && (filtercond.Contains("2-2")) && _myNavigator.Select("//REF542plusCommunicationAddresses/Node[@Name='Binary IO and switching objects']/Node[@Name='Switch object related register']/Node[@Name='" + filtercond + "']/Node[@Name='Additional Status Indication']").Count > 0)
                     {
 
                             _switchingObject[length] = new SwitchingObject();
@@ -550,9 +546,9 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                 {
                     _myNavigator44 = _myIterator44.Current;
                     _filterString44 = GetAttrribute(_myNavigator44, filename, Locate, "Name", true);
-                    if (_filterString44 != null && _filterString44.StartsWith("Switching object") && (_filterString44.Contains("4-4")))
+                    if (_filterString44 != null && _filterString44.StartsWith("Switching object") && (_filterString44.Contains("4-4 H-Bridge")))
                     {
-                        XPathNodeIterator _MyFin = _myNavigator44.Select("//REF542plusCommunicationAddresses/Node[@Name='Binary IO and switching objects']/Node[@Name='Switch object related register']/Node[@Name='" + _filterString44 + "']/Node[@Name='Additional Status Indication']");
+                        XPathNodeIterator _MyFin = _myNavigator44.Select("//REF542plusCommunicationAddresses/Node[@Name='Binary IO and switching objects']/Node[@Name='Switch object related register']/Node[@Name='" + _filterString44 + "']/Node[@Name='Additional Status Indication']/Address[@Name='Open Disconnector Interlocked (position independant)']");
                         if (_MyFin.Count > 0)
                         {
                             length44++;
@@ -588,7 +584,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                    
                     
 
-                    if (filtercond44 != null && filtercond44.StartsWith("Switching object") && filtercond44.Contains("4-4 H-Bridge"))
+                    if (filtercond44 != null && filtercond44.StartsWith("Switching object") && filtercond44.Contains("4-4 H-Bridge") && _myNavigator44.Select("//REF542plusCommunicationAddresses/Node[@Name='Binary IO and switching objects']/Node[@Name='Switch object related register']/Node[@Name='" + filtercond44 + "']/Node[@Name='Additional Status Indication']/Address[@Name='Open Disconnector Interlocked (position independant)']").Count > 0)
                     {
                                 Locate = "//REF542plusCommunicationAddresses/Node[@Name='Binary IO and switching objects']/Node[@Name='Switch object related register']/Node[@Name='" + filtercond44 + "']/Node[@Name='Additional Status Indication']";
                                 XPathNodeIterator addStatus44 = _myNavigator44.Select(Locate);

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Xml.XPath;
 using System.Collections.Generic;
-using DRAVEVIO.SCLTool.CommonUtilities;
-using DRAVEVIO.SCLTool.CommonUtilities.ToolConfigurations;
 
 namespace DRAVEVIO.SCLTool.SCLGenerator
 {
@@ -433,9 +431,9 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             XPathDocument document = new XPathDocument(filepath);
             XPathNavigator navigator = document.CreateNavigator();
 
-            _reportcontrol = 18;
             tempxpath = "//SCL/ReportControl";
             XPathNodeIterator ienum = navigator.Select("//SCL/ReportControl");
+            _reportcontrol = ienum.Count;
 
             SwitchingObject[] reportControlBlocks = new SwitchingObject[_reportcontrol];
             if (ienum.Count > 0)
