@@ -144,6 +144,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         {
             string[][] masks;
             string[] phases;
+            // Every group, and in the last (null) slot the other protections.
             string[][] groups = new string[PROTECTIONGROUPS.Length + 1][];
             PROTECTIONGROUPS.CopyTo(groups, 0);
             _PTRClen = ProtectionParsing(Importedfile, groups, true, out _PTRCName, out _PTRCChannel, out _PTRCEvent, out masks, out phases, out _PTRCMode, out _PTRCIsControllable);
