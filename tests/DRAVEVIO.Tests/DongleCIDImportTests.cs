@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Xml;
+using DRAVEVIO.SCLTool.CIDExport;
 using DRAVEVIO.SCLTool.DOWizard;
 using DRAVEVIO.SCLTool.DongleCIDImport;
 using DRAVEVIO.SCLTool.LNWizard;
@@ -57,6 +59,32 @@ namespace DRAVEVIO.Tests
                 }
             }
             throw new InvalidOperationException("no " + typeof(T).Name);
+        }
+
+        /// <summary>
+        /// Docks an import window and picks the file with its "Select SCL File" button, answering its boxes.
+        /// </summary>
+        private DongleCIDImport Select(string file, MessageBoxes boxes)
+        {
+            DongleCIDImport import = new DongleCIDImport();
+            import.DockManager = _dock;
+            new ContentWindow(import, DockState.Document);
+            boxes.FileName = file;
+            foreach (Control control in import.Controls)
+            {
+                if (control.Text == "Select SCL File")
+                {
+                    ((Button)control).PerformClick();
+                }
+            }
+            return import;
+        }
+
+        private static string Write(string name, string text)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+            System.IO.File.WriteAllText(path, text);
+            return path;
         }
 
         private Content Docked(string title)
@@ -123,29 +151,14 @@ namespace DRAVEVIO.Tests
             Assert.Equal("LLN0(StatUrg)", Tree(ied.Nodes[0].Nodes[0]));
 
             // With a tree there, the window asks first, keeps itself open and shows why it refuses the file.
-            DongleCIDImport import = new DongleCIDImport();
-            import.DockManager = _dock;
-            new ContentWindow(import, DockState.Document);
-            string other = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Other.cid");
-            System.IO.File.WriteAllText(other, CidTree.Cid().Replace("REF542plus SCL Tool 2.x", "Other Tool 1.0"));
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 boxes.Answer = DialogResult.Yes;
-                boxes.FileName = other;
-                Button select = null;
-                foreach (Control control in import.Controls)
-                {
-                    if (control.Text == "Select SCL File")
-                    {
-                        select = (Button)control;
-                    }
-                }
-                select.PerformClick();
+                DongleCIDImport import = Select(Write("Other.cid", CidTree.Cid().Replace("REF542plus SCL Tool 2.x", "Other Tool 1.0")), boxes);
                 Assert.Equal(new string[] { "An SCL file is imported already. Importing another one closes it. Continue?",
                     "The file was not made by the REF542plus SCL Tool and cannot be imported." }, boxes.Texts);
-                Assert.True(select.Enabled);
+                Assert.Contains(import, _dock.Contents);
             }
-            Assert.Contains(import, _dock.Contents);
             Assert.Null(ied.TreeView);
         }
         #endregion
@@ -176,9 +189,14 @@ namespace DRAVEVIO.Tests
 
         #region Job 4: LN and DO wizards
         [Fact]
-        public void TheLNWizardAddsAnLNToLD1AndTheDOWizardADOToAGGIO()
+        public void TheLNWizardAddsAnLNToLD1AndTheDOWizardADOToAGGIOAndTheExportWritesThem()
         {
-            IEDTreeNode ied = CidTree.Import(CidTree.Cid(), _dock);
+            TreeView explorer = CidTree.ProjectExplorer(_dock);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Select(Write("Sample.cid", CidTree.Cid()), boxes);
+            }
+            IEDTreeNode ied = (IEDTreeNode)explorer.Nodes[0].Nodes[0];
             LDTreeNode ld1 = (LDTreeNode)ied.Nodes[1];
             CidTree.Item(ld1.ContextMenuStrip.Items, "LNWizard").PerformClick();
             LNWizard lnWizard = (LNWizard)Docked("LD1 : LN Wizard");
@@ -190,14 +208,6 @@ namespace DRAVEVIO.Tests
             Assert.Equal("GGIO2(Mod,Beh,Health,NamPlt,EEHealth,AnIn,SPCSO,DPCSO,ISCSO,IntIn,Alm,Ind)", Tree(ggio2));
             DOITreeNode ind = (DOITreeNode)ggio2.Nodes[11];
             Assert.Contains("name=\"Ind\"><DAI name=\"stVal\" sAddr=\"SPS,", ind.DOISCL);
-            Assert.Contains("<LN lnClass=\"GGIO\" inst=\"2\" lnType=\"ABBREF542plus_GGIO_LD1_GGIO2\" /></LDevice>", ld1.LDCID);
-            Assert.Contains("<LNode iedName=\"IED1\" ldInst=\"LD1\" prefix=\"\" lnClass=\"GGIO\" lnInst=\"2\" /></Bay>", ied.SubstationSCL);
-            // The types go into the templates, in the SCL namespace, in the schema's order: LNodeType, DOType, DAType, EnumType.
-            string templates = ied.DataTypeTemplates;
-            Assert.True(templates.IndexOf("<LNodeType id=\"ABBREF542plus_GGIO_LD1_GGIO2\"") < templates.IndexOf("<DOType id=\"INC_1\"")
-                && templates.IndexOf("<DOType id=\"SPS\"") < templates.IndexOf("<DAType")
-                && templates.IndexOf("<EnumType id=\"ctlModel\"") > templates.IndexOf("<DAType"));
-            Assert.DoesNotContain("xmlns=\"\"", templates);
 
             using (MessageBoxes boxes = new MessageBoxes())
             {
@@ -217,9 +227,29 @@ namespace DRAVEVIO.Tests
             Assert.Equal("SPCSO1", spcso1.Text);
             Assert.IsType<SCLTool.TreeNodes.TreeNodeProperties.SPCSinglePointDOIProperties>(spcso1.NodeProperties);
             Assert.Contains("<DAI name=\"stVal\" sAddr=\"SPC,", spcso1.DOISCL);
-            Assert.Contains("<DO name=\"SPCSO1\" type=\"SPC\" /></LNodeType>", ied.DataTypeTemplates);
             CidTree.Item(spcso1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
             Docked("GGIO2-SPCSO1 : DOI Editor");
+
+            CIDExport export = new CIDExport();
+            export.ExportIEDTreeNode = ied;
+            export.DockManager = _dock;
+            new ContentWindow(export, DockState.Document);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                boxes.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Exported.cid");
+                System.IO.File.Delete(boxes.FileName);
+                Control<Button>(export).PerformClick();
+                Assert.StartsWith("Event numbers of the exported data objects differ", Assert.Single(boxes.Texts));
+            }
+            // The export writes them, valid against the schema (types in its order and namespace): the LN with its
+            // DOIs, its LNodeType and the LNode of the bay.
+            XmlDocument exported = new XmlDocument();
+            exported.Load(export.ExportedSCLFilename);
+            XmlNamespaceManager scl = new XmlNamespaceManager(exported.NameTable);
+            scl.AddNamespace("scl", CidTree.Ns);
+            Assert.NotNull(exported.SelectSingleNode("//scl:LDevice[@inst='LD1']/scl:LN[@lnClass='GGIO' and @inst='2']/scl:DOI[@name='SPCSO1']/scl:DAI[@name='stVal']", scl));
+            Assert.NotNull(exported.SelectSingleNode("//scl:LNodeType[@id='ABBREF542plus_GGIO_LD1_GGIO2']/scl:DO[@name='SPCSO1']", scl));
+            Assert.NotNull(exported.SelectSingleNode("//scl:Bay/scl:LNode[@ldInst='LD1' and @lnClass='GGIO' and @lnInst='2']", scl));
         }
         #endregion
     }

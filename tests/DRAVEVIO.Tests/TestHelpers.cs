@@ -12,7 +12,7 @@ namespace DRAVEVIO.Tests
 {
     /// <summary>
     /// Answers the message boxes that the code under test shows: while it is in use, a timer on the
-    /// test's thread closes each open message box with OK and records its text.
+    /// test's thread closes each open message box (and ErrorInformation dialog) with OK and records its text.
     /// </summary>
     public sealed class MessageBoxes : IDisposable
     {
@@ -49,6 +49,12 @@ namespace DRAVEVIO.Tests
                     PickFile(form);
                     continue;
                 }
+                if (form is DRAVEVIO.SCLTool.Utilities.ErrorInformation)
+                {
+                    Texts.Add(form.Controls[1].Text + "\n" + form.Controls[0].Text);
+                    form.Close();
+                    continue;
+                }
                 if (form.GetType().Name != "MessageBoxForm")
                 {
                     continue;
@@ -61,7 +67,7 @@ namespace DRAVEVIO.Tests
         }
 
         /// <summary>
-        /// Types the file name into the file dialog and presses Open.
+        /// Types the file name into the file dialog and presses Open (Save).
         /// </summary>
         private void PickFile(Form dialog)
         {
@@ -74,7 +80,7 @@ namespace DRAVEVIO.Tests
             }
             foreach (Control control in dialog.Controls)
             {
-                if (control is Button && control.Text == "Open")
+                if (control is Button && (control.Text == "Open" || control.Text == "Save"))
                 {
                     ((Button)control).PerformClick();
                 }
@@ -118,8 +124,8 @@ namespace DRAVEVIO.Tests
                 + "<LNode iedName='IED1' ldInst='LD1' lnClass='MMXU' lnInst='1' prefix='' /><LNode iedName='IED1' ldInst='LD1' lnClass='CSWI' lnInst='1' prefix='' />"
                 + "</Bay></VoltageLevel></Substation>"
                 + "<Communication><SubNetwork name='UPLINK'>"
-                + "<ConnectedAP iedName='IED1' apName='LD0'><Address><P type='IP'>192.168.2.10</P><P type='IP-SUBNET'>255.255.255.0</P></Address>"
-                + "<Private type='TimeZoneCorrection'>60</Private><Private type='ComtradeFormat'>1</Private></ConnectedAP>"
+                + "<ConnectedAP iedName='IED1' apName='LD0'><Private type='TimeZoneCorrection'>60</Private><Private type='ComtradeFormat'>1</Private>"
+                + "<Address><P type='IP'>192.168.2.10</P><P type='IP-SUBNET'>255.255.255.0</P></Address></ConnectedAP>"
                 + "<ConnectedAP iedName='SNTPServerIP1' apName='S1'><Address><P type='IP'>192.168.2.1</P></Address></ConnectedAP>"
                 + "</SubNetwork></Communication>"
                 + "<IED name='IED1' type='REF542Plus' manufacturer='DRAVEVIO'>"
@@ -141,7 +147,8 @@ namespace DRAVEVIO.Tests
                 + "<LN lnClass='CSWI' inst='1' prefix='' lnType='CSWI_1'><DOI name='Loc'><DAI name='stVal' /></DOI>"
                 + "<DOI name='SPCSO1'><DAI name='stVal' sAddr='SPC,SPA_1P,40,I,1,1,0,40,O,2,0,1' /></DOI></LN>"
                 + "</LDevice></Server></AccessPoint></IED>"
-                + "<IED name='Clock1' type='SNPTClock' /><IED name='OPC1' type='OPCServer' /><IED name='Client2' type='General Client' />"
+                + "<IED name='Clock1' type='SNPTClock'><AccessPoint name='S1' /></IED><IED name='OPC1' type='OPCServer'><AccessPoint name='S1' /></IED>"
+                + "<IED name='Client2' type='General Client'><AccessPoint name='S1' /></IED>"
                 + "<DataTypeTemplates><LNodeType id='LLN0_1' lnClass='LLN0'><DO name='Mod' type='INC_1' /></LNodeType>"
                 + "<LNodeType id='GGIO_1' lnClass='GGIO'><DO name='Ind1' type='SPS_1' /><DO name='Pos' type='DPC_1' /></LNodeType>"
                 + "<LNodeType id='MMXU_1' lnClass='MMXU'><DO name='TotW' type='MV_1' /></LNodeType>"
