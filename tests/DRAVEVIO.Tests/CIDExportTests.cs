@@ -15,41 +15,19 @@ namespace DRAVEVIO.Tests
     /// </summary>
     public class CIDExportTests : IDisposable
     {
-        private const string Cid = "<?xml version='1.0' encoding='utf-8'?>"
-            + "<SCL xmlns='" + CidTree.Ns + "'>"
-            + "<Header id='Bay1' version='1' revision='0' toolID='REF542plus SCL Tool 2.x' nameStructure='IEDName' />"
-            + "<Substation name='S1'><VoltageLevel name='E1'><Voltage unit='V' multiplier='k'>20</Voltage><Bay name='Q01'>"
-            + "<LNode iedName='IED1' ldInst='LD1' prefix='' lnClass='GGIO' lnInst='1' />"
-            + "<ConductingEquipment name='QA1' type='CBR' desc='CB: 1'><Terminal connectivityNode='S1/E1/Q01/L1' substationName='S1' voltageLevelName='E1' bayName='Q01' cNodeName='L1' /></ConductingEquipment>"
-            + "<ConnectivityNode name='L1' pathName='S1/E1/Q01/L1' /></Bay></VoltageLevel></Substation>"
-            + "<Communication><SubNetwork name='UPLINK' type='8-MMS'>"
-            + "<ConnectedAP iedName='IED1' apName='LD0'><Private type='ComtradeFormat'>1</Private><Private type='TimeZoneCorrection'>60</Private>"
-            + "<Address><P type='IP'>192.168.1.10</P><P type='IP-SUBNET'>255.255.255.0</P></Address></ConnectedAP>"
-            + "<ConnectedAP iedName='SNTPServerIP1' apName='S1'><Address><P type='IP'>192.168.1.1</P></Address></ConnectedAP>"
-            + "<ConnectedAP iedName='OPC1' apName='S1'><Address><P type='IP'>192.168.1.20</P></Address></ConnectedAP>"
-            + "</SubNetwork></Communication>"
-            + "<IED name='IED1' type='REF542Plus' manufacturer='DRAVEVIO' configVersion='1.0'>"
-            + "<Private type='DRAVEVIO_PCMObjectTypeName'>REF542plus</Private><Private type='DRAVEVIO_CommonSA_FBDescription' />"
-            + "<Private type='DRAVEVIO_CommonSA_FunctionListDescriptions' /><Private type='Scales_for_the_type_conversion' /><Private type='Scales' />"
-            + "<Services /><AccessPoint name='LD0'><Server><Authentication none='true' />"
-            + "<LDevice inst='LD0' desc='Bay1'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1'>"
-            + "<DataSet name='StatUrg'><FCDA ldInst='LD1' prefix='' lnClass='GGIO' lnInst='1' doName='Ind1' fc='ST' /></DataSet>"
-            + "<ReportControl name='rcbStatUrg' datSet='StatUrg' rptID='IED1LD0/LLN0$BR$rcbStatUrg' confRev='1' buffered='true' bufTime='100'>"
-            + "<TrgOps dchg='true' qchg='true' /><OptFields seqNum='true' reasonCode='true' />"
-            + "<RptEnabled max='2'><ClientLN iedName='OPC1' ldInst='LD0' prefix='' lnClass='IHMI' lnInst='1' />"
-            + "<ClientLN iedName='OPC1' ldInst='LD0' prefix='' lnClass='IHMI' lnInst='2' /></RptEnabled></ReportControl>"
-            + "<ReportControl name='urcbStatUrg' datSet='StatUrg' confRev='1' buffered='false'><TrgOps dchg='true' /><OptFields seqNum='true' /></ReportControl>"
-            + "<DOI name='NamPlt'><DAI name='vendor' sAddr='LPL,FALSE,DRAVEVIO,FALSE,1.0,FALSE,Bay'><Val>DRAVEVIO</Val></DAI><DAI name='configRev'><Val>4</Val></DAI></DOI>"
-            + "</LN0></LDevice>"
-            + "<LDevice inst='LD1' desc='Bay1'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1' />"
-            + "<LN lnClass='GGIO' inst='1' prefix='' lnType='GGIO_1'><DOI name='Ind1'><DAI name='stVal' sAddr='SPS,12,I,5,0,1' /></DOI></LN>"
-            + "</LDevice></Server></AccessPoint></IED>"
-            + "<IED name='OPC1' type='OPCServer'><AccessPoint name='S1' /></IED>"
-            + "<DataTypeTemplates><LNodeType id='LLN0_1' lnClass='LLN0'><DO name='NamPlt' type='LPL_1' /></LNodeType>"
-            + "<LNodeType id='GGIO_1' lnClass='GGIO'><DO name='Ind1' type='SPS_1' /></LNodeType>"
-            + "<DOType id='LPL_1' cdc='LPL'><DA name='vendor' bType='VisString255' fc='DC' /><DA name='configRev' bType='VisString255' fc='DC' /></DOType>"
-            + "<DOType id='SPS_1' cdc='SPS'><DA name='stVal' bType='BOOLEAN' fc='ST' /></DOType></DataTypeTemplates>"
-            + "</SCL>";
+        /// <summary>
+        /// The sample CID with a name plate in LD0's LLN0, a second report control block without report id and clients,
+        /// and a circuit breaker with its connectivity node in the bay.
+        /// </summary>
+        private static readonly string Cid = CidTree.Cid()
+            .Replace("<LDevice inst='LD0'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1'>", "<LDevice inst='LD0'><LN0 lnClass='LLN0' inst='' lnType='LLN0_1'>"
+                + "<DOI name='NamPlt'><DAI name='vendor' sAddr='LPL,FALSE,DRAVEVIO,FALSE,1.0,FALSE,Bay'><Val>DRAVEVIO</Val></DAI><DAI name='configRev'><Val>4</Val></DAI></DOI>")
+            .Replace("</RptEnabled></ReportControl>", "</RptEnabled></ReportControl>"
+                + "<ReportControl name='urcbStatUrg' datSet='StatUrg' confRev='1' buffered='false'><TrgOps dchg='true' /><OptFields seqNum='true' /></ReportControl>")
+            .Replace("</Bay>", "<ConductingEquipment name='QA1' desc='CB: 1' type='CBR'><Terminal connectivityNode='S1/V1/B1/L1' substationName='S1' voltageLevelName='V1' bayName='B1' cNodeName='L1' />"
+                + "</ConductingEquipment><ConnectivityNode name='L1' pathName='S1/V1/B1/L1' /></Bay>")
+            .Replace("<LNodeType id='LLN0_1' lnClass='LLN0'>", "<LNodeType id='LLN0_1' lnClass='LLN0'><DO name='NamPlt' type='LPL_1' />")
+            .Replace("<DAType ", "<DOType id='LPL_1' cdc='LPL'>" + CidTree.Da("vendor", "VisString255", "DC") + CidTree.Da("configRev", "VisString255", "DC") + "</DOType><DAType ");
 
         private readonly string _file = Path.Combine(Path.GetTempPath(), "dravevio-export-" + Guid.NewGuid().ToString("N") + ".cid");
         private readonly IEDTreeNode _ied;
@@ -99,7 +77,7 @@ namespace DRAVEVIO.Tests
             CidTree.Child<DOITreeNode>(CidTree.Child<LNTreeNode>(_ied.Nodes[1], "GGIO1"), "Ind1").sAddr = "SPS,14,I,9,0,1";
             RCBTreeNode rcb = CidTree.Child<RCBTreeNode>(lln0, "rcbStatUrg");
             ((RCBProperties)rcb.NodeProperties).IntegrityPeriod = "2000";
-            ((IEDProperties)_ied.NodeProperties).Bay_Designation = "Q02";
+            ((IEDProperties)_ied.NodeProperties).Bay_Designation = "B2";
             ((IEDProperties)_ied.NodeProperties).TimeZoneCorrection = "120";
             RCBClientProperties second = (RCBClientProperties)((CommonTreeNode)rcb.Nodes[0].Nodes[1]).NodeProperties;
             second.IsImport = true;
@@ -129,8 +107,8 @@ namespace DRAVEVIO.Tests
             Assert.Equal("Dummy", Value(rcbElement, "s:RptEnabled/s:ClientLN[2]/@iedName", ns));
             Assert.Equal(Client5CommNode.GetInnstance().IPAddr, Value(doc, "//s:ConnectedAP[@iedName='Dummy']/s:Address/s:P[@type='IP']", ns));
             Assert.Equal("120", Value(doc, "//s:ConnectedAP[@iedName='IED1']/s:Private[@type='TimeZoneCorrection']", ns));
-            Assert.Equal("Q02", Value(doc, "//s:Bay/@name", ns));
-            Assert.Equal("S1/E1/Q02/L1", Value(doc, "//s:ConnectivityNode/@pathName", ns));
+            Assert.Equal("B2", Value(doc, "//s:Bay/@name", ns));
+            Assert.Equal("S1/V1/B2/L1", Value(doc, "//s:ConnectivityNode/@pathName", ns));
         }
 
         private static string Value(XmlNode node, string xpath, XmlNamespaceManager ns)
