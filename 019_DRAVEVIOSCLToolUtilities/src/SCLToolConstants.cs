@@ -59,7 +59,8 @@ namespace DRAVEVIO.SCLTool.Utilities
         public static bool IsDDEF = false;
 
         /// <summary>
-        /// True when the ECM settings come from an imported ECM file.
+        /// True when the ECM dialogs are handed settings from outside (an imported ECM file, or the SCL tool's
+        /// ECM tab): they then count the addresses they show.
         /// </summary>
         public static bool IsECMImport = false;
 

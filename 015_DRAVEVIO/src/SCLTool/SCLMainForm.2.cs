@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using DRAVEVIO.SCLTool.ECM_Utilities;
+using DRAVEVIO.SCLTool.Utilities;
 using WeifenLuo.WinFormsUI;
 
 namespace DRAVEVIO.SCLTool.SCLGenerator
@@ -957,94 +960,177 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
 
         #endregion
 
-        #region Issue 18: ECM tab
+        #region ECM handlers
 
         /// <summary>
-        /// Handles the CheckedChanged event of checkBoxIEC.
+        /// Gets the ECM group's enable check boxes by section of the ECM file.
+        /// </summary>
+        private Dictionary<string, CheckBox> ECMCheckBoxes
+        {
+            get
+            {
+                Dictionary<string, CheckBox> checkBoxes = new Dictionary<string, CheckBox>();
+                checkBoxes.Add(ECMExport.IEC61850, checkBoxIEC);
+                checkBoxes.Add(ECMExport.HTTP, checkBoxWEB);
+                checkBoxes.Add(ECMExport.MODBUSTCP, checkBoxMOD);
+                checkBoxes.Add(ECMExport.SPATCP, checkBoxSPA);
+                checkBoxes.Add(ECMExport.SNTP, checkBoxSNTP);
+                checkBoxes.Add(ECMExport.SECURITY, checkBoxSecurity);
+                return checkBoxes;
+            }
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of checkBoxIEC. IEC 61850 has no properties: the check box is read
+        /// when the ECM file is generated.
         /// </summary>
         private void checkBoxIEC_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of checkBoxMOD.
+        /// Handles the CheckedChanged event of checkBoxMOD: enables the MODBUS-TCP properties.
         /// </summary>
         private void checkBoxMOD_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            btnMOD.Enabled = checkBoxMOD.Checked;
         }
 
         /// <summary>
-        /// Handles the Click event of btnMOD.
+        /// Handles the Click event of btnMOD: the MODBUS-TCP dialog shows the tab's settings, and those the user
+        /// confirms with OK are kept.
         /// </summary>
         private void btnMOD_Click(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            // The dialog loads the settings handed to its one-argument constructor and, as for an imported ECM
+            // file, counts their addresses.
+            ModbusTCP.SaveData = null;
+            ModbusTCP.CheckingFormLoad = false;
+            SCLToolConstants.RowCountModbus = SCLToolConstants.RowCountPriorityModbus = 0;
+            SCLToolConstants.IsECMImport = true;
+            new ModbusTCP(ECMInstance.GetModbusInfo());
+            ModbusTCP modbusTCP = new ModbusTCP();
+            modbusTCP.ShowDialog(this);
+            if (modbusTCP.SetButton)
+            {
+                ECMInstance.SetModbusTCPData(modbusTCP.GetModbusTCPData());
+            }
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of checkBoxSPA.
+        /// Handles the CheckedChanged event of checkBoxSPA: enables the SPA-TCP properties.
         /// </summary>
         private void checkBoxSPA_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            btnSPA.Enabled = checkBoxSPA.Checked;
         }
 
         /// <summary>
-        /// Handles the Click event of btnSPA.
+        /// Handles the Click event of btnSPA: the SPA-TCP dialog shows the tab's settings, and those the user
+        /// confirms with OK are kept.
         /// </summary>
         private void btnSPA_Click(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            SCLToolConstants.RowCountSpa = 0;
+            SCLToolConstants.IsECMImport = true;
+            new SPATCPProperties(ECMInstance.GetSpaInfo());
+            SPATCPProperties spaTCP = new SPATCPProperties();
+            spaTCP.ShowDialog(this);
+            if (spaTCP.SetStatusofButton)
+            {
+                ECMInstance.SetSPATCPData(spaTCP.GetSPATCPData());
+            }
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of checkBoxSNTP.
+        /// Handles the CheckedChanged event of checkBoxSNTP: enables the SNTP properties.
         /// </summary>
         private void checkBoxSNTP_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            btnSNTP.Enabled = checkBoxSNTP.Checked;
         }
 
         /// <summary>
-        /// Handles the Click event of btnSNTP.
+        /// Handles the Click event of btnSNTP: edits the SNTP servers, the time zone and the daylight saving time.
         /// </summary>
         private void btnSNTP_Click(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            new ECMPropertiesDialog(ECMInstance.SNTPSettings).ShowDialog(this);
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of checkBoxSecurity.
+        /// Handles the CheckedChanged event of checkBoxSecurity: enables the security properties.
         /// </summary>
         private void checkBoxSecurity_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            btnSecurity.Enabled = checkBoxSecurity.Checked;
         }
 
         /// <summary>
-        /// Handles the Click event of btnSecurity.
+        /// Handles the Click event of btnSecurity: edits the user name and the service password.
         /// </summary>
         private void btnSecurity_Click(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            new ECMPropertiesDialog(ECMInstance.SecuritySettings).ShowDialog(this);
         }
 
         /// <summary>
-        /// Handles the Click event of btnECMGenerate.
+        /// Handles the Click event of btnECMGenerate: writes the ECM file, named after the device reference, into
+        /// the SCL file folder.
         /// </summary>
         private void btnECMGenerate_Click(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            SCLToolException messageBox = new SCLToolException();
+            if (txtSCL.Text.Length == 0 || !Directory.Exists(txtSCL.Text) || txtDevicereference.Text.Trim().Length == 0)
+            {
+                messageBox.SCLToolErrorMessage(ECMExport.GetStringFromResourceFile("SCLGenerator_ECM_MS_ES_1"));
+                return;
+            }
+            foreach (KeyValuePair<string, CheckBox> checkBox in ECMCheckBoxes)
+            {
+                ECMInstance.SetEnabled(checkBox.Key, checkBox.Value.Checked);
+            }
+            progressECM.Value = progressECM.Minimum;
+            _ecmFileName = Path.Combine(txtSCL.Text, txtDevicereference.Text.Trim() + ECM.TrimStart('*'));
+            try
+            {
+                ECMInstance.Export(_ecmFileName);
+            }
+            catch (Exception ex)
+            {
+                messageBox.SCLToolErrorMessage(ex.Message);
+                return;
+            }
+            progressECM.Value = progressECM.Maximum;
+            messageBox.SCLToolInformationMessage(string.Format(ECMExport.GetStringFromResourceFile("SCLGenerator_ECM_MS_IM_1"), _ecmFileName));
         }
 
         /// <summary>
-        /// Handles the Click event of btnImportECM.
+        /// Handles the Click event of btnImportECM: reads an ECM file into the tab's check boxes and the
+        /// properties dialogs.
         /// </summary>
         private void btnImportECM_Click(object sender, EventArgs e)
         {
-            // Issue 18: ECM tab.
+            OpenFileDialog openFileECM = new OpenFileDialog();
+            openFileECM.Filter = "ECM Files (*.ecm)|*.ecm";
+            if (openFileECM.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                ECMInstance = ECMExport.Import(openFileECM.FileName);
+            }
+            catch (Exception ex)
+            {
+                new SCLToolException().SCLToolErrorMessage(ex.Message);
+                return;
+            }
+            _ecmFileName = openFileECM.FileName;
+            foreach (KeyValuePair<string, CheckBox> checkBox in ECMCheckBoxes)
+            {
+                checkBox.Value.Checked = ECMInstance.IsEnabled(checkBox.Key);
+            }
         }
 
         #endregion

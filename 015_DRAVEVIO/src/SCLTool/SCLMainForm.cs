@@ -336,7 +336,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// <summary>
         /// Instance of ECM Export.
         /// </summary>
-        ECMExport ECMInstance;
+        ECMExport ECMInstance = new ECMExport();
 
         /// <summary>
         /// Substation config from GUI.
