@@ -41,10 +41,22 @@ namespace DRAVEVIO.Tests
             LHClass.cul = new System.Globalization.CultureInfo("en-US");
             SCLToolConstants.EventNumberMessage = string.Empty;
             CIDExport.callFromPCM = false;
-            string copy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "REF542plus/3.0/CIDExport");
-            Directory.CreateDirectory(copy);
-            File.WriteAllText(Path.Combine(copy, "compareCID.xml"), Cid);
+            Copy("CIDExport", Cid);
             _ied = CidTree.Import(Cid);
+        }
+
+        /// <summary>
+        /// Keeps (or with null removes) the copy of the imported file in this folder of the local application data.
+        /// </summary>
+        private static void Copy(string folder, string cid)
+        {
+            string copy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "REF542plus/3.0/" + folder);
+            Directory.CreateDirectory(copy);
+            File.Delete(Path.Combine(copy, "compareCID.xml"));
+            if (cid != null)
+            {
+                File.WriteAllText(Path.Combine(copy, "compareCID.xml"), cid);
+            }
         }
 
         public void Dispose()
@@ -140,6 +152,21 @@ namespace DRAVEVIO.Tests
             }
             Assert.False(File.Exists(_file));
             Assert.False(_export.HasExported);
+        }
+
+        [Fact]
+        public void CalledFromPcmTheExportReadsThePcmWizardsCopy()
+        {
+            Copy("CIDExport", null);
+            Copy("PCMCIDExport", Cid);
+            CIDExport.callFromPCM = true;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Write(boxes);
+                Assert.Empty(boxes.Texts);
+            }
+            Assert.True(_export.HasExported);
+            Assert.False(CIDExport.callFromPCM);
         }
     }
 }
