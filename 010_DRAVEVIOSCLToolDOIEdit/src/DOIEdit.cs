@@ -23,6 +23,10 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 
 		private string _sDttPropertyName			= string.Empty;
 		private DOITreeNode _myDOITreeNode            = null;
+		/// <summary>
+		/// True while a changed row is stored: AcceptChanges ends the grid's pending row edit, which raises RowChanged again.
+		/// </summary>
+		private bool _storing = false;
 		private SCLToolException		_sclToolMsgBox	= new SCLToolException();
 		private CurrentAssembly _currentAssembly		= new CurrentAssembly();
 		bool _bParamsEnd							= false;
@@ -498,9 +502,17 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 		{
 			Trace.WriteLine( "Datatable: onRowChanged" );			
 
-			if (args.Action == DataRowAction.Change)
+			if (args.Action == DataRowAction.Change && !_storing)
 			{
-				storeToProperty();
+				_storing = true;
+				try
+				{
+					storeToProperty();
+				}
+				finally
+				{
+					_storing = false;
+				}
 			}
 		}
 
