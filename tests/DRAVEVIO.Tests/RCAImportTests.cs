@@ -57,7 +57,7 @@ namespace DRAVEVIO.Tests
         /// H-Bridge, general status signals, measurements on both networks and three sensors; the switching
         /// objects given are added.
         /// </summary>
-        private static string WriteRca(string name, string board, string protocolType, string switchingObjects)
+        internal static string WriteRca(string name, string board, string protocolType, string switchingObjects)
         {
             StringBuilder xml = new StringBuilder("<?xml version='1.0' encoding='utf-8'?><REF542plusCommunicationAddresses>");
             xml.Append("<Node Name='Protection functions' Level='0'>" + Protection("Overcurrent High", "1", "1", false) + Protection("Undervoltage Low", "2", "0", false)

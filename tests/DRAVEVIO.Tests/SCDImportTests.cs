@@ -26,7 +26,7 @@ namespace DRAVEVIO.Tests
         private readonly DockManager _dock = new DockManager();
         private readonly TreeView _tree = new TreeView();
         private readonly ToolStripMenuItem _export = new ToolStripMenuItem("Export");
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "scdimport");
+        private static readonly string _folder = Path.Combine(Path.GetTempPath(), "scdimport");
         private string _exportedFile;
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace DRAVEVIO.Tests
         /// DataSet StatUrg and the RCB rcbStatUrg whose client is OTHER1) and LD1 (GGIO1 Ind1 SPS and Alm1 DPS,
         /// CSWI1 Pos DPC, MMXU1 TotW MV); extra DOIs may be put into GGIO1.
         /// </summary>
-        private string WriteSCD(string name, string extraDOIs)
+        internal static string WriteSCD(string name, string extraDOIs)
         {
             string scd = "<SCL xmlns='" + Ns + "'><Private type='SLDHeader'>S1</Private><Header id='SCD-4711' />"
                 + "<Substation name='S1'><VoltageLevel name='V1'>" + Bay("IED1") + Bay("IED2") + Bay("OTHER1") + "</VoltageLevel></Substation>"
@@ -75,6 +75,7 @@ namespace DRAVEVIO.Tests
                 + "<DOType id='INC_T' cdc='INC' /><DOType id='SPS_T' cdc='SPS' /><DOType id='DPS_T' cdc='DPS' /><DOType id='DPC_T' cdc='DPC' /><DOType id='MV_T' cdc='MV' />"
                 + "</DataTypeTemplates></SCL>";
             // a new file each time: the window leaves the file it imported open
+            Directory.CreateDirectory(_folder);
             string file = Path.Combine(_folder, Guid.NewGuid().ToString("N") + name);
             File.WriteAllText(file, scd);
             return file;

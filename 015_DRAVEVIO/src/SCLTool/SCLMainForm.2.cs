@@ -6,7 +6,12 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using DRAVEVIO.SCLTool.CIDExportForSCD;
+using DRAVEVIO.SCLTool.Core;
+using DRAVEVIO.SCLTool.Core.Interfaces;
 using DRAVEVIO.SCLTool.ECM_Utilities;
+using DRAVEVIO.SCLTool.SCLGenerate;
+using DRAVEVIO.SCLTool.TreeNodesForSCD;
 using DRAVEVIO.SCLTool.Utilities;
 using WeifenLuo.WinFormsUI;
 
@@ -545,6 +550,9 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             exportToolStrip.Click += new EventHandler(ExportToolStrip_Click);
             sclDockManager = CreateProjectExplorer(tabSCLImport, "REF542plus", contextMenuStrip1);
             scdDockManager = CreateProjectExplorer(tabSCDImport, "SCD", contextMenuStrip2);
+            ProjectExplorerTree(scdDockManager).ImageList = new TreeImageListSCD().Icons;
+            new IEDTreeNodeForSCD(scdExportToolStrip);
+            scdExportToolStrip.Click += new EventHandler(ScdExportToolStrip_Click);
             _generalstatusDataGridView.ContextMenuStrip = ContextMenuSort;
             cmbType.SelectedIndex = 0;
             _updateTimeInPannel_Tick(sender, e);
@@ -825,7 +833,16 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             }
             rcaParser = parser;
             rcaData = data;
+            ShowRCAData(data);
+            btnGUDImport.Enabled = true;
+        }
 
+        /// <summary>
+        /// Fills the tabs with the RCA data: the communication settings, the sensors and the grids.
+        /// </summary>
+        /// <param name="data">RCA data, as imported or as restored from the GUI data</param>
+        private void ShowRCAData(System.Data.DataSet data)
+        {
             System.Data.DataRow communication = data.Tables["Communication"].Rows[0];
             txtTopology.Text = communication["duodriver"].ToString();
             txtTopolgyChannel.Text = communication["topologychannel"].ToString();
@@ -1383,22 +1400,297 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
 
         #endregion
 
-        #region Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF
+        #region SCL generation, SCL and SCD import handlers
 
         /// <summary>
-        /// Handles the Click event of the export menu item.
+        /// Name of the table that holds the window's settings in the GUI data file.
         /// </summary>
-        private void ExportToolStrip_Click(object sender, EventArgs e)
+        const string GUIDATA = "GUIData";
+
+        /// <summary>
+        /// Name of the table of the single-line diagram's graphic entities (Type, X1, Y1, X2, Y2, Text, SPAChannel)
+        /// that the GUI data may hold.
+        /// </summary>
+        const string GRAPHICENTITY = "GraphicEntity";
+
+        /// <summary>
+        /// Export item of the IED nodes of the SCD tree.
+        /// </summary>
+        private ToolStripMenuItem scdExportToolStrip = new ToolStripMenuItem();
+
+        /// <summary>
+        /// Gets the controls whose settings the GUI data file keeps, in the order in which they are restored.
+        /// </summary>
+        private Control[] GUIDataControls
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            get
+            {
+                return new Control[] { txtSCL, txtDevicereference, cmbType, txtImport, txtDDEF, txtSubstation, cmbVoltagelvl, cmbVoltageIndex,
+                    txtBay, txtIEDDesignation, txtVoltagevalue, txtIEDName, checkBoxIEDName, comtradeValue1, comtradeValue2 };
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of BtnGenerateSCL.
+        /// Gets the tree of the "Project Explorer" that CreateProjectExplorer docked first.
+        /// </summary>
+        /// <param name="dockManager">Dock manager of an import tab.</param>
+        /// <returns>The tree.</returns>
+        private TreeView ProjectExplorerTree(DockManager dockManager)
+        {
+            return (TreeView)dockManager.Contents[0].Controls[0];
+        }
+
+        /// <summary>
+        /// Brings the import window of the tab to the front, or docks a new one into the document area.
+        /// </summary>
+        /// <param name="dockManager">Dock manager of the import tab.</param>
+        /// <param name="windowType">DongleCIDImport or DongleSCDImport.</param>
+        private void ShowImportWindow(DockManager dockManager, Type windowType)
+        {
+            foreach (Content content in dockManager.Contents)
+            {
+                if (content.GetType() == windowType)
+                {
+                    content.Activate();
+                    return;
+                }
+            }
+            Content importWindow = (Content)Activator.CreateInstance(windowType);
+            importWindow.DockManager = dockManager;
+            new ContentWindow(importWindow, DockState.Document);
+        }
+
+        /// <summary>
+        /// Adds an element to the user XML: the device reference, then the attributes given as name and value pairs.
+        /// </summary>
+        /// <param name="parent">Element that takes the new one.</param>
+        /// <param name="name">Name of the element.</param>
+        /// <param name="deviceReference">Device reference, or null for an element without it.</param>
+        /// <param name="attributes">Names and values of the attributes.</param>
+        /// <returns>The element.</returns>
+        private XmlElement AddUserXmlElement(XmlElement parent, string name, string deviceReference, params object[] attributes)
+        {
+            XmlElement element = parent.OwnerDocument.CreateElement(name);
+            if (deviceReference != null)
+            {
+                element.SetAttribute("devicereference", deviceReference);
+            }
+            for (int index = 0; index < attributes.Length; index += 2)
+            {
+                element.SetAttribute(attributes[index].ToString(), Convert.ToString(attributes[index + 1]));
+            }
+            parent.AppendChild(element);
+            return element;
+        }
+
+        /// <summary>
+        /// Builds the user XML that the SCL generation reads (root Substation): the measurement networks and the
+        /// selected measurements, the primary switches, the general status and control I/Os, the station and
+        /// communication settings (with the ECM tab's SNTP settings), the report clients and the single-line diagram.
+        /// </summary>
+        /// <param name="deviceReference">Device reference of the REF542plus.</param>
+        /// <returns>The user XML.</returns>
+        private XmlDocument CreateUserXml(string deviceReference)
+        {
+            XmlDocument userXml = new XmlDocument();
+            XmlElement substation = userXml.CreateElement("Substation");
+            userXml.AppendChild(substation);
+
+            XmlElement measurement = AddUserXmlElement(substation, "Measurement", deviceReference,
+                "netPower", rcaData.Tables["Measurement"].Rows[0]["netPower"], "ProtectionCofig", string.Empty);
+            string[] channelNetworks = new string[] { "channel123NET", "channel2NET", "channel3NET", "channel456NET", "channel5NET", "channel6NET", "channel7NET", "channel8NET" };
+            for (int sensor = 0; sensor < channelNetworks.Length; sensor++)
+            {
+                measurement.SetAttribute(channelNetworks[sensor], rcaData.Tables["Sensor"].Rows[sensor]["Network"].ToString().Replace("NET", string.Empty));
+            }
+            foreach (System.Data.DataRow row in rcaData.Tables["MeasurementData"].Select("Select = true"))
+            {
+                AddUserXmlElement(substation, "MeasurementData", null, "DOIName", row["DOI Name"], "InstanceNumber", row["Instance Number"],
+                    "SPARegister", row["SPA Register"], "SignalDesignation", row["Signal Designation"]);
+            }
+            List<string> switchTypes = new List<string>(new string[] { "Disconnector", "Circuit Breaker", "Earthing Switch" });
+            foreach (System.Data.DataRow row in rcaData.Tables["PrimarySwitch"].Rows)
+            {
+                AddUserXmlElement(substation, "PrimarySwitch", deviceReference, "primaryswitchtype", switchTypes.IndexOf(row["Switch Type"].ToString()),
+                    "fuplaobjecttype", row["FUPLA Object Type"], "controllable", row["Controllable"], "spachannel", row["SPA Channel"],
+                    "designation", row["Designation"], "SynchByPass", row["Synchrocheck Bypass"], "Interlockopen", row["Interlock Open"],
+                    "Interlockclose", row["Interlock Close"], "interlockopeneventnumber", row["Open Event Number"],
+                    "interlockcloseeventnumber", row["Close Event Number"], "secondspachannel", string.Empty);
+            }
+            foreach (System.Data.DataRow row in rcaData.Tables["GeneralStatus"].Rows)
+            {
+                AddUserXmlElement(substation, "GeneralStatusControl", deviceReference, "SensonCofiguration", string.Empty, "LNName", row["LN Name"],
+                    "InstanceNumber", row["Instance Number"], "prefix", string.Empty, "spachannel", row["SPA Channel"], "doiname", row["DOI Name"],
+                    "doinumber", row["DOI Number"], "fuplaobjecttype", row["FUPLA Object Type"], "designation", row["Designation"],
+                    "EventNumber", row["Event Number"], "doiallocation", "Yes", "lninst", row["Instance Number"], "Unit", string.Empty);
+            }
+            AddUserXmlElement(substation, "Station", deviceReference, "iedname", txtIEDName.Text, "stationname", txtSubstation.Text,
+                "voltagelevel", cmbVoltagelvl.Text, "voltagelevelindex", cmbVoltageIndex.Text, "voltage", txtVoltagevalue.Text, "designation", txtBay.Text);
+
+            System.Data.DataRow communication = rcaData.Tables["Communication"].Rows[0];
+            XmlElement communicationElement = AddUserXmlElement(substation, "Communication", deviceReference, "ComtradeFormat", comtradeFormat);
+            foreach (string setting in new string[] { "channel1ip", "channel1subnet", "channel1gateway", "channel2ip", "channel2subnet", "channel2gateway", "duodriver", "protocoltype" })
+            {
+                communicationElement.SetAttribute(setting, communication[setting].ToString());
+            }
+            foreach (System.Data.DataColumn setting in ECMInstance.SNTPSettings.Columns)
+            {
+                communicationElement.SetAttribute(setting.ColumnName, ECMInstance.SNTPSettings.Rows[0][setting].ToString());
+            }
+
+            XmlElement reportControl = AddUserXmlElement(substation, "ReportControl", deviceReference);
+            System.Data.DataTable clients = rcaData.Tables["RCBClient"];
+            for (int client = 0; client < 5; client++)
+            {
+                string[] values = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
+                if (client < clients.Rows.Count)
+                {
+                    values = new string[] { clients.Rows[client]["Client"].ToString(), clients.Rows[client]["IP Address"].ToString(),
+                        clients.Rows[client]["Subnet Mask"].ToString(), clients.Rows[client]["Default Gateway"].ToString() };
+                }
+                string name = "client" + (client + 1);
+                reportControl.SetAttribute(name, values[0]);
+                reportControl.SetAttribute(name + "IP", values[1]);
+                reportControl.SetAttribute(name + "IPSubnet", values[2]);
+                reportControl.SetAttribute(name + "IPGateway", values[3]);
+            }
+
+            XmlElement sld = AddUserXmlElement(substation, "SLD", null);
+            if (rcaData.Tables.Contains(GRAPHICENTITY))
+            {
+                foreach (System.Data.DataRow row in rcaData.Tables[GRAPHICENTITY].Rows)
+                {
+                    XmlElement graphicEntity = AddUserXmlElement(sld, "GraphicEntity", null);
+                    foreach (System.Data.DataColumn column in row.Table.Columns)
+                    {
+                        if (row[column].ToString().Length > 0)
+                        {
+                            graphicEntity.SetAttribute(column.ColumnName, row[column].ToString());
+                        }
+                    }
+                }
+            }
+            return userXml;
+        }
+
+        /// <summary>
+        /// Handles the Click event of the export menu item: docks the CID export window for the IED node of the
+        /// imported SCL file; its Write button saves the edited tree.
+        /// </summary>
+        private void ExportToolStrip_Click(object sender, EventArgs e)
+        {
+            TreeNode root = ProjectExplorerTree(sclDockManager).Nodes[0];
+            TreeNodes.IEDTreeNode iedNode = (root.Nodes.Count > 0) ? root.Nodes[0] as TreeNodes.IEDTreeNode : null;
+            if (iedNode == null)
+            {
+                return;
+            }
+            if (cidExport == null || cidExport.IsDisposed)
+            {
+                cidExport = new CIDExport.CIDExport();
+                cidExport.FormClosing += new FormClosingEventHandler(CidExport_FormClosing);
+                cidExport.DockManager = sclDockManager;
+                new ContentWindow(cidExport, DockState.Document);
+            }
+            cidExport.ExportIEDTreeNode = iedNode;
+            cidExport.Activate();
+        }
+
+        /// <summary>
+        /// Handles the FormClosing event of the CID export window: the exported file is the SCL file created.
+        /// </summary>
+        private void CidExport_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (cidExport.HasExported)
+            {
+                createdSCLFileName = cidExport.ExportedSCLFilename;
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of the export item of an SCD IED node: writes that IED's CID file, chosen in a
+        /// save dialog.
+        /// </summary>
+        private void ScdExportToolStrip_Click(object sender, EventArgs e)
+        {
+            IEDTreeNodeForSCD iedNode = null;
+            foreach (TreeNode node in ProjectExplorerTree(scdDockManager).Nodes[0].Nodes)
+            {
+                if (node.ContextMenuStrip == scdExportToolStrip.Owner)
+                {
+                    iedNode = node as IEDTreeNodeForSCD;
+                }
+            }
+            if (iedNode == null)
+            {
+                return;
+            }
+            SaveFileDialog saveCID = new SaveFileDialog();
+            saveCID.Filter = "CID files (*.cid)|*.cid";
+            saveCID.FileName = iedNode.Text + ".cid";
+            if (saveCID.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                new SCDCIDExport(iedNode, saveCID.FileName).Export();
+            }
+            catch (Exception exception)
+            {
+                new SCLToolException().SCLToolErrorMessage(exception.Message);
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of BtnGenerateSCL: builds the user XML from the RCA data and the tabs, generates
+        /// the SCL file (a CID, or an ICD template) and saves it as the device reference in the SCL file folder;
+        /// the GUI data can then be saved.
         /// </summary>
         private void GenerateSCL_Button_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            SCLToolException messageBox = new SCLToolException();
+            string deviceReference = txtDevicereference.Text.Trim();
+            string missing = (txtSCL.Text.Length == 0 || !Directory.Exists(txtSCL.Text)) ? "SCLGenerator_SCLMainForm_MS_ES_262"
+                : (deviceReference.Length == 0) ? "SCLGenerator_SCLMainForm_MS_ES_263"
+                : (rcaData == null) ? "SCLGenerator_SCLMainForm_MS_ES_264" : null;
+            if (missing != null)
+            {
+                messageBox.SCLToolErrorMessage(ECMExport.GetStringFromResourceFile(missing));
+                return;
+            }
+            CommitGridEdits();
+            string fileName = Path.Combine(txtSCL.Text, deviceReference + cmbType.Text.TrimStart('*'));
+            progressBar2.Minimum = 0;
+            progressBar2.Maximum = 3;
+            progressBar2.Value = 0;
+            progressBar2.Visible = true;
+            try
+            {
+                XmlDocument userXml = CreateUserXml(deviceReference);
+                ISCLGenerate generator = new FactorySelector().LoadFactory("DRAVEVIO.SCLTool.SCLGenerate", "DRAVEVIO.SCLTool.SCLGenerate.CIDGenerateFactory").GetSCLGenerate();
+                ((LoadSCLData)generator).SCLGenerateType = (cmbType.Text == CID);
+                progressBar2.Increment(1);
+                XmlDocument sclDocument = generator.GenerateSCL(deviceReference, ref userXml);
+                progressBar2.Increment(1);
+                sclDocument.Save(fileName);
+                progressBar2.Increment(1);
+            }
+            catch (Exception exception)
+            {
+                progressBar2.Visible = false;
+                messageBox.SCLToolErrorMessage(exception.Message);
+                return;
+            }
+            hasSCLCreated = true;
+            createdSCLFileName = fileName;
+            messageBox.SCLToolInformationMessage(string.Format(ECMExport.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_IM_203"), fileName));
+
+            saveFileDialog1.Title = "Save GUI Data";
+            saveFileDialog1.Filter = "GUI data (*.xml)|*.xml";
+            saveFileDialog1.InitialDirectory = txtSCL.Text;
+            saveFileDialog1.FileName = deviceReference + ".xml";
+            saveFileDialog1.ShowDialog(this);
         }
 
         /// <summary>
@@ -1406,31 +1698,96 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void tabControlMain_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            // Nothing to do: each tab keeps its state, and the SCL generation commits the grids' edits.
         }
 
         /// <summary>
-        /// Handles the Click event of btnGUDImport.
+        /// Handles the Click event of btnGUDImport: restores the GUI data that was saved after an SCL generation,
+        /// the window's settings and the RCA data with the user's edits, if the file has this tool's settings version.
         /// </summary>
         private void btnGUDImport_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            OpenFileDialog openGUIData = new OpenFileDialog();
+            openGUIData.Filter = "GUI data (*.xml)|*.xml";
+            openGUIData.InitialDirectory = txtSCL.Text;
+            if (openGUIData.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            System.Data.DataSet guiData = new System.Data.DataSet();
+            try
+            {
+                guiData.ReadXml(openGUIData.FileName);
+            }
+            catch (Exception exception)
+            {
+                new SCLToolException().SCLToolErrorMessage(exception.Message);
+                return;
+            }
+            System.Data.DataTable settings = guiData.Tables[GUIDATA];
+            if (settings == null || settings.Rows.Count == 0 || !settings.Columns.Contains("version") || settings.Rows[0]["version"].ToString() != SETTINGSXMLVERSION)
+            {
+                new SCLToolException().SCLToolErrorMessage(string.Format(ECMExport.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_ES_265"), SETTINGSXMLVERSION));
+                return;
+            }
+            guiData.Tables.Remove(settings);
+            rcaData = guiData;
+            ShowRCAData(guiData);
+            foreach (Control control in GUIDataControls)
+            {
+                if (!settings.Columns.Contains(control.Name))
+                {
+                    continue;
+                }
+                string value = settings.Rows[0][control.Name].ToString();
+                if (control is CheckBox)
+                {
+                    ((CheckBox)control).Checked = bool.Parse(value);
+                }
+                else if (control is RadioButton)
+                {
+                    ((RadioButton)control).Checked = bool.Parse(value);
+                }
+                else
+                {
+                    control.Text = value;
+                }
+            }
         }
 
         /// <summary>
-        /// Handles the FileOk event of saveFileDialog1.
+        /// Handles the FileOk event of saveFileDialog1: writes the GUI data, the window's settings (with the settings
+        /// version) and the RCA data with the user's edits, to the chosen file.
         /// </summary>
         private void saveFileDialog1_FileOk(object sender, CancelEventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            System.Data.DataSet guiData = rcaData.Copy();
+            System.Data.DataTable settings = guiData.Tables.Add(GUIDATA);
+            System.Data.DataRow row = settings.NewRow();
+            settings.Columns.Add("version");
+            row["version"] = SETTINGSXMLVERSION;
+            foreach (Control control in GUIDataControls)
+            {
+                settings.Columns.Add(control.Name);
+                row[control.Name] = (control is CheckBox) ? ((CheckBox)control).Checked.ToString()
+                    : (control is RadioButton) ? ((RadioButton)control).Checked.ToString() : control.Text;
+            }
+            settings.Rows.Add(row);
+            guiData.WriteXml(saveFileDialog1.FileName, System.Data.XmlWriteMode.WriteSchema);
         }
 
         /// <summary>
-        /// Handles the Click event of btnImportDDEF.
+        /// Handles the Click event of btnImportDDEF: chooses the DDEF file.
         /// </summary>
         private void btnImportDDEF_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            OpenFileDialog openDDEF = new OpenFileDialog();
+            openDDEF.Filter = "DDEF files (*.ddf)|*.ddf|All files (*.*)|*.*";
+            openDDEF.InitialDirectory = txtSCL.Text;
+            if (openDDEF.ShowDialog(this) == DialogResult.OK)
+            {
+                txtDDEF.Text = openDDEF.FileName;
+            }
         }
 
         /// <summary>
@@ -1438,7 +1795,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void btnSVGImport_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            // The designer disables the button and nothing enables it: no SVG diagram is imported.
         }
 
         /// <summary>
@@ -1446,71 +1803,77 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// </summary>
         private void btnFilterTypeImport_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            // The designer hides the button: no filter type is imported.
         }
 
         /// <summary>
-        /// Handles the Opening event of contextMenuStrip1.
+        /// Handles the Opening event of contextMenuStrip1: Expand and Collapse need an imported SCL file.
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            bool imported = (ProjectExplorerTree(sclDockManager).Nodes[0].Nodes.Count > 0);
+            expandToolStripMenuItem.Enabled = imported;
+            collapseToolStripMenuItem.Enabled = imported;
         }
 
         /// <summary>
-        /// Handles the Click event of importToolStripMenuItem.
+        /// Handles the Click event of importToolStripMenuItem: docks the SCL file import window, whose
+        /// "Select SCL File" loads a CID or ICD file into the tree.
         /// </summary>
         private void importToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            ShowImportWindow(sclDockManager, typeof(DongleCIDImport.DongleCIDImport));
         }
 
         /// <summary>
-        /// Handles the Click event of expandToolStripMenuItem.
+        /// Handles the Click event of expandToolStripMenuItem: expands the whole SCL tree.
         /// </summary>
         private void expandToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            ProjectExplorerTree(sclDockManager).ExpandAll();
         }
 
         /// <summary>
-        /// Handles the Click event of collapseToolStripMenuItem.
+        /// Handles the Click event of collapseToolStripMenuItem: collapses the whole SCL tree.
         /// </summary>
         private void collapseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            ProjectExplorerTree(sclDockManager).CollapseAll();
         }
 
         /// <summary>
-        /// Handles the Opening event of contextMenuStrip2.
+        /// Handles the Opening event of contextMenuStrip2: Expand and Collapse need an imported SCD file.
         /// </summary>
         private void contextMenuStrip2_Opening(object sender, CancelEventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            bool imported = (ProjectExplorerTree(scdDockManager).Nodes[0].Nodes.Count > 0);
+            expandSCDStripMenuItem.Enabled = imported;
+            collapseSCDStripMenuItem.Enabled = imported;
         }
 
         /// <summary>
-        /// Handles the Click event of importSCDStripMenuItem.
+        /// Handles the Click event of importSCDStripMenuItem: docks the SCD file import window, whose
+        /// "Select SCD File" loads the REF542plus IEDs of an SCD file into the tree.
         /// </summary>
         private void importSCDStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            ShowImportWindow(scdDockManager, typeof(DongleSCDImport.DongleSCDImport));
         }
 
         /// <summary>
-        /// Handles the Click event of expandSCDStripMenuItem.
+        /// Handles the Click event of expandSCDStripMenuItem: expands the whole SCD tree.
         /// </summary>
         private void expandSCDStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            ProjectExplorerTree(scdDockManager).ExpandAll();
         }
 
         /// <summary>
-        /// Handles the Click event of collapseSCDStripMenuItem.
+        /// Handles the Click event of collapseSCDStripMenuItem: collapses the whole SCD tree.
         /// </summary>
         private void collapseSCDStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Issue 19: Generate SCL, SCL and SCD import tabs, GUI data import, DDEF.
+            ProjectExplorerTree(scdDockManager).CollapseAll();
         }
 
         #endregion
