@@ -178,6 +178,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards
                 {
                     System.IO.File.Delete(saveconfigPath);
                 }
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\" + "REF542plus\\3.0\\GUIData");
                 xDoc.Save(saveconfigPath);
             }
             catch
@@ -225,8 +226,10 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards
                 if (_sclMainForm.HasSCLCreated == true)
                 {
                     OptionDialog _optionDialog = new OptionDialog();
-                    _optionDialog.FormClosing += new FormClosingEventHandler(OptionDialog_FormClosing);
                     _optionDialog.ShowDialog();
+                    // The choice is carried out once the dialog has closed: while it is shown, the SCL
+                    // tool's window is disabled, and Mono does not close a disabled window.
+                    OptionDialog_FormClosing(_optionDialog, null);
                 }
             }
             catch (Exception sclEx)
@@ -264,6 +267,16 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards
         /// <param name="e">EventArgs</param>
         private void tabControlMain_Selecting(object sender, EventArgs e)
         {
+            // A tab other than the allowed one is refused before it is shown: selecting the allowed
+            // tab again from inside the change leaves the refused page shown under Mono.
+            TabControlCancelEventArgs selecting = e as TabControlCancelEventArgs;
+            if (selecting != null)
+            {
+                selecting.Cancel = !((_allowFTPTabActivate && selecting.TabPage == _sclMainForm.tabFTPDownload)
+                    || (_allowSCLGenTabActivate && selecting.TabPage == _sclMainForm.tabSCLGeneration)
+                    || (_allowSCLImportTabActivate && selecting.TabPage == _sclMainForm.tabSCLImport));
+                return;
+            }
             if (_allowFTPTabActivate == true)
             {
                 _sclMainForm.TabControlMain.SelectedTab = _sclMainForm.tabFTPDownload;
@@ -337,8 +350,8 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards
         {
             if (_sclMainForm.CidExport.HasExported == true)
             {
-                // When the CID export form is closed import the configuration to the node of the IED.
-                ImportConfiguration(_objectNso, _sclMainForm.CreatedSCLFileName);
+                // When the CID export form is closed import the file it wrote to the node of the IED.
+                ImportConfiguration(_objectNso, _sclMainForm.CidExport.ExportedSCLFilename);
             }
         }
 

@@ -1,0 +1,319 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Crownwood.DotNetMagic.Controls;
+using DRAVEVIO.PCM.Data;
+using DRAVEVIO.PCM.Data.EnumTypes;
+using DRAVEVIO.PCM.PCMInterfaces;
+using DRAVEVIO.PCM.PCMInterfaces.Tools;
+using DRAVEVIO.PCM.REF542Plus.CP.CommunicationWizard;
+using DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards;
+using DRAVEVIO.PCM.REF542Plus.CP.Wizards;
+using DRAVEVIO.SCLTool.SCLGenerator;
+using DRAVEVIO.SCLTool.Utilities;
+using Xunit;
+
+namespace DRAVEVIO.Tests
+{
+    /// <summary>
+    /// 006 wizards, opened as 004's verbs open them, on an IED of the host stand-in's project.
+    /// </summary>
+    public class WizardTests
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>
+        /// The REF542plus object type's part that the wizards use (004 does not build yet): its name
+        /// and its communication wizard.
+        /// </summary>
+        private class Ref542ObjectType : IPCMObjectType, IPCMConfigurationWizardBroker
+        {
+            public IPCMConfigurationWizard GetConfigurationWizard() { return new ObjectTypeWizardMain(); }
+            public string Name { get { return "REF542Plus"; } }
+            public string Caption { get { return "REF542plus"; } }
+            public DataStructureObjectType Type { get { return DataStructureObjectType.IED; } }
+            public void Initialize(IPCMKernel kernel) { }
+            public string[] DataServers { get { return null; } }
+            public string Description { get { return null; } }
+            public bool Visible { get { return true; } }
+            public PropertyDescriptorCollection GetProperties(IPCMNavigatorStructureObject nso) { return null; }
+            public PCMVerbCollection GetVerbs(IPCMNavigatorStructureObject nso) { return null; }
+            public string[] ObjectTools { get { return null; } }
+            public string GetMemberObjectType(IPCMNavigatorStructureObject nso) { return "IED"; }
+            public bool ParentControlByTypeEnabled { get { return false; } }
+            public DataStructureObjectType[] GetAcceptedParentsByType(DataStructureType dst) { return null; }
+            public bool ParentControlByNameEnabled { get { return false; } }
+            public string[] GetAcceptedParentsByName(DataStructureType dst) { return null; }
+            public string Group { get { return null; } }
+            public Image Icon { get { return null; } }
+        }
+
+        /// <summary>
+        /// Substation AA1 / voltage level J1 / bay Q01 / IED AA1J1Q01A1 in the Station structure, each
+        /// with its SCLTechnicalKey; the IED's data object also in the Connectivity structure with a
+        /// port node that has SPATCPDevice. The kernel holds the object type and the SCL handler.
+        /// </summary>
+        private static IPCMNavigatorStructureObject Ied(out SCLImportTool sclHandler, out IDataStructureObject port)
+        {
+            PCMKernel kernel = new PCMKernel("PCM600", Path.GetTempPath());
+            Ref542ObjectType ref542 = new Ref542ObjectType();
+            kernel.AddObjectType(ref542);
+            sclHandler = new SCLImportTool();
+            kernel.AddTool("SCLHandler", sclHandler);
+            PCMNavigatorStructure station = kernel.Navigator.GetStructure(DataStructureType.Station);
+            PCMNavigatorStructureObject parent = null;
+            DataStructureObjectType[] types = { DataStructureObjectType.Station, DataStructureObjectType.IEDGroup, DataStructureObjectType.IEDGroup, DataStructureObjectType.IED };
+            string[] keys = { "AA1", "J1", "Q01", "AA1J1Q01A1" };
+            for (int i = 0; i < keys.Length; i++)
+            {
+                DataStructureObject dso = new DataStructureObject(types[i]);
+                dso.CreatePropertySpec(new PropertySpec("SCLTechnicalKey", "System.String"));
+                dso.SetPropertyValue("SCLTechnicalKey", keys[i]);
+                parent = station.AddObject(parent, keys[i], i == 3 ? ref542 : null, dso);
+            }
+            PCMNavigatorStructure connectivity = kernel.Navigator.GetStructure(DataStructureType.Connectivity);
+            PCMNavigatorStructureObject ied = connectivity.AddObject(null, "AA1J1Q01A1", ref542, parent.Dso);
+            port = new DataStructureObject(DataStructureObjectType.Compound);
+            port.CreatePropertySpec(new PropertySpec("SPATCPDevice", "System.Int32"));
+            connectivity.AddObject(ied, "Rear port", null, port);
+            return parent;
+        }
+
+        /// <summary>
+        /// While the returned timer runs, it clicks the button with this text on each open form of
+        /// type T (a modal dialog that the code under test shows).
+        /// </summary>
+        private static Timer Click<T>(string text) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T)
+                    {
+                        foreach (Control control in form.Controls)
+                        {
+                            if (control is Button && control.Text == text)
+                            {
+                                ((Button)control).PerformClick();
+                                return;
+                            }
+                        }
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static SCLMainForm OpenSCLTool()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is SCLMainForm)
+                {
+                    return (SCLMainForm)form;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The SCL tool's window as the SCL configuration wizard opens it for the IED, with an SCL file
+        /// generated for it (015 generates nothing yet, issue 19: the file and the window's flag are set
+        /// here as its Generate handler sets them).
+        /// </summary>
+        private static SCLMainForm GenerateSCL(IPCMNavigatorStructureObject ied, string generated)
+        {
+            new ConfigurationWizard().CreateConfiguration(ied);
+            SCLMainForm sclTool = OpenSCLTool();
+            File.WriteAllText(generated, "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Header id=\"AA1J1Q01A1\"/></SCL>");
+            typeof(SCLMainForm).GetField("hasSCLCreated", Members).SetValue(sclTool, true);
+            sclTool.CreatedSCLFileName = generated;
+            // The user goes to the Generate button's page ("Report Control Blocks").
+            ((TabControl)sclTool.BtnGenerateSCL.Parent.Parent).SelectedTab = (TabPage)sclTool.BtnGenerateSCL.Parent;
+            return sclTool;
+        }
+
+        [Fact]
+        public void CommunicationWizardShowsTheHostPagesWithPCM600ChosenAndPort99()
+        {
+            SCLImportTool sclHandler;
+            IDataStructureObject port;
+            IPCMNavigatorStructureObject ied = Ied(out sclHandler, out port);
+            DRAVEVIO.PCM.PCMConfigurationWizard.PCMConfigurationWizard wizard = new DRAVEVIO.PCM.PCMConfigurationWizard.PCMConfigurationWizard(ied);
+            wizard.Show();
+            WizardControl pages = (WizardControl)wizard.Controls[0];
+            Assert.Equal("AA1J1Q01A1 Communication", wizard.Text);
+
+            ComboBox protocol = (ComboBox)pages.WizardPages[0].Controls[0];
+            Assert.Equal("PCM 600", protocol.Text);
+            Assert.False(protocol.Enabled);
+
+            Button back = Button(pages, "< Back"), next = Button(pages, "Next >"), finish = Button(pages, "Finish");
+            Assert.False(back.Visible);
+            next.PerformClick();
+            foreach (Control group in pages.WizardPages[1].Controls)
+            {
+                Assert.Equal("99", ((NumericUpDown)group.Controls[0]).Text);
+            }
+            Assert.True(back.Visible);
+            next.PerformClick();
+            Assert.True(next.Visible);
+            Assert.False(finish.Visible);
+            next.PerformClick();
+            Assert.Equal(3, pages.SelectedIndex);
+            Assert.False(next.Visible);
+            back.PerformClick();
+            Assert.True(next.Visible);
+            Assert.False(finish.Visible);
+            next.PerformClick();
+            finish.PerformClick();
+            Assert.Contains(DataStructureType.Communication, ied.Dso.DataStructureTypeCollection);
+        }
+
+        private static Button Button(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Button && control.Text == text)
+                {
+                    return (Button)control;
+                }
+                Button button = Button(control, text);
+                if (button != null)
+                {
+                    return button;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void SCLConfigurationWizardWritesTheSubstationOpensTheGenerationTabAndImportsTheGeneratedSCL()
+        {
+            string guiData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "REF542plus/3.0/GUIData");
+            if (Directory.Exists(guiData))
+            {
+                Directory.Delete(guiData, true);
+            }
+            SCLImportTool sclHandler;
+            IDataStructureObject port;
+            IPCMNavigatorStructureObject ied = Ied(out sclHandler, out port);
+            string generated = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1.CID");
+            SCLMainForm sclTool = GenerateSCL(ied, generated);
+
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(guiData, "PCMSubstationConfig.xml"));
+            Assert.Equal("AA1J1Q01A1", config.SelectSingleNode("//IEDName").InnerText);
+            Assert.Equal("Q01", config.SelectSingleNode("//BayDesignation").InnerText);
+            Assert.Equal("J1", config.SelectSingleNode("//VoltageDesignation").InnerText);
+            Assert.Equal("AA1", config.SelectSingleNode("//SubstationName").InnerText);
+            Assert.Same(sclTool.tabSCLGeneration, sclTool.TabControlMain.SelectedTab);
+            sclTool.TabControlMain.SelectedTab = sclTool.tabFTPDownload;
+            Assert.Same(sclTool.tabSCLGeneration, sclTool.TabControlMain.SelectedTab);
+            Assert.False(sclTool.tabFTPDownload.Visible);
+
+            using (Click<OptionDialog>("Import SCL"))
+            {
+                sclTool.BtnGenerateSCL.PerformClick();
+            }
+            object[] request = (object[])Assert.Single(sclHandler.Requests);
+            Assert.Equal(new object[] { "ImportSCL", ied, generated, null }, request);
+            Assert.Equal(99, port.GetPropertyValue("SPATCPDevice"));
+            Assert.True(sclTool.IsDisposed);
+        }
+
+        [Fact]
+        public void SCLEditLoadsTheSCLIntoTheImportTabAndImportsItOnceExportedAndCancelImportsNothing()
+        {
+            SCLImportTool sclHandler;
+            IDataStructureObject port;
+            IPCMNavigatorStructureObject ied = Ied(out sclHandler, out port);
+            string generated = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1.CID");
+            SCLMainForm sclTool = GenerateSCL(ied, generated);
+            using (Click<OptionDialog>("Cancel"))
+            {
+                sclTool.BtnGenerateSCL.PerformClick();
+            }
+            Assert.True(sclTool.IsDisposed);
+            Assert.Empty(sclHandler.Requests);
+
+            sclTool = GenerateSCL(ied, generated);
+            using (Click<OptionDialog>("Edit SCL"))
+            {
+                sclTool.BtnGenerateSCL.PerformClick();
+            }
+            string compare = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "REF542plus/3.0/PCMCIDExport/compareCID.xml");
+            Assert.Equal(File.ReadAllText(generated), File.ReadAllText(compare));
+            Assert.Same(sclTool.tabSCLImport, sclTool.TabControlMain.SelectedTab);
+            Assert.EndsWith("AA1J1Q01A1.CID", sclTool.Text);
+
+            // The export window, as 015's export item opens it (issue 19), writes the edited file.
+            DRAVEVIO.SCLTool.CIDExport.CIDExport export = new DRAVEVIO.SCLTool.CIDExport.CIDExport();
+            typeof(SCLMainForm).GetField("cidExport", Members).SetValue(sclTool, export);
+            sclTool.ExportToolStrip.PerformClick();
+            export.Show();
+            string exported = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1_edited.CID");
+            export.ExportedSCLFilename = exported;
+            export.HasExported = true;
+            export.Close();
+            object[] request = (object[])Assert.Single(sclHandler.Requests);
+            Assert.Equal(new object[] { "ImportSCL", ied, exported, null }, request);
+            Assert.Equal(99, port.GetPropertyValue("SPATCPDevice"));
+        }
+
+        [Fact]
+        public void FTPWizardOpensTheSCLToolLockedToTheFTPTab()
+        {
+            CurrentAssembly.isPCMRunning = true;
+            CurrentAssembly.SCLInstallerPath = Path.GetDirectoryName(typeof(ConfigurationWizard).Assembly.Location);
+            new ConfigurationWizard().ShowFTPConfigurationWizard();
+            SCLMainForm sclTool = OpenSCLTool();
+            try
+            {
+                Assert.Same(sclTool.tabFTPDownload, sclTool.TabControlMain.SelectedTab);
+                sclTool.TabControlMain.SelectedTab = sclTool.tabSCLGeneration;
+                Assert.Same(sclTool.tabFTPDownload, sclTool.TabControlMain.SelectedTab);
+                Assert.False(sclTool.tabSCLGeneration.Visible);
+            }
+            finally
+            {
+                CurrentAssembly.isPCMRunning = false;
+                sclTool.Close();
+            }
+        }
+
+        [Fact]
+        public void MODBUSWizardGivesTheMappingAndTheCIDPath()
+        {
+            MODBUSConfigurationWizard wizard = new MODBUSConfigurationWizard();
+            DataGridView grid = (DataGridView)wizard.Controls["MappingGrid"];
+            Timer user = new Timer();
+            user.Interval = 100;
+            user.Tick += delegate
+            {
+                user.Stop();
+                grid.Rows.Add("085S007", "40007");
+                grid.Rows.Add("085S008", "");
+                wizard.Controls["CidFileText"].Text = "/tmp/AA1J1Q01A1.cid";
+                ((Button)wizard.Controls["OKButton"]).PerformClick();
+            };
+            user.Start();
+            wizard.ShowDialog();
+            user.Dispose();
+
+            Hashtable mapping = wizard.MODBUSMapping;
+            Assert.Equal(1, mapping.Count);
+            Assert.Equal("40007", mapping["085S007"]);
+            Assert.Equal("/tmp/AA1J1Q01A1.cid", wizard.AutoSCLImportFilePath);
+        }
+    }
+}
