@@ -6,16 +6,22 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using Crownwood.DotNetMagic.Controls;
 using DRAVEVIO.PCM.Communication;
 using DRAVEVIO.PCM.Data;
 using DRAVEVIO.PCM.Data.EnumTypes;
+using DRAVEVIO.PCM.PCMConfigurationWizard;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Communication;
 using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
 using DRAVEVIO.PCM.PCMInterfaces.Tools;
+using DRAVEVIO.PCM.REF542Plus.CP.DR;
 using DRAVEVIO.PCM.REF542Plus.CP.Object;
 using DRAVEVIO.PCM.REF542Plus.CP.PST;
+using DRAVEVIO.PCM.REF542Plus.CP.PSTool;
 using DRAVEVIO.PCM.Utility.Logging;
+using DRAVEVIO.SCLTool.SCLGenerator;
+using DRAVEVIO.SCLTool.Utilities;
 using Xunit;
 
 namespace DRAVEVIO.Tests
@@ -139,6 +145,75 @@ namespace DRAVEVIO.Tests
             Assert.Equal("REF542plus", properties["IEDType"].GetValue(objectType));
             Assert.Equal("Appearance", properties["Caption"].Category);
             Assert.Equal(REF542Plus.DisplayLanguageEnum.de, properties["DisplayLanguage"].GetValue(objectType));
+        }
+
+        [Fact]
+        public void VerbsOfTheProductAndTreeEachReachTheirHandler()
+        {
+            REF542Plus objectType, stationType, com600Type;
+            PCMNavigatorStructureObject ied = Ied("PCM600", DataStructureType.Communication, out objectType);
+            PCMNavigatorStructureObject stationIed = Ied("PCM600", DataStructureType.Station, out stationType);
+            PCMNavigatorStructureObject modbusIed = Ied("COM600", DataStructureType.Station, out com600Type);
+            modbusIed.MemberObjectTypes.Add("Modbus LAN IED");
+
+            PCMVerbCollection verbs = objectType.GetVerbs(ied);
+            PCMVerbCollection modbusVerbs = com600Type.GetVerbs(modbusIed);
+
+            Assert.Equal(new string[] { "Communication Wizard", "SCL Configuration Wizard", "Import ECM", "FTP Upload/Download" }, Texts(verbs));
+            Assert.Empty(stationType.GetVerbs(stationIed));
+            Assert.Equal(new string[] { "MODBUS Configuration" }, Texts(modbusVerbs));
+            using (DialogCloser dialogs = new DialogCloser())
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                verbs[0].PerformClick(ied);
+                verbs[2].PerformClick(ied);
+                modbusVerbs[0].PerformClick(modbusIed);
+                ied.Dso.DataStructureTypeCollection.Add(DataStructureType.Communication);
+                verbs[0].PerformClick(ied);
+                Assert.Equal(new string[] { "PCMConfigurationWizard", "ImportECMWizard", "MODBUSConfigurationWizard" }, dialogs.Closed.ToArray());
+                Assert.Equal(new string[] { "Cid file is not present at selected path.", "Communication has been established" }, boxes.Texts.ToArray());
+            }
+            Assert.Equal("", modbusIed.Dso.GetPropertyValue("_htDDEF"));
+            verbs[1].PerformClick(ied);
+            Assert.Equal("tabSCLGeneration", CloseSCLTool());
+            verbs[3].PerformClick(ied);
+            Assert.Equal("tabFTPDownload", CloseSCLTool());
+            Assert.Equal(Path.GetDirectoryName(typeof(REF542Plus).Assembly.Location), CurrentAssembly.SCLInstallerPath);
+        }
+
+        /// <summary>
+        /// Closes the SCL tool's window that a verb opened and returns the name of its selected tab.
+        /// </summary>
+        private static string CloseSCLTool()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                SCLMainForm sclTool = form as SCLMainForm;
+                if (sclTool != null)
+                {
+                    string tab = sclTool.TabControlMain.SelectedTab.Name;
+                    sclTool.Close();
+                    sclTool.Dispose();
+                    return tab;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void BrokersHandOutTheDispatchersAndTheCommunicationWizardPages()
+        {
+            REF542Plus objectType;
+            PCMNavigatorStructureObject ied = Ied("PCM600", DataStructureType.Communication, out objectType);
+
+            Assert.IsType<ParameterDispatcher>(objectType.GetParameterDispatcher());
+            Assert.NotSame(objectType.GetParameterDispatcher(), objectType.GetParameterDispatcher());
+            Assert.IsType<PCMDRDispatcher>(objectType.GetDRDispatcher());
+            using (PCMConfigurationWizard wizard = new PCMConfigurationWizard(ied))
+            {
+                Assert.Equal("REF542plus_1 Communication", wizard.Text);
+                Assert.Equal(4, ((WizardControl)wizard.Controls[0]).WizardPages.Count);
+            }
         }
 
         [Fact]
@@ -272,6 +347,38 @@ namespace DRAVEVIO.Tests
             Assert.Equal(2, relay["001S001"]);
             Assert.Equal("001", relay["V151"]);
             Assert.Equal(2, server.GetParameter(function, "001S001").GetValue());
+        }
+
+        /// <summary>
+        /// Closes each dialog that a verb opens (message boxes aside) and records its type's name.
+        /// </summary>
+        private sealed class DialogCloser : IDisposable
+        {
+            private readonly Timer _timer = new Timer();
+            public readonly List<string> Closed = new List<string>();
+
+            public DialogCloser()
+            {
+                _timer.Interval = 50;
+                _timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.Modal && form.GetType().Name != "MessageBoxForm")
+                        {
+                            Closed.Add(form.GetType().Name);
+                            form.Close();
+                            return;
+                        }
+                    }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose()
+            {
+                _timer.Dispose();
+            }
         }
 
         /// <summary>
