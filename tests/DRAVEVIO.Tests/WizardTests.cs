@@ -1,7 +1,4 @@
 using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,11 +8,10 @@ using DRAVEVIO.PCM.Data;
 using DRAVEVIO.PCM.Data.EnumTypes;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Tools;
-using DRAVEVIO.PCM.REF542Plus.CP.CommunicationWizard;
 using DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards;
+using DRAVEVIO.PCM.REF542Plus.CP.Object;
 using DRAVEVIO.PCM.REF542Plus.CP.Wizards;
 using DRAVEVIO.SCLTool.SCLGenerator;
-using DRAVEVIO.SCLTool.Utilities;
 using Xunit;
 
 namespace DRAVEVIO.Tests
@@ -28,44 +24,19 @@ namespace DRAVEVIO.Tests
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
-        /// The REF542plus object type's part that the wizards use (004 does not build yet): its name
-        /// and its communication wizard.
-        /// </summary>
-        private class Ref542ObjectType : IPCMObjectType, IPCMConfigurationWizardBroker
-        {
-            public IPCMConfigurationWizard GetConfigurationWizard() { return new ObjectTypeWizardMain(); }
-            public string Name { get { return "REF542Plus"; } }
-            public string Caption { get { return "REF542plus"; } }
-            public DataStructureObjectType Type { get { return DataStructureObjectType.IED; } }
-            public void Initialize(IPCMKernel kernel) { }
-            public string[] DataServers { get { return null; } }
-            public string Description { get { return null; } }
-            public bool Visible { get { return true; } }
-            public PropertyDescriptorCollection GetProperties(IPCMNavigatorStructureObject nso) { return null; }
-            public PCMVerbCollection GetVerbs(IPCMNavigatorStructureObject nso) { return null; }
-            public string[] ObjectTools { get { return null; } }
-            public string GetMemberObjectType(IPCMNavigatorStructureObject nso) { return "IED"; }
-            public bool ParentControlByTypeEnabled { get { return false; } }
-            public DataStructureObjectType[] GetAcceptedParentsByType(DataStructureType dst) { return null; }
-            public bool ParentControlByNameEnabled { get { return false; } }
-            public string[] GetAcceptedParentsByName(DataStructureType dst) { return null; }
-            public string Group { get { return null; } }
-            public Image Icon { get { return null; } }
-        }
-
-        /// <summary>
-        /// Substation AA1 / voltage level J1 / bay Q01 / IED AA1J1Q01A1 in the Station structure, each
-        /// with its SCLTechnicalKey; the IED's data object also in the Connectivity structure with a
-        /// port node that has SPATCPDevice. The kernel holds the object type and the SCL handler.
+        /// Substation AA1 / voltage level J1 / bay Q01 / IED AA1J1Q01A1 (a REF542plus) in the
+        /// Communication structure of PCM600, each with its SCLTechnicalKey; the IED's data object also
+        /// in the Connectivity structure with a port node that has SPATCPDevice. The kernel holds the
+        /// object type and the SCL handler.
         /// </summary>
         private static IPCMNavigatorStructureObject Ied(out SCLImportTool sclHandler, out IDataStructureObject port)
         {
             PCMKernel kernel = new PCMKernel("PCM600", Path.GetTempPath());
-            Ref542ObjectType ref542 = new Ref542ObjectType();
+            REF542Plus ref542 = new REF542Plus();
             kernel.AddObjectType(ref542);
             sclHandler = new SCLImportTool();
             kernel.AddTool("SCLHandler", sclHandler);
-            PCMNavigatorStructure station = kernel.Navigator.GetStructure(DataStructureType.Station);
+            PCMNavigatorStructure communication = kernel.Navigator.GetStructure(DataStructureType.Communication);
             PCMNavigatorStructureObject parent = null;
             DataStructureObjectType[] types = { DataStructureObjectType.Station, DataStructureObjectType.IEDGroup, DataStructureObjectType.IEDGroup, DataStructureObjectType.IED };
             string[] keys = { "AA1", "J1", "Q01", "AA1J1Q01A1" };
@@ -74,7 +45,7 @@ namespace DRAVEVIO.Tests
                 DataStructureObject dso = new DataStructureObject(types[i]);
                 dso.CreatePropertySpec(new PropertySpec("SCLTechnicalKey", "System.String"));
                 dso.SetPropertyValue("SCLTechnicalKey", keys[i]);
-                parent = station.AddObject(parent, keys[i], i == 3 ? ref542 : null, dso);
+                parent = communication.AddObject(parent, keys[i], i == 3 ? ref542 : null, dso);
             }
             PCMNavigatorStructure connectivity = kernel.Navigator.GetStructure(DataStructureType.Connectivity);
             PCMNavigatorStructureObject ied = connectivity.AddObject(null, "AA1J1Q01A1", ref542, parent.Dso);
@@ -113,6 +84,20 @@ namespace DRAVEVIO.Tests
             return timer;
         }
 
+        /// <summary>
+        /// Chooses the verb of the IED's context menu that has this text.
+        /// </summary>
+        private static void Verb(IPCMNavigatorStructureObject ied, string text)
+        {
+            foreach (PCMVerb verb in ied.PCMObjectType.GetVerbs(ied))
+            {
+                if (verb.Text == text)
+                {
+                    verb.PerformClick(ied);
+                }
+            }
+        }
+
         private static SCLMainForm OpenSCLTool()
         {
             foreach (Form form in Application.OpenForms)
@@ -132,9 +117,9 @@ namespace DRAVEVIO.Tests
         /// </summary>
         private static SCLMainForm GenerateSCL(IPCMNavigatorStructureObject ied, string generated)
         {
-            new ConfigurationWizard().CreateConfiguration(ied);
+            Verb(ied, "SCL Configuration Wizard");
             SCLMainForm sclTool = OpenSCLTool();
-            File.WriteAllText(generated, "<SCL xmlns=\"http://www.iec.ch/61850/2003/SCL\"><Header id=\"AA1J1Q01A1\"/></SCL>");
+            File.WriteAllText(generated, CidTree.Cid());
             typeof(SCLMainForm).GetField("hasSCLCreated", Members).SetValue(sclTool, true);
             sclTool.CreatedSCLFileName = generated;
             // The user goes to the Generate button's page ("Report Control Blocks").
@@ -148,6 +133,7 @@ namespace DRAVEVIO.Tests
             SCLImportTool sclHandler;
             IDataStructureObject port;
             IPCMNavigatorStructureObject ied = Ied(out sclHandler, out port);
+            // The host's wizard as the Communication Wizard verb makes it (shown modeless to page through).
             DRAVEVIO.PCM.PCMConfigurationWizard.PCMConfigurationWizard wizard = new DRAVEVIO.PCM.PCMConfigurationWizard.PCMConfigurationWizard(ied);
             wizard.Show();
             WizardControl pages = (WizardControl)wizard.Controls[0];
@@ -177,6 +163,13 @@ namespace DRAVEVIO.Tests
             next.PerformClick();
             finish.PerformClick();
             Assert.Contains(DataStructureType.Communication, ied.Dso.DataStructureTypeCollection);
+
+            // Once the communication is set up, the wizard is refused.
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Verb(ied, "Communication Wizard");
+                Assert.Equal(new string[] { "Communication has been established" }, boxes.Texts.ToArray());
+            }
         }
 
         private static Button Button(Control parent, string text)
@@ -254,6 +247,8 @@ namespace DRAVEVIO.Tests
             string compare = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "REF542plus/3.0/PCMCIDExport/compareCID.xml");
             Assert.Equal(File.ReadAllText(generated), File.ReadAllText(compare));
             Assert.Same(sclTool.tabSCLImport, sclTool.TabControlMain.SelectedTab);
+            TreeView explorer = (TreeView)sclTool.DockManager.Contents[0].Controls[0];
+            Assert.Equal("Bay 1", explorer.Nodes[0].Nodes[0].Text);
             Assert.EndsWith("AA1J1Q01A1.CID", sclTool.Text);
 
             // The export window, as 015's export item opens it (issue 19), writes the edited file.
@@ -273,9 +268,9 @@ namespace DRAVEVIO.Tests
         [Fact]
         public void FTPWizardOpensTheSCLToolLockedToTheFTPTab()
         {
-            CurrentAssembly.isPCMRunning = true;
-            CurrentAssembly.SCLInstallerPath = Path.GetDirectoryName(typeof(ConfigurationWizard).Assembly.Location);
-            new ConfigurationWizard().ShowFTPConfigurationWizard();
+            SCLImportTool sclHandler;
+            IDataStructureObject port;
+            Verb(Ied(out sclHandler, out port), "FTP Upload/Download");
             SCLMainForm sclTool = OpenSCLTool();
             try
             {
@@ -286,34 +281,50 @@ namespace DRAVEVIO.Tests
             }
             finally
             {
-                CurrentAssembly.isPCMRunning = false;
                 sclTool.Close();
             }
         }
 
         [Fact]
-        public void MODBUSWizardGivesTheMappingAndTheCIDPath()
+        public void MODBUSConfigurationStoresTheMappingOnTheNodeAndImportsTheCID()
         {
-            MODBUSConfigurationWizard wizard = new MODBUSConfigurationWizard();
-            DataGridView grid = (DataGridView)wizard.Controls["MappingGrid"];
+            PCMKernel kernel = new PCMKernel("COM600", Path.GetTempPath());
+            REF542Plus ref542 = new REF542Plus();
+            kernel.AddObjectType(ref542);
+            SCLImportTool sclImport = new SCLImportTool();
+            kernel.AddTool("SCLImport", sclImport);
+            kernel.Navigator.ActiveStructure = kernel.Navigator.GetStructure(DataStructureType.Station);
+            PCMNavigatorStructureObject ied = kernel.Navigator.ActiveStructure.AddObject(null, "AA1J1Q01A1", ref542, new DataStructureObject(DataStructureObjectType.IED));
+            ied.MemberObjectTypes.Add("Modbus LAN IED");
+            string cid = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1.cid");
+            File.WriteAllText(cid, CidTree.Cid());
+
+            // The user maps one SPA parameter (a row without its Modbus identifier is left out),
+            // names the CID file and clicks OK.
             Timer user = new Timer();
             user.Interval = 100;
             user.Tick += delegate
             {
-                user.Stop();
-                grid.Rows.Add("085S007", "40007");
-                grid.Rows.Add("085S008", "");
-                wizard.Controls["CidFileText"].Text = "/tmp/AA1J1Q01A1.cid";
-                ((Button)wizard.Controls["OKButton"]).PerformClick();
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is MODBUSConfigurationWizard)
+                    {
+                        user.Stop();
+                        DataGridView grid = (DataGridView)form.Controls["MappingGrid"];
+                        grid.Rows.Add("085S007", "40007");
+                        grid.Rows.Add("085S008", "");
+                        form.Controls["CidFileText"].Text = cid;
+                        ((Button)form.Controls["OKButton"]).PerformClick();
+                        return;
+                    }
+                }
             };
             user.Start();
-            wizard.ShowDialog();
+            Verb(ied, "MODBUS Configuration");
             user.Dispose();
 
-            Hashtable mapping = wizard.MODBUSMapping;
-            Assert.Equal(1, mapping.Count);
-            Assert.Equal("40007", mapping["085S007"]);
-            Assert.Equal("/tmp/AA1J1Q01A1.cid", wizard.AutoSCLImportFilePath);
+            Assert.Equal(",085S007:40007", ied.Dso.GetPropertyValue("_htDDEF"));
+            Assert.Equal(new object[] { "Import", ied, cid, "aasB1saa" }, (object[])Assert.Single(sclImport.Requests));
         }
     }
 }
