@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using DRAVEVIO.PCM.Communication;
@@ -34,6 +35,27 @@ namespace DRAVEVIO.Tests
     public class ObjectTypeTests
     {
         private const string PasswordTable = "PD - operator - Common Settings";
+
+        /// <summary>
+        /// The plug-in reads its files beside its assembly, where the build puts them; xunit runs a
+        /// shadow copy of the assemblies, so the files are put beside those copies too.
+        /// </summary>
+        static ObjectTypeTests()
+        {
+            foreach (Assembly assembly in new Assembly[] { typeof(REF542Plus).Assembly, typeof(ObjectTypeTests).Assembly })
+            {
+                string target = Path.GetDirectoryName(assembly.Location);
+                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories))
+                {
+                    string name = file.Substring(AppDomain.CurrentDomain.BaseDirectory.Length).TrimStart(Path.DirectorySeparatorChar);
+                    if (name == "REF542Plus.ico" || name.StartsWith("Parameters") || name.StartsWith("Communication") || name.StartsWith("Documents"))
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(target, name)));
+                        File.Copy(file, Path.Combine(target, name), true);
+                    }
+                }
+            }
+        }
 
         /// <summary>
         /// A kernel of the product that has loaded a REF542Plus, and an IED node of that type in the
