@@ -7,22 +7,19 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using Crownwood.DotNetMagic.Controls;
 using DRAVEVIO.PCM.Communication;
 using DRAVEVIO.PCM.Data;
 using DRAVEVIO.PCM.Data.EnumTypes;
-using DRAVEVIO.PCM.PCMConfigurationWizard;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Communication;
 using DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer;
 using DRAVEVIO.PCM.PCMInterfaces.Tools;
+using DRAVEVIO.PCM.REF542Plus.CP.CommunicationWizard;
 using DRAVEVIO.PCM.REF542Plus.CP.DR;
 using DRAVEVIO.PCM.REF542Plus.CP.Object;
 using DRAVEVIO.PCM.REF542Plus.CP.PST;
 using DRAVEVIO.PCM.REF542Plus.CP.PSTool;
 using DRAVEVIO.PCM.Utility.Logging;
-using DRAVEVIO.SCLTool.SCLGenerator;
-using DRAVEVIO.SCLTool.Utilities;
 using Xunit;
 
 namespace DRAVEVIO.Tests
@@ -169,8 +166,11 @@ namespace DRAVEVIO.Tests
             Assert.Equal(REF542Plus.DisplayLanguageEnum.de, properties["DisplayLanguage"].GetValue(objectType));
         }
 
+        /// <summary>
+        /// (The wizards that the other verbs open are run through these verbs by the wizards' tests.)
+        /// </summary>
         [Fact]
-        public void VerbsOfTheProductAndTreeEachReachTheirHandler()
+        public void VerbsFollowTheProductAndTreeAndImportECMOpensItsWizard()
         {
             REF542Plus objectType, stationType, com600Type;
             PCMNavigatorStructureObject ied = Ied("PCM600", DataStructureType.Communication, out objectType);
@@ -179,63 +179,26 @@ namespace DRAVEVIO.Tests
             modbusIed.MemberObjectTypes.Add("Modbus LAN IED");
 
             PCMVerbCollection verbs = objectType.GetVerbs(ied);
-            PCMVerbCollection modbusVerbs = com600Type.GetVerbs(modbusIed);
 
             Assert.Equal(new string[] { "Communication Wizard", "SCL Configuration Wizard", "Import ECM", "FTP Upload/Download" }, Texts(verbs));
             Assert.Empty(stationType.GetVerbs(stationIed));
-            Assert.Equal(new string[] { "MODBUS Configuration" }, Texts(modbusVerbs));
+            Assert.Equal(new string[] { "MODBUS Configuration" }, Texts(com600Type.GetVerbs(modbusIed)));
             using (DialogCloser dialogs = new DialogCloser())
-            using (MessageBoxes boxes = new MessageBoxes())
             {
-                verbs[0].PerformClick(ied);
                 verbs[2].PerformClick(ied);
-                modbusVerbs[0].PerformClick(modbusIed);
-                ied.Dso.DataStructureTypeCollection.Add(DataStructureType.Communication);
-                verbs[0].PerformClick(ied);
-                Assert.Equal(new string[] { "PCMConfigurationWizard", "ImportECMWizard", "MODBUSConfigurationWizard" }, dialogs.Closed.ToArray());
-                Assert.Equal(new string[] { "Cid file is not present at selected path.", "Communication has been established" }, boxes.Texts.ToArray());
+                Assert.Equal(new string[] { "ImportECMWizard" }, dialogs.Closed.ToArray());
             }
-            Assert.Equal("", modbusIed.Dso.GetPropertyValue("_htDDEF"));
-            verbs[1].PerformClick(ied);
-            Assert.Equal("tabSCLGeneration", CloseSCLTool());
-            verbs[3].PerformClick(ied);
-            Assert.Equal("tabFTPDownload", CloseSCLTool());
-            Assert.Equal(Path.GetDirectoryName(typeof(REF542Plus).Assembly.Location), CurrentAssembly.SCLInstallerPath);
-        }
-
-        /// <summary>
-        /// Closes the SCL tool's window that a verb opened and returns the name of its selected tab.
-        /// </summary>
-        private static string CloseSCLTool()
-        {
-            foreach (Form form in Application.OpenForms)
-            {
-                SCLMainForm sclTool = form as SCLMainForm;
-                if (sclTool != null)
-                {
-                    string tab = sclTool.TabControlMain.SelectedTab.Name;
-                    sclTool.Close();
-                    sclTool.Dispose();
-                    return tab;
-                }
-            }
-            return null;
         }
 
         [Fact]
-        public void BrokersHandOutTheDispatchersAndTheCommunicationWizardPages()
+        public void BrokersHandOutTheDispatchersAndTheCommunicationWizard()
         {
-            REF542Plus objectType;
-            PCMNavigatorStructureObject ied = Ied("PCM600", DataStructureType.Communication, out objectType);
+            REF542Plus objectType = new REF542Plus();
 
             Assert.IsType<ParameterDispatcher>(objectType.GetParameterDispatcher());
             Assert.NotSame(objectType.GetParameterDispatcher(), objectType.GetParameterDispatcher());
             Assert.IsType<PCMDRDispatcher>(objectType.GetDRDispatcher());
-            using (PCMConfigurationWizard wizard = new PCMConfigurationWizard(ied))
-            {
-                Assert.Equal("REF542plus_1 Communication", wizard.Text);
-                Assert.Equal(4, ((WizardControl)wizard.Controls[0]).WizardPages.Count);
-            }
+            Assert.IsType<ObjectTypeWizardMain>(objectType.GetConfigurationWizard());
         }
 
         [Fact]
@@ -372,7 +335,7 @@ namespace DRAVEVIO.Tests
         }
 
         /// <summary>
-        /// Closes each dialog that a verb opens (message boxes aside) and records its type's name.
+        /// Closes each dialog that a verb opens and records its type's name.
         /// </summary>
         private sealed class DialogCloser : IDisposable
         {
@@ -386,7 +349,7 @@ namespace DRAVEVIO.Tests
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        if (form.Modal && form.GetType().Name != "MessageBoxForm")
+                        if (form.Modal)
                         {
                             Closed.Add(form.GetType().Name);
                             form.Close();
