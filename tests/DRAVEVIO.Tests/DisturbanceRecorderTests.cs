@@ -33,14 +33,19 @@ namespace DRAVEVIO.Tests
             public readonly int Port;
             private readonly Process _server;
 
-            public Relay()
+            public Relay() : this("127.0.0.1", FreePort())
             {
-                TcpListener free = new TcpListener(System.Net.IPAddress.Loopback, 0);
-                free.Start();
-                Port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
+                File.WriteAllText(Path.Combine(Root, "REF542.cid"), "<SCL xmlns='http://www.iec.ch/61850/2003/SCL'><IED name='AA1J1Q01' type='REF542Plus'/></SCL>");
+            }
+
+            /// <summary>
+            /// A relay on the address and port (the SCL tool's FTP tabs run several on one port).
+            /// </summary>
+            internal Relay(string address, int port)
+            {
+                Port = port;
                 string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/relay-ftp.sh"));
-                ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + script + "\" \"" + Root + "\" " + Port + " dravevio " + Password);
+                ProcessStartInfo start = new ProcessStartInfo("bash", "\"" + script + "\" \"" + Root + "\" " + Port + " dravevio " + Password + " " + address);
                 start.UseShellExecute = false;
                 start.RedirectStandardError = true;
                 _server = Process.Start(start);
@@ -48,10 +53,18 @@ namespace DRAVEVIO.Tests
                 _server.BeginErrorReadLine();
                 for (int i = 0; ; i++)
                 {
-                    try { new TcpClient("127.0.0.1", Port).Close(); break; }
+                    try { new TcpClient(address, Port).Close(); break; }
                     catch (SocketException) { if (i == 100) throw; System.Threading.Thread.Sleep(100); }
                 }
-                File.WriteAllText(Path.Combine(Root, "REF542.cid"), "<SCL xmlns='http://www.iec.ch/61850/2003/SCL'><IED name='AA1J1Q01' type='REF542Plus'/></SCL>");
+            }
+
+            public static int FreePort()
+            {
+                TcpListener free = new TcpListener(System.Net.IPAddress.Loopback, 0);
+                free.Start();
+                int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                return port;
             }
 
             /// <summary>

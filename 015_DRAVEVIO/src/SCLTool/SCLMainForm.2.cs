@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Resources;
 using System.Windows.Forms;
 using System.Xml;
+using DRAVEVIO.PCM.REF542Plus.CP.DR;
+using DRAVEVIO.SCLTool.Utilities;
 using WeifenLuo.WinFormsUI;
 
 namespace DRAVEVIO.SCLTool.SCLGenerator
@@ -544,6 +549,8 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             scdDockManager = CreateProjectExplorer(tabSCDImport, "SCD", contextMenuStrip2);
             _generalstatusDataGridView.ContextMenuStrip = ContextMenuSort;
             cmbType.SelectedIndex = 0;
+            // The IEDs' addresses are typed by the user (_cmbIP_KeyDown), none is given beforehand.
+            _cmbIP.Items.Clear();
             _updateTimeInPannel_Tick(sender, e);
             if (readPCMSubStationConfig)
             {
@@ -1181,294 +1188,633 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
 
         #endregion
 
-        #region Issue 20: FTP and FW download tabs
+        #region FTP handlers
 
         /// <summary>
-        /// Handles the CheckedChanged event of radioBtnUpload.
+        /// Value of cmbUpFileType that uploads the CID and the ECM file.
+        /// </summary>
+        const string BOTH = "Both";
+
+        /// <summary>
+        /// Gets a text of the window's string table in the tool's culture.
+        /// </summary>
+        /// <param name="id">Key of the text.</param>
+        /// <returns>The text.</returns>
+        private string GetStringFromResourceFile(string id)
+        {
+            ResourceManager resourceManager = new ResourceManager("DRAVEVIO.SCLTool.SCLGenerator.SCLGeneratorResources-" + LHClass.cul.Name, typeof(SCLMainForm).Assembly);
+            string text = resourceManager.GetString(id);
+            resourceManager.ReleaseAllResources();
+            return text;
+        }
+
+        /// <summary>
+        /// True if the text is a complete IPv4 address.
+        /// </summary>
+        /// <param name="address">Text of an IP address box or list.</param>
+        private static bool IsIPAddress(string address)
+        {
+            IPAddress parsed;
+            string[] parts = (address == null) ? new string[0] : address.Split('.');
+            return parts.Length == 4 && Array.IndexOf(parts, string.Empty) < 0 && IPAddress.TryParse(address, out parsed);
+        }
+
+        /// <summary>
+        /// Checks the IED addresses and the FTP login (userID, ftpPassword) of a transfer and shows the
+        /// tool's message for the first one missing.
+        /// </summary>
+        /// <param name="addresses">IP addresses of the IEDs.</param>
+        /// <returns>True if all are given.</returns>
+        private bool CheckFTPLogin(params string[] addresses)
+        {
+            string messageId = null;
+            foreach (string address in addresses)
+            {
+                if (!IsIPAddress(address))
+                {
+                    messageId = "SCLGenerator_SCLMainForm_MS_FTPIPAddress";
+                }
+            }
+            if (messageId == null && string.IsNullOrEmpty(userID))
+            {
+                messageId = "SCLGenerator_SCLMainForm_MS_FTPUserID";
+            }
+            else if (messageId == null && string.IsNullOrEmpty(ftpPassword))
+            {
+                messageId = "SCLGenerator_SCLMainForm_MS_FTPPassword";
+            }
+            if (messageId != null)
+            {
+                MessageBox.Show(GetStringFromResourceFile(messageId), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            return messageId == null;
+        }
+
+        /// <summary>
+        /// Creates the FTP client of the IED at the address, on the port of the relays' FTP servers
+        /// (setting FTPPort), with the FTP login userID and ftpPassword.
+        /// </summary>
+        /// <param name="address">IP address of the IED.</param>
+        private FTPNativeSolution CreateFTPClient(string address)
+        {
+            return new FTPNativeSolution(address + ":" + Properties.Settings.Default.FTPPort, userID, ftpPassword);
+        }
+
+        /// <summary>
+        /// Shows the tool's message for a failed FTP transfer.
+        /// </summary>
+        /// <param name="address">IP address of the IED.</param>
+        /// <param name="ex">The failure.</param>
+        private void ShowFTPError(string address, Exception ex)
+        {
+            MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFailed"), address, ex.Message), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Lists the files in the root folder of the IED.
+        /// </summary>
+        /// <param name="address">IP address of the IED.</param>
+        /// <param name="show">True to show the list to the user.</param>
+        /// <returns>The file names, or null if the IED did not answer (the tool's message is shown).</returns>
+        private string[] ListIEDFiles(string address, bool show)
+        {
+            bool isSuccess = false;
+            string[] files;
+            try
+            {
+                files = CreateFTPClient(address).ListDirectory(string.Empty, false, ref isSuccess);
+            }
+            catch (Exception ex)
+            {
+                ShowFTPError(address, ex);
+                return null;
+            }
+            if (show)
+            {
+                MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFiles"), address) + Environment.NewLine
+                    + string.Join(Environment.NewLine, files), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            return files;
+        }
+
+        /// <summary>
+        /// Fills cmbDeviceReference with the device references of the IED: the names of its CID files.
+        /// </summary>
+        /// <param name="files">The files in the IED.</param>
+        private void FillDeviceReferences(string[] files)
+        {
+            cmbDeviceReference.Items.Clear();
+            foreach (string file in files)
+            {
+                if (("*" + Path.GetExtension(file)).Equals(CID, StringComparison.OrdinalIgnoreCase))
+                {
+                    cmbDeviceReference.Items.Add(Path.GetFileNameWithoutExtension(file));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Converts an IPv4 address to its number, to count through an address range.
+        /// </summary>
+        /// <param name="address">A complete IPv4 address.</param>
+        private static long ToIPNumber(string address)
+        {
+            byte[] bytes = IPAddress.Parse(address).GetAddressBytes();
+            return ((long)bytes[0] << 24) | ((long)bytes[1] << 16) | ((long)bytes[2] << 8) | bytes[3];
+        }
+
+        /// <summary>
+        /// Handles the CheckedChanged event of radioBtnUpload: the Upload group is enabled while it is checked.
         /// </summary>
         private void radioBtnUpload_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            groupBoxUpload.Enabled = radioBtnUpload.Checked;
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of radioButnDownload.
+        /// Handles the CheckedChanged event of radioButnDownload: the Download group is enabled while it is checked.
         /// </summary>
         private void radioButnDownload_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            groupBoxDownload.Enabled = radioButnDownload.Checked;
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of CIDcheckButton.
+        /// Handles the CheckedChanged event of CIDcheckButton: the file type is chosen for CID and ECM files only.
         /// </summary>
         private void CIDcheckButton_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            cmbUpFileType.Enabled = CIDcheckButton.Checked;
         }
 
         /// <summary>
-        /// Handles the CheckedChanged event of CBMonCheckButton.
+        /// Handles the CheckedChanged event of CBMonCheckButton: CID and ECM files are taken from a folder,
+        /// the CB monitoring file is one file, so the chosen path no longer fits.
         /// </summary>
         private void CBMonCheckButton_CheckedChanged(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            txtFTPUploadtoHDPath.Text = string.Empty;
+            txtFTPUploadtoHDPath_Leave(sender, e);
         }
 
         /// <summary>
-        /// Handles the Click event of ftpUploadBrowse.
+        /// Handles the Click event of ftpUploadBrowse: chooses the folder of the CID and ECM files, or the
+        /// CB monitoring file.
         /// </summary>
         private void BtnFTPUploadBrowse_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (CBMonCheckButton.Checked)
+            {
+                OpenFileDialog cbMonitoringFile = new OpenFileDialog();
+                if (cbMonitoringFile.ShowDialog() == DialogResult.OK)
+                {
+                    txtFTPUploadtoHDPath.Text = cbMonitoringFile.FileName;
+                }
+            }
+            else if (FileBrowser.ShowDialog() == DialogResult.OK)
+            {
+                txtFTPUploadtoHDPath.Text = FileBrowser.SelectedPath;
+            }
+            txtFTPUploadtoHDPath_Leave(sender, e);
         }
 
         /// <summary>
-        /// Handles the Leave event of txtFTPUploadtoHDPath.
+        /// Handles the Leave event of txtFTPUploadtoHDPath: Upload is enabled once a path is chosen.
         /// </summary>
         private void txtFTPUploadtoHDPath_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            btnFTPUpload.Enabled = (txtFTPUploadtoHDPath.Text.Length != 0);
         }
 
         /// <summary>
-        /// Handles the Leave event of cmbUpFileType.
+        /// Handles the Leave event of cmbUpFileType: a type that is not in the list is set back to CID.
         /// </summary>
         private void cmbUpFileType_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (!cmbUpFileType.Items.Contains(cmbUpFileType.Text))
+            {
+                cmbUpFileType.Text = CID;
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtIPUpload.
+        /// Handles the Leave event of txtIPUpload: keeps the IP address of the IED.
         /// </summary>
         private void txtIP2_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            iPAddress = txtIPUpload.Text;
         }
 
         /// <summary>
-        /// Handles the KeyDown event of txtIDUpload.
+        /// Handles the KeyDown event of txtIDUpload: Enter moves on to the password.
         /// </summary>
         private void txtIDUpload_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                txtPWUpload.Focus();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtIDUpload.
+        /// Handles the Leave event of txtIDUpload: keeps the FTP user ID.
         /// </summary>
         private void txtIDUpload_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            userID = txtIDUpload.Text.Trim();
         }
 
         /// <summary>
-        /// Handles the KeyDown event of txtPWUpload.
+        /// Handles the KeyDown event of txtPWUpload: Enter starts the upload.
         /// </summary>
         private void txtPWUpload_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnFTPUpload.PerformClick();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtPWUpload.
+        /// Handles the Leave event of txtPWUpload: keeps the FTP password.
         /// </summary>
         private void txtPWUpload_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            ftpPassword = txtPWUpload.Text;
         }
 
         /// <summary>
-        /// Handles the Click event of btnFTPUpload.
+        /// Handles the Click event of btnFTPUpload: puts the CID file, the ECM file or both of the chosen
+        /// folder, or the CB monitoring file, into the IED.
         /// </summary>
         private void btn_Click_FTPUpload(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            txtIP2_Leave(sender, e);
+            txtIDUpload_Leave(sender, e);
+            txtPWUpload_Leave(sender, e);
+            if (!CheckFTPLogin(iPAddress))
+            {
+                return;
+            }
+            List<string> files = new List<string>();
+            if (CBMonCheckButton.Checked)
+            {
+                files.Add(txtFTPUploadtoHDPath.Text);
+            }
+            else
+            {
+                foreach (string file in Directory.GetFiles(txtFTPUploadtoHDPath.Text))
+                {
+                    string fileType = "*" + Path.GetExtension(file);
+                    if (fileType.Equals(cmbUpFileType.Text, StringComparison.OrdinalIgnoreCase) || (cmbUpFileType.Text == BOTH
+                        && (fileType.Equals(CID, StringComparison.OrdinalIgnoreCase) || fileType.Equals(ECM, StringComparison.OrdinalIgnoreCase))))
+                    {
+                        files.Add(file);
+                    }
+                }
+            }
+            List<string> uploaded = new List<string>();
+            try
+            {
+                FTPNativeSolution ftpClient = CreateFTPClient(iPAddress);
+                foreach (string file in files)
+                {
+                    ftpClient.PutFile(Path.GetFileName(file), Path.GetDirectoryName(file), string.Empty);
+                    uploaded.Add(Path.GetFileName(file));
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowFTPError(iPAddress, ex);
+                return;
+            }
+            MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPUploaded"), iPAddress, string.Join(", ", uploaded.ToArray())),
+                TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
-        /// Handles the Click event of btn_ViewIedFileUpload.
+        /// Handles the Click event of btn_ViewIedFileUpload: lists the files in the IED.
         /// </summary>
         private void btn_ViewIedFileUpload_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            txtIP2_Leave(sender, e);
+            txtIDUpload_Leave(sender, e);
+            txtPWUpload_Leave(sender, e);
+            if (CheckFTPLogin(iPAddress))
+            {
+                ListIEDFiles(iPAddress, true);
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of btnFTPBrowse.
+        /// Handles the Click event of btnFTPBrowse: chooses the folder that the files are downloaded into.
         /// </summary>
         private void BtnFTPBrowse_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (FileBrowser.ShowDialog() == DialogResult.OK)
+            {
+                txtFTPFolder.Text = FileBrowser.SelectedPath;
+            }
         }
 
         /// <summary>
-        /// Handles the Enter event of cmbDeviceReference.
+        /// Handles the Enter event of cmbDeviceReference: once the IED's address and the FTP login are given,
+        /// an empty list is filled with the device references of the IED.
         /// </summary>
         private void CmbDeviceReference_Enter(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            _cmbIP_Leave(sender, e);
+            txtFTP_Leave(sender, e);
+            txtFTPPassword_Leave(sender, e);
+            if (cmbDeviceReference.Items.Count == 0 && IsIPAddress(iPAddress) && !string.IsNullOrEmpty(userID) && !string.IsNullOrEmpty(ftpPassword))
+            {
+                string[] files = ListIEDFiles(iPAddress, false);
+                if (files != null)
+                {
+                    FillDeviceReferences(files);
+                }
+            }
         }
 
         /// <summary>
-        /// Handles the SelectedIndexChanged event of cmbDeviceReference.
+        /// Handles the SelectedIndexChanged event of cmbDeviceReference: Download is enabled while a device
+        /// reference is chosen.
         /// </summary>
         private void CmbDeviceReference_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            btnFTPDownload.Enabled = (cmbDeviceReference.SelectedIndex >= 0);
         }
 
         /// <summary>
-        /// Handles the SelectionChangeCommitted event of cmbDeviceReference.
+        /// Handles the SelectionChangeCommitted event of cmbDeviceReference: keeps the chosen device reference.
         /// </summary>
         private void cmbDeviceReference_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            deviceReference = (string)cmbDeviceReference.SelectedItem;
         }
 
         /// <summary>
-        /// Handles the Leave event of cmbDeviceReference.
+        /// Handles the Leave event of cmbDeviceReference: keeps the device reference.
         /// </summary>
         private void cmbDeviceReference_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            deviceReference = cmbDeviceReference.Text;
         }
 
         /// <summary>
-        /// Handles the KeyDown event of cmbDeviceReference.
+        /// Handles the KeyDown event of cmbDeviceReference: Enter moves on to the IP address.
         /// </summary>
         private void cmbDeviceReference_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                _cmbIP.Focus();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of _cmbIP.
+        /// Handles the Leave event of _cmbIP: keeps the IP address of the IED.
         /// </summary>
         private void _cmbIP_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            iPAddress = _cmbIP.Text;
         }
 
         /// <summary>
-        /// Handles the KeyDown event of _cmbIP.
+        /// Handles the KeyDown event of _cmbIP: a digit opens the box _cmbIP1, where a new address is typed.
         /// </summary>
         private void _cmbIP_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if ((e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9))
+            {
+                _cmbIP1.Visible = true;
+                _cmbIP1.Focus();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of _cmbIP1.
+        /// Handles the Leave event of _cmbIP1: a complete address is added to the list _cmbIP and chosen there.
         /// </summary>
         private void txtIP1_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            string address = _cmbIP1.Text;
+            _cmbIP1.Visible = false;
+            _cmbIP1.Text = string.Empty;
+            if (IsIPAddress(address))
+            {
+                if (!_cmbIP.Items.Contains(address))
+                {
+                    _cmbIP.Items.Add(address);
+                }
+                _cmbIP.SelectedItem = address;
+                _cmbIP_Leave(sender, e);
+            }
         }
 
         /// <summary>
-        /// Handles the KeyDown event of txtFTP.
+        /// Handles the KeyDown event of txtFTP: Enter moves on to the password.
         /// </summary>
         private void txtFTP_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                txtFTPPassword.Focus();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtFTP.
+        /// Handles the Leave event of txtFTP: keeps the FTP user ID.
         /// </summary>
         private void txtFTP_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            userID = txtFTP.Text.Trim();
         }
 
         /// <summary>
-        /// Handles the KeyDown event of txtFTPPassword.
+        /// Handles the KeyDown event of txtFTPPassword: Enter starts the download.
         /// </summary>
         private void txtFTPPassword_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnFTPDownload.PerformClick();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtFTPPassword.
+        /// Handles the Leave event of txtFTPPassword: keeps the FTP password.
         /// </summary>
         private void txtFTPPassword_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            ftpPassword = txtFTPPassword.Text;
         }
 
         /// <summary>
-        /// Handles the Click event of btnFTPDownload and Click event of ftpButton.
+        /// Handles the Click event of btnFTPDownload and Click event of ftpButton: gets the CID and ECM files
+        /// of the device reference from the IED into the chosen folder.
         /// </summary>
         private void FTPpButton_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            cmbDeviceReference_Leave(sender, e);
+            _cmbIP_Leave(sender, e);
+            txtFTP_Leave(sender, e);
+            txtFTPPassword_Leave(sender, e);
+            if (txtFTPFolder.Text.Length == 0)
+            {
+                MessageBox.Show(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFolder"), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            if (!CheckFTPLogin(iPAddress))
+            {
+                return;
+            }
+            string[] files = ListIEDFiles(iPAddress, false);
+            if (files == null)
+            {
+                return;
+            }
+            List<string> downloaded = new List<string>();
+            try
+            {
+                FTPNativeSolution ftpClient = CreateFTPClient(iPAddress);
+                foreach (string file in files)
+                {
+                    string fileType = "*" + Path.GetExtension(file);
+                    if (Path.GetFileNameWithoutExtension(file).Equals(deviceReference, StringComparison.OrdinalIgnoreCase)
+                        && (fileType.Equals(CID, StringComparison.OrdinalIgnoreCase) || fileType.Equals(ECM, StringComparison.OrdinalIgnoreCase))
+                        && ftpClient.GetFile(file, txtFTPFolder.Text, string.Empty))
+                    {
+                        downloaded.Add(file);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowFTPError(iPAddress, ex);
+                return;
+            }
+            MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPDownloaded"), iPAddress, txtFTPFolder.Text, string.Join(", ", downloaded.ToArray())),
+                TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
-        /// Handles the Click event of btn_ViewIedFileDownload.
+        /// Handles the Click event of btn_ViewIedFileDownload: lists the files in the IED and takes its
+        /// device references into cmbDeviceReference.
         /// </summary>
         private void btn_ViewIedFileDownload_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            _cmbIP_Leave(sender, e);
+            txtFTP_Leave(sender, e);
+            txtFTPPassword_Leave(sender, e);
+            if (CheckFTPLogin(iPAddress))
+            {
+                string[] files = ListIEDFiles(iPAddress, true);
+                if (files != null)
+                {
+                    FillDeviceReferences(files);
+                }
+            }
         }
 
         /// <summary>
-        /// Handles the Click event of btn_ImportFW.
+        /// Handles the Click event of btn_ImportFW: chooses the Ethernet firmware file; Download is enabled then.
         /// </summary>
         private void btn_ImportFW_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (FWImport.ShowDialog() == DialogResult.OK)
+            {
+                txt_FolderPath.Text = FWImport.FileName;
+                btn_FWDownload.Enabled = true;
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtIPLower and Leave event of txtIPUpper.
+        /// Handles the Leave event of txtIPLower and Leave event of txtIPUpper: an empty upper limit takes the
+        /// lower limit, so one IED needs one address.
         /// </summary>
         private void txtIP_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (IsIPAddress(txtIPLower.Text) && txtIPUpper.Text.Replace(".", string.Empty).Trim().Length == 0)
+            {
+                txtIPUpper.Text = txtIPLower.Text;
+            }
         }
 
         /// <summary>
-        /// Handles the KeyDown event of txtUserIDFW.
+        /// Handles the KeyDown event of txtUserIDFW: Enter moves on to the password.
         /// </summary>
         private void txtUserIDFW_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                txtPwFW.Focus();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtUserIDFW.
+        /// Handles the Leave event of txtUserIDFW: keeps the FTP user ID.
         /// </summary>
         private void txtUserIDFW_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            userID = txtUserIDFW.Text.Trim();
         }
 
         /// <summary>
-        /// Handles the KeyDown event of txtPwFW.
+        /// Handles the KeyDown event of txtPwFW: Enter starts the firmware download.
         /// </summary>
         private void txtPwFW_KeyDown(object sender, KeyEventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            if (e.KeyCode == Keys.Enter)
+            {
+                btn_FWDownload.PerformClick();
+            }
         }
 
         /// <summary>
-        /// Handles the Leave event of txtPwFW.
+        /// Handles the Leave event of txtPwFW: keeps the FTP password.
         /// </summary>
         private void txtPwFW_Leave(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            ftpPassword = txtPwFW.Text;
         }
 
         /// <summary>
-        /// Handles the Click event of btn_FWDownload.
+        /// Handles the Click event of btn_FWDownload: puts the Ethernet firmware file into every IED of the IP
+        /// address range and reports the IEDs that did not answer.
         /// </summary>
         private void btn_FWDownload_Click(object sender, EventArgs e)
         {
-            // Issue 20: FTP and FW download tabs.
+            txtUserIDFW_Leave(sender, e);
+            txtPwFW_Leave(sender, e);
+            if (!CheckFTPLogin(txtIPLower.Text, txtIPUpper.Text))
+            {
+                return;
+            }
+            long lower = ToIPNumber(txtIPLower.Text);
+            long upper = ToIPNumber(txtIPUpper.Text);
+            if (lower > upper)
+            {
+                MessageBox.Show(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPIPRange"), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            string firmwareFile = txt_FolderPath.Text;
+            List<string> notAnswered = new List<string>();
+            for (long number = lower; number <= upper; number++)
+            {
+                string address = string.Format("{0}.{1}.{2}.{3}", number >> 24, (number >> 16) & 255, (number >> 8) & 255, number & 255);
+                try
+                {
+                    CreateFTPClient(address).PutFile(Path.GetFileName(firmwareFile), Path.GetDirectoryName(firmwareFile), string.Empty);
+                }
+                catch (Exception ex)
+                {
+                    notAnswered.Add(address + ": " + ex.Message);
+                }
+            }
+            string message = string.Format(GetStringFromResourceFile(notAnswered.Count == 0 ? "SCLGenerator_SCLMainForm_MS_FTPFirmwareSent" : "SCLGenerator_SCLMainForm_MS_FTPFirmwareNotAnswered"),
+                Path.GetFileName(firmwareFile), txtIPLower.Text, txtIPUpper.Text);
+            MessageBox.Show(message + Environment.NewLine + string.Join(Environment.NewLine, notAnswered.ToArray()), TOOLTITLE, MessageBoxButtons.OK,
+                (notAnswered.Count == 0) ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
         }
 
         #endregion
