@@ -35,6 +35,8 @@ namespace DRAVEVIO.Tests
 
         public MessageBoxes()
         {
+            // Mono's file dialogs open on the desktop folder and, where it is missing, stop on a box of their own.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             _timer.Interval = 50;
             _timer.Tick += delegate { CloseOpenBoxes(); };
             _timer.Start();
