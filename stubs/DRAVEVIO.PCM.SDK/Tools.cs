@@ -276,6 +276,16 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Data.ParameterDataServer
     /// </summary>
     public interface IParameterTypeData
     {
+        /// <summary>
+        /// Identifier of the parameter in the relay, which the host's parameter jobs name.
+        /// </summary>
+        string Name { get; }
+
+        /// <summary>
+        /// Text of the parameter, which the host shows.
+        /// </summary>
+        string Text { get; }
+
         ListElement[] ValueChoice { get; }
     }
 
