@@ -59,11 +59,11 @@ namespace DRAVEVIO.Tests
         /// Imports the RCA file of the RCA import's tests (a circuit breaker, a 4-4 H-Bridge, general status signals,
         /// measurements, one report client) and names the switches in the grid.
         /// </summary>
-        private void ImportRca()
+        internal static void ImportRca(SCLMainForm form)
         {
-            typeof(SCLMainForm).GetMethod("ImportRCAFile", Members).Invoke(_form, new object[] { RCAImportTests.WriteRca("dravevio-rca-generate.xml", "ETHERNET", "0x0004", "") });
+            typeof(SCLMainForm).GetMethod("ImportRCAFile", Members).Invoke(form, new object[] { RCAImportTests.WriteRca("dravevio-rca-generate.xml", "ETHERNET", "0x0004", "") });
             int number = 0;
-            foreach (DataRow row in Field<DataSet>("rcaData").Tables["PrimarySwitch"].Rows)
+            foreach (DataRow row in ((DataSet)typeof(SCLMainForm).GetField("rcaData", Members).GetValue(form)).Tables["PrimarySwitch"].Rows)
             {
                 row["Designation"] = "Q" + number++;
             }
@@ -142,7 +142,7 @@ namespace DRAVEVIO.Tests
             Assert.False(_form.HasSCLCreated);
             Assert.False(File.Exists(cid));
 
-            ImportRca();
+            ImportRca(_form);
             TypeStation();
             boxes = Click(_form.BtnGenerateSCL, guiData);
 
@@ -169,7 +169,7 @@ namespace DRAVEVIO.Tests
             string guiData = Path.Combine(_folder, "gui.xml");
             string ddef = Path.Combine(_folder, "Feeder1.ddf");
             File.WriteAllText(ddef, "");
-            ImportRca();
+            ImportRca(_form);
             Type("txtSCL", _folder);
             Type("txtDevicereference", "Feeder1");
             TypeStation();

@@ -111,20 +111,35 @@ namespace DRAVEVIO.Tests
         }
 
         /// <summary>
-        /// The SCL tool's window as the SCL configuration wizard opens it for the IED, with an SCL file
-        /// generated for it (015 generates nothing yet, issue 19: the file and the window's flag are set
-        /// here as its Generate handler sets them).
+        /// The SCL tool's window as the SCL configuration wizard opens it for the IED, with the RCA file
+        /// imported and the SCL file folder (the temporary folder), the IED's device reference and the voltage given, on
+        /// the Generate button's page ("Report Control Blocks").
         /// </summary>
-        private static SCLMainForm GenerateSCL(IPCMNavigatorStructureObject ied, string generated)
+        private static SCLMainForm OpenForGeneration(IPCMNavigatorStructureObject ied)
         {
             Verb(ied, "SCL Configuration Wizard");
             SCLMainForm sclTool = OpenSCLTool();
-            File.WriteAllText(generated, CidTree.Cid());
-            typeof(SCLMainForm).GetField("hasSCLCreated", Members).SetValue(sclTool, true);
-            sclTool.CreatedSCLFileName = generated;
-            // The user goes to the Generate button's page ("Report Control Blocks").
+            SCLToolGenerateImportTests.ImportRca(sclTool);
+            ((Control)typeof(SCLMainForm).GetField("txtSCL", Members).GetValue(sclTool)).Text = Path.GetTempPath();
+            ((Control)typeof(SCLMainForm).GetField("txtDevicereference", Members).GetValue(sclTool)).Text = "AA1J1Q01A1";
+            ((Control)typeof(SCLMainForm).GetField("txtVoltagevalue", Members).GetValue(sclTool)).Text = "20";
             ((TabControl)sclTool.BtnGenerateSCL.Parent.Parent).SelectedTab = (TabPage)sclTool.BtnGenerateSCL.Parent;
             return sclTool;
+        }
+
+        /// <summary>
+        /// Clicks Generate SCL: the SCL tool's message is answered and its GUI data saved (as a new file), then the wizard's
+        /// option dialog is answered with the button of this text.
+        /// </summary>
+        private static void Generate(SCLMainForm sclTool, string option)
+        {
+            using (Click<OptionDialog>(option))
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                boxes.FileName = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1.xml");
+                File.Delete(boxes.FileName);
+                sclTool.BtnGenerateSCL.PerformClick();
+            }
         }
 
         [Fact]
@@ -201,7 +216,7 @@ namespace DRAVEVIO.Tests
             IDataStructureObject port;
             IPCMNavigatorStructureObject ied = Ied(out sclHandler, out port);
             string generated = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1.CID");
-            SCLMainForm sclTool = GenerateSCL(ied, generated);
+            SCLMainForm sclTool = OpenForGeneration(ied);
 
             XmlDocument config = new XmlDocument();
             config.Load(Path.Combine(guiData, "PCMSubstationConfig.xml"));
@@ -214,10 +229,7 @@ namespace DRAVEVIO.Tests
             Assert.Same(sclTool.tabSCLGeneration, sclTool.TabControlMain.SelectedTab);
             Assert.False(sclTool.tabFTPDownload.Visible);
 
-            using (Click<OptionDialog>("Import SCL"))
-            {
-                sclTool.BtnGenerateSCL.PerformClick();
-            }
+            Generate(sclTool, "Import SCL");
             object[] request = (object[])Assert.Single(sclHandler.Requests);
             Assert.Equal(new object[] { "ImportSCL", ied, generated, null }, request);
             Assert.Equal(99, port.GetPropertyValue("SPATCPDevice"));
@@ -231,31 +243,23 @@ namespace DRAVEVIO.Tests
             IDataStructureObject port;
             IPCMNavigatorStructureObject ied = Ied(out sclHandler, out port);
             string generated = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1.CID");
-            SCLMainForm sclTool = GenerateSCL(ied, generated);
-            using (Click<OptionDialog>("Cancel"))
-            {
-                sclTool.BtnGenerateSCL.PerformClick();
-            }
+            SCLMainForm sclTool = OpenForGeneration(ied);
+            Generate(sclTool, "Cancel");
             Assert.True(sclTool.IsDisposed);
             Assert.Empty(sclHandler.Requests);
 
-            sclTool = GenerateSCL(ied, generated);
-            using (Click<OptionDialog>("Edit SCL"))
-            {
-                sclTool.BtnGenerateSCL.PerformClick();
-            }
+            sclTool = OpenForGeneration(ied);
+            Generate(sclTool, "Edit SCL");
             string compare = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "REF542plus/3.0/PCMCIDExport/compareCID.xml");
             Assert.Equal(File.ReadAllText(generated), File.ReadAllText(compare));
             Assert.Same(sclTool.tabSCLImport, sclTool.TabControlMain.SelectedTab);
             TreeView explorer = (TreeView)sclTool.DockManager.Contents[0].Controls[0];
-            Assert.Equal("Bay 1", explorer.Nodes[0].Nodes[0].Text);
+            Assert.Equal("AA1J1Q01A1", explorer.Nodes[0].Nodes[0].Text);
             Assert.EndsWith("AA1J1Q01A1.CID", sclTool.Text);
 
-            // The export window, as 015's export item opens it (issue 19), writes the edited file.
-            DRAVEVIO.SCLTool.CIDExport.CIDExport export = new DRAVEVIO.SCLTool.CIDExport.CIDExport();
-            typeof(SCLMainForm).GetField("cidExport", Members).SetValue(sclTool, export);
+            // The export window that 015's export item opens writes the edited file.
             sclTool.ExportToolStrip.PerformClick();
-            export.Show();
+            DRAVEVIO.SCLTool.CIDExport.CIDExport export = sclTool.CidExport;
             string exported = Path.Combine(Path.GetTempPath(), "AA1J1Q01A1_edited.CID");
             export.ExportedSCLFilename = exported;
             export.HasExported = true;
