@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Resources;
 using System.Text;
 using DRAVEVIO.SCLTool.Utilities;
 using PC128Encrypter;
@@ -286,22 +285,9 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             }
             if (found.Count != keys)
             {
-                throw new FormatException(GetStringFromResourceFile("SCLGenerator_ECM_MS_ES_2"));
+                throw new FormatException(RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECM_MS_ES_2"));
             }
             return ecm;
-        }
-
-        /// <summary>
-        /// Gets a text of the SCL tool's string table in the tool's language.
-        /// </summary>
-        /// <param name="id">Key of the text.</param>
-        /// <returns>The text.</returns>
-        internal static string GetStringFromResourceFile(string id)
-        {
-            ResourceManager manager = new ResourceManager("DRAVEVIO.SCLTool.SCLGenerator.SCLGeneratorResources-" + LHClass.cul.Name, typeof(ECMExport).Assembly);
-            string text = manager.GetString(id);
-            manager.ReleaseAllResources();
-            return text;
         }
 
         #endregion

@@ -43,7 +43,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         public ECMPropertiesDialog(DataTable section)
         {
             _section = section;
-            this.Text = ECMExport.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_HT_" + section.TableName);
+            this.Text = RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_HT_" + section.TableName);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -65,16 +65,16 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                 Label label = new Label();
                 label.AutoSize = true;
                 label.Anchor = AnchorStyles.Left;
-                label.Text = ECMExport.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_LT_" + column.ColumnName);
+                label.Text = RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_LT_" + column.ColumnName);
                 Control field = CreateField(column.ColumnName);
                 field.Name = column.ColumnName;
                 field.Text = section.Rows[0][column].ToString();
                 _fields.Controls.Add(label);
                 _fields.Controls.Add(field);
             }
-            _okButton.Text = ECMExport.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_BT_1");
+            _okButton.Text = RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_BT_1");
             _okButton.Click += new EventHandler(OkButton_Click);
-            _cancelButton.Text = ECMExport.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_BT_2");
+            _cancelButton.Text = RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECMProperties_CT_BT_2");
             _cancelButton.DialogResult = DialogResult.Cancel;
             _fields.Controls.Add(_okButton);
             _fields.Controls.Add(_cancelButton);

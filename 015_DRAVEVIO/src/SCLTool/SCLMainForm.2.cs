@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Resources;
 using System.Windows.Forms;
 using System.Xml;
 using DRAVEVIO.PCM.REF542Plus.CP.DR;
@@ -1353,7 +1352,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             SCLToolException messageBox = new SCLToolException();
             if (txtSCL.Text.Length == 0 || !Directory.Exists(txtSCL.Text) || txtDevicereference.Text.Trim().Length == 0)
             {
-                messageBox.SCLToolErrorMessage(ECMExport.GetStringFromResourceFile("SCLGenerator_ECM_MS_ES_1"));
+                messageBox.SCLToolErrorMessage(RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECM_MS_ES_1"));
                 return;
             }
             foreach (KeyValuePair<string, CheckBox> checkBox in ECMCheckBoxes)
@@ -1372,7 +1371,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                 return;
             }
             progressECM.Value = progressECM.Maximum;
-            messageBox.SCLToolInformationMessage(string.Format(ECMExport.GetStringFromResourceFile("SCLGenerator_ECM_MS_IM_1"), _ecmFileName));
+            messageBox.SCLToolInformationMessage(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_ECM_MS_IM_1"), _ecmFileName));
         }
 
         /// <summary>
@@ -1661,7 +1660,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                 : (rcaData == null) ? "SCLGenerator_SCLMainForm_MS_ES_264" : null;
             if (missing != null)
             {
-                messageBox.SCLToolErrorMessage(ECMExport.GetStringFromResourceFile(missing));
+                messageBox.SCLToolErrorMessage(RCAParserXML.GetStringFromResourceFile(missing));
                 return;
             }
             CommitGridEdits();
@@ -1689,7 +1688,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             }
             hasSCLCreated = true;
             createdSCLFileName = fileName;
-            messageBox.SCLToolInformationMessage(string.Format(ECMExport.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_IM_203"), fileName));
+            messageBox.SCLToolInformationMessage(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_IM_203"), fileName));
 
             saveFileDialog1.Title = "Save GUI Data";
             saveFileDialog1.Filter = "GUI data (*.xml)|*.xml";
@@ -1732,7 +1731,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             System.Data.DataTable settings = guiData.Tables[GUIDATA];
             if (settings == null || settings.Rows.Count == 0 || !settings.Columns.Contains("version") || settings.Rows[0]["version"].ToString() != SETTINGSXMLVERSION)
             {
-                new SCLToolException().SCLToolErrorMessage(string.Format(ECMExport.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_ES_265"), SETTINGSXMLVERSION));
+                new SCLToolException().SCLToolErrorMessage(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_ES_265"), SETTINGSXMLVERSION));
                 return;
             }
             guiData.Tables.Remove(settings);
@@ -1891,19 +1890,6 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         const string BOTH = "Both";
 
         /// <summary>
-        /// Gets a text of the window's string table in the tool's culture.
-        /// </summary>
-        /// <param name="id">Key of the text.</param>
-        /// <returns>The text.</returns>
-        private string GetStringFromResourceFile(string id)
-        {
-            ResourceManager resourceManager = new ResourceManager("DRAVEVIO.SCLTool.SCLGenerator.SCLGeneratorResources-" + LHClass.cul.Name, typeof(SCLMainForm).Assembly);
-            string text = resourceManager.GetString(id);
-            resourceManager.ReleaseAllResources();
-            return text;
-        }
-
-        /// <summary>
         /// True if the text is a complete IPv4 address.
         /// </summary>
         /// <param name="address">Text of an IP address box or list.</param>
@@ -1940,7 +1926,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             }
             if (messageId != null)
             {
-                MessageBox.Show(GetStringFromResourceFile(messageId), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(RCAParserXML.GetStringFromResourceFile(messageId), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             return messageId == null;
         }
@@ -1962,7 +1948,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         /// <param name="ex">The failure.</param>
         private void ShowFTPError(string address, Exception ex)
         {
-            MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFailed"), address, ex.Message), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFailed"), address, ex.Message), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -1986,7 +1972,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             }
             if (show)
             {
-                MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFiles"), address) + Environment.NewLine
+                MessageBox.Show(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFiles"), address) + Environment.NewLine
                     + string.Join(Environment.NewLine, files), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return files;
@@ -2183,7 +2169,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                 ShowFTPError(iPAddress, ex);
                 return;
             }
-            MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPUploaded"), iPAddress, string.Join(", ", uploaded.ToArray())),
+            MessageBox.Show(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPUploaded"), iPAddress, string.Join(", ", uploaded.ToArray())),
                 TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -2356,7 +2342,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             txtFTPPassword_Leave(sender, e);
             if (txtFTPFolder.Text.Length == 0)
             {
-                MessageBox.Show(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFolder"), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPFolder"), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (!CheckFTPLogin(iPAddress))
@@ -2388,7 +2374,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                 ShowFTPError(iPAddress, ex);
                 return;
             }
-            MessageBox.Show(string.Format(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPDownloaded"), iPAddress, txtFTPFolder.Text, string.Join(", ", downloaded.ToArray())),
+            MessageBox.Show(string.Format(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPDownloaded"), iPAddress, txtFTPFolder.Text, string.Join(", ", downloaded.ToArray())),
                 TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -2489,7 +2475,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             long upper = ToIPNumber(txtIPUpper.Text);
             if (lower > upper)
             {
-                MessageBox.Show(GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPIPRange"), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(RCAParserXML.GetStringFromResourceFile("SCLGenerator_SCLMainForm_MS_FTPIPRange"), TOOLTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             string firmwareFile = txt_FolderPath.Text;
@@ -2506,7 +2492,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
                     notAnswered.Add(address + ": " + ex.Message);
                 }
             }
-            string message = string.Format(GetStringFromResourceFile(notAnswered.Count == 0 ? "SCLGenerator_SCLMainForm_MS_FTPFirmwareSent" : "SCLGenerator_SCLMainForm_MS_FTPFirmwareNotAnswered"),
+            string message = string.Format(RCAParserXML.GetStringFromResourceFile(notAnswered.Count == 0 ? "SCLGenerator_SCLMainForm_MS_FTPFirmwareSent" : "SCLGenerator_SCLMainForm_MS_FTPFirmwareNotAnswered"),
                 Path.GetFileName(firmwareFile), txtIPLower.Text, txtIPUpper.Text);
             MessageBox.Show(message + Environment.NewLine + string.Join(Environment.NewLine, notAnswered.ToArray()), TOOLTITLE, MessageBoxButtons.OK,
                 (notAnswered.Count == 0) ? MessageBoxIcon.Information : MessageBoxIcon.Warning);

@@ -69,11 +69,12 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
         }
 
         /// <summary>
-        /// Gets a string of the SCL tool's string table in the current culture.
+        /// Gets a string of the SCL tool's string table in the current culture (the SCL tool's window and ECM
+        /// export read it too).
         /// </summary>
         /// <param name="id">Key of the string</param>
         /// <returns>The string</returns>
-        private string GetStringFromResourceFile(string id)
+        internal static string GetStringFromResourceFile(string id)
         {
             ResourceManager resourceData = new ResourceManager("DRAVEVIO.SCLTool.SCLGenerator.SCLGeneratorResources-" + LHClass.cul.Name, Assembly.GetExecutingAssembly());
             string value = resourceData.GetString(id);
