@@ -20,6 +20,7 @@ using DRAVEVIO.PCM.REF542Plus.CP.Object;
 using DRAVEVIO.PCM.REF542Plus.CP.PST;
 using DRAVEVIO.PCM.REF542Plus.CP.PSTool;
 using DRAVEVIO.PCM.Utility.Logging;
+using PCMHost;
 using Xunit;
 
 namespace DRAVEVIO.Tests
@@ -364,40 +365,6 @@ namespace DRAVEVIO.Tests
             {
                 _timer.Dispose();
             }
-        }
-
-        /// <summary>
-        /// An object type of the host's own (functions, logical devices and nodes): a name and a
-        /// type.
-        /// </summary>
-        private sealed class HostObjectType : IPCMObjectType
-        {
-            private readonly string _name;
-            private readonly DataStructureObjectType _type;
-
-            public HostObjectType(string name, DataStructureObjectType type)
-            {
-                _name = name;
-                _type = type;
-            }
-
-            public string Name { get { return _name; } }
-            public DataStructureObjectType Type { get { return _type; } }
-            public void Initialize(IPCMKernel kernel) { }
-            public string[] DataServers { get { return null; } }
-            public string Description { get { return _name; } }
-            public bool Visible { get { return true; } }
-            public string Caption { get { return _name; } }
-            public PropertyDescriptorCollection GetProperties(IPCMNavigatorStructureObject nso) { return null; }
-            public PCMVerbCollection GetVerbs(IPCMNavigatorStructureObject nso) { return new PCMVerbCollection(); }
-            public string[] ObjectTools { get { return null; } }
-            public string GetMemberObjectType(IPCMNavigatorStructureObject nso) { return _name; }
-            public bool ParentControlByTypeEnabled { get { return false; } }
-            public DataStructureObjectType[] GetAcceptedParentsByType(DataStructureType dst) { return null; }
-            public bool ParentControlByNameEnabled { get { return false; } }
-            public string[] GetAcceptedParentsByName(DataStructureType dst) { return null; }
-            public string Group { get { return null; } }
-            public Image Icon { get { return null; } }
         }
     }
 }
