@@ -34,8 +34,6 @@ namespace DRAVEVIO.Tests
                 File.Delete(file);
             }
             SCLMainForm.DisplaySplashScreen = false;
-            // The tool runs on its own: an export that a PCM wizard's test started does not leave the flag set.
-            DRAVEVIO.SCLTool.CIDExport.CIDExport.callFromPCM = false;
             _form = new SCLMainForm();
             _form.Size = new System.Drawing.Size(1000, 700);
             _form.Show();

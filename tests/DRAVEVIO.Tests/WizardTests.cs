@@ -264,6 +264,8 @@ namespace DRAVEVIO.Tests
             export.ExportedSCLFilename = exported;
             export.HasExported = true;
             export.Close();
+            // Write, which the two lines above stand in for, clears the flag that Edit SCL set.
+            DRAVEVIO.SCLTool.CIDExport.CIDExport.callFromPCM = false;
             object[] request = (object[])Assert.Single(sclHandler.Requests);
             Assert.Equal(new object[] { "ImportSCL", ied, exported, null }, request);
             Assert.Equal(99, port.GetPropertyValue("SPATCPDevice"));
