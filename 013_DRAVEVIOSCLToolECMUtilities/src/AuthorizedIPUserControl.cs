@@ -430,7 +430,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                 // An empty slot is not removed, and the counters stay unchanged.
                 if (s != string.Empty || s != "")
                 {
-                    dataGridView1.Rows.RemoveAt(index);
+                    ((DataRowView)dataGridView1.Rows[index].DataBoundItem).Row.Delete();
                     if (chkLoad)
                     {
                         SCLToolConstants.RowCountModbus--;

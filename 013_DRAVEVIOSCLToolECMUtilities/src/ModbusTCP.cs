@@ -249,7 +249,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                 string temp = dataGridView2.Rows[rowIndex].Cells[COLUMN].Value.ToString();
                 if (temp != "" || temp != string.Empty)
                 {
-                    dataGridView2.Rows.RemoveAt(rowIndex);
+                    ((DataRowView)dataGridView2.Rows[rowIndex].DataBoundItem).Row.Delete();
                     SCLToolConstants.RowCountPriorityModbus--;
                     // The blank row must go to the table the grid is actually bound to: SaveData
                     // after a load from saved state, otherwise _priority.
@@ -600,7 +600,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                     string ipAddr = authorizedIPUserControl1.SetIPAddress.ToString();
                     if (ipAddr == dataGridView2.Rows[i].Cells[COLUMN].Value.ToString())
                     {
-                        dataGridView2.Rows.RemoveAt(i);
+                        ((DataRowView)dataGridView2.Rows[i].DataBoundItem).Row.Delete();
                         SCLToolConstants.RowCountPriorityModbus--;
                         DataRow newRow;
                         if (CheckingFormLoad == true && SaveData != null)
@@ -629,7 +629,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                 {
                     const int COLUMN = 0;
                     int rowIndex = dataGridView2.SelectedCells[COLUMN].RowIndex;
-                    dataGridView2.Rows.RemoveAt(rowIndex);
+                    ((DataRowView)dataGridView2.Rows[rowIndex].DataBoundItem).Row.Delete();
                     DataRow NewRow;
                     if (CheckingFormLoad == true && SaveData != null)
                     {
