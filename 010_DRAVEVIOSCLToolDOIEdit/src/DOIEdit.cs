@@ -494,7 +494,8 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 		
 		/// <summary>
 		/// This is On Row Change event handler.
-		/// Stores changed rows back to the property.
+		/// Stores changed rows back to the property, once the grid has ended the edit that raised it
+		/// (the store's AcceptChanges resets the grid's rows).
 		/// </summary>
 		/// <param name="sender">Object that invokes the event</param>
 		/// <param name="args"></param>
@@ -505,14 +506,17 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 			if (args.Action == DataRowAction.Change && !_storing)
 			{
 				_storing = true;
-				try
+				BeginInvoke(new MethodInvoker(delegate
 				{
-					storeToProperty();
-				}
-				finally
-				{
-					_storing = false;
-				}
+					try
+					{
+						storeToProperty();
+					}
+					finally
+					{
+						_storing = false;
+					}
+				}));
 			}
 		}
 

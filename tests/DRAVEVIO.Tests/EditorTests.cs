@@ -118,6 +118,7 @@ namespace DRAVEVIO.Tests
             grid.EditingControl.Text = "Bay 7 Ind 1";
             grid.EndEdit();
             grid.CurrentCell = grid.Rows[2].Cells[2];
+            Application.DoEvents();
             Assert.Contains("<DAI name=\"d\"><Val>Bay 7 Ind 1</Val></DAI>", ind1.DOISCL);
 
             // The node holds new properties after the store: the grid's change of them still reaches the editor.
@@ -125,6 +126,21 @@ namespace DRAVEVIO.Tests
             Assert.Equal("SPS,13,I,5,0,1", grid.Rows[0].Cells[1].Value);
             Assert.Contains("sAddr=\"SPS,13,I,5,0,1\"", ind1.DOISCL);
             Assert.Contains("Bay 7 Ind 1", ind1.DOISCL);
+        }
+
+        [Fact]
+        public void ReturnInTheDOIEditorsGridCommitsTheEditedVal()
+        {
+            DOITreeNode ind1 = (DOITreeNode)_ggio.Nodes[0];
+            CidTree.Item(ind1.ContextMenuStrip.Items, "DOIEditor").PerformClick();
+            DataGridView grid = Grid((DOIEdit)Docked("GGIO1-Ind1 : DOI Editor"));
+            grid.CurrentCell = grid.Rows[1].Cells[2];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "Bay 8";
+            typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { Keys.Enter });
+            Application.DoEvents();
+            Assert.Equal("Bay 8", grid.Rows[1].Cells[2].Value);
+            Assert.Contains("<DAI name=\"d\"><Val>Bay 8</Val></DAI>", ind1.DOISCL);
         }
         #endregion
 
