@@ -1498,7 +1498,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     {
                         if (cw.ActiveContent.Text.ToUpper().Contains("DATASET"))
                         {
-                            DoDragDrop(e.Item, DragDropEffects.Link);
+                            ((Control)sender).DoDragDrop(e.Item, DragDropEffects.Link);
                             break;
                         }
                     }
