@@ -144,6 +144,8 @@ namespace DRAVEVIO.Tests
 
             ImportRca(_form);
             TypeStation();
+            // Return after the last designation leaves a blank row in the switches' table: it is not generated.
+            Field<DataSet>("rcaData").Tables["PrimarySwitch"].Rows.Add();
             boxes = Click(_form.BtnGenerateSCL, guiData);
 
             Assert.Contains("The SCL file has been generated: " + cid, boxes.Texts);
@@ -157,6 +159,7 @@ namespace DRAVEVIO.Tests
             Assert.NotNull(scl.SelectSingleNode("/s:SCL/s:IED[@name='AA1J1Q01A1']/s:AccessPoint/s:Server/s:LDevice[@inst='LD1' and @desc='Feeder1']", s));
             Assert.Equal("127.0.0.1", scl.SelectSingleNode("//s:ConnectedAP[@iedName='AA1J1Q01A1']/s:Address/s:P[@type='IP']", s).InnerText);
             Assert.NotNull(scl.SelectSingleNode("//s:Bay[@name='Bay1']/s:ConductingEquipment[@name='Q0' and @type='CBR']", s));
+            Assert.Equal(3, scl.SelectNodes("//s:Bay[@name='Bay1']/s:ConductingEquipment", s).Count);
             string pool = new CurrentAssembly().GetCurrentAssemblyPath() + "SCL schema file pool" + Path.DirectorySeparatorChar;
             string message;
             Assert.True(new ValidationHelper().Validate(cid, pool + "SCL.xsd", pool + "CommonSA.xsd", out message), message);

@@ -1515,6 +1515,10 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             List<string> switchTypes = new List<string>(new string[] { "Disconnector", "Circuit Breaker", "Earthing Switch" });
             foreach (System.Data.DataRow row in rcaData.Tables["PrimarySwitch"].Rows)
             {
+                if (string.Concat(row.ItemArray).Length == 0)
+                {
+                    continue; // a blank row that the grid added: nothing was typed in it
+                }
                 AddUserXmlElement(substation, "PrimarySwitch", deviceReference, "primaryswitchtype", switchTypes.IndexOf(row["Switch Type"].ToString()),
                     "fuplaobjecttype", row["FUPLA Object Type"], "controllable", row["Controllable"], "spachannel", row["SPA Channel"],
                     "designation", row["Designation"], "SynchByPass", row["Synchrocheck Bypass"], "Interlockopen", row["Interlock Open"],
