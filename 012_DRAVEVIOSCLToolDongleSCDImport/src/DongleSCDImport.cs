@@ -290,6 +290,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                     if (headerKey != null)
                     {
                         SCLToolConstants.ImportedSCDID = headerKey.Attributes.GetNamedItem("id").Value;
+                        SCLToolConstants.ImportedSCDVersion = (headerKey.Attributes.GetNamedItem("version") != null) ? headerKey.Attributes.GetNamedItem("version").Value : "1";
                     }
 
                     string scdFileName = string.Empty;

@@ -56,7 +56,8 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
         {
 
             ContextMenuStrip cms = (ContextMenuStrip)sender;
-            cms.Items.Add(exporttoolstrip);
+            // the one item leaves the menu it was shown in for the menu that opens
+            exporttoolstrip.Owner = cms;
             ChangeCulture(exporttoolstrip);
 
         }

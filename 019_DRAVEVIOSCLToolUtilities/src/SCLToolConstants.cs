@@ -49,6 +49,11 @@ namespace DRAVEVIO.SCLTool.Utilities
         public static string ImportedSCDID = string.Empty;
 
         /// <summary>
+        /// Header version of the imported SCD file ("1", as in the generated CIDs, where it has none).
+        /// </summary>
+        public static string ImportedSCDVersion = "1";
+
+        /// <summary>
         /// Device reference (LD0 description) of the imported CID file.
         /// </summary>
         public static string DeviceReferenceInCID = string.Empty;

@@ -39,7 +39,7 @@ namespace DRAVEVIO.Tests
         /// <summary>
         /// The node's subtree as text: "name(child,child(...))".
         /// </summary>
-        private static string Tree(TreeNode node)
+        internal static string Tree(TreeNode node)
         {
             List<string> children = new List<string>();
             foreach (TreeNode child in node.Nodes)

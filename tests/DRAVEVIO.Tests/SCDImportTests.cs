@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DRAVEVIO.SCLTool.CIDExportForSCD;
+using DRAVEVIO.SCLTool.DongleCIDImport;
 using DRAVEVIO.SCLTool.DongleSCDImport;
 using DPCDOTypeSubType = DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties.DPCDOTypeSubType;
 using DRAVEVIO.SCLTool.TreeNodesForSCD;
@@ -49,7 +50,17 @@ namespace DRAVEVIO.Tests
             explorer.Controls.Add(_tree);
             new ContentWindow(explorer, DockState.Document);
             new IEDTreeNodeForSCD(_export);
-            _export.Click += delegate { new SCDCIDExport((IEDTreeNodeForSCD)_tree.SelectedNode, _exportedFile).Export(); };
+            // as the SCL tool does: the IED whose menu holds the item is exported
+            _export.Click += delegate
+            {
+                foreach (TreeNode node in _tree.Nodes[0].Nodes)
+                {
+                    if (node.ContextMenuStrip == _export.Owner)
+                    {
+                        new SCDCIDExport((IEDTreeNodeForSCD)node, _exportedFile).Export();
+                    }
+                }
+            };
         }
 
         public void Dispose()
@@ -99,7 +110,7 @@ namespace DRAVEVIO.Tests
                 + "<FCDA ldInst='LD1' prefix='' lnClass='GGIO' lnInst='1' doName='Ind1' fc='ST' /></DataSet>"
                 + "<ReportControl name='rcbStatUrg' datSet='StatUrg' rptID='" + name + "LD0/LLN0$BR$rcbStatUrg' confRev='1'><TrgOps dchg='true' /><OptFields seqNum='true' />"
                 + "<RptEnabled max='5'><ClientLN iedName='OTHER1' ldInst='LD0' lnClass='IHMI' lnInst='1' prefix='' /></RptEnabled></ReportControl></LN0></LDevice>"
-                + "<LDevice inst='LD1'><LN0 lnClass='LLN0' inst='' lnType='LLN0_T' /><LN lnClass='GGIO' inst='1' prefix='' lnType='GGIO_T'>"
+                + "<LDevice inst='LD1' desc='" + name + " bay'><LN0 lnClass='LLN0' inst='' lnType='LLN0_T' /><LN lnClass='GGIO' inst='1' prefix='' lnType='GGIO_T'>"
                 + DOI("Ind1", "SPS," + channel + ",I,5,0,1") + DOI("Alm1", "DPS,1,I,2,3,4,5,6,FALSE") + extraDOIs + "</LN>"
                 + "<LN lnClass='CSWI' inst='1' prefix='' lnType='CSWI_T'>" + DOI("Pos", "DPC,IND_ONLY,31,I,1,False,3,2,1,0") + "</LN>"
                 + "<LN lnClass='MMXU' inst='1' prefix='' lnType='MMXU_T'>" + DOI("TotW", "MV,MV_SIMPLE,50,V,1,5,3,2,-100,100") + "</LN></LDevice>"
@@ -186,7 +197,7 @@ namespace DRAVEVIO.Tests
 
         [Theory]
         [InlineData("type='REF542Plus'", "type='OtherRelay'", "The SCD file holds no REF542plus IED.")]
-        [InlineData("<LDevice inst='LD1'><LN0 lnClass='LLN0' inst='' lnType='LLN0_T' />", "<LDevice inst='LD1'>", "Validation Failed .LN0 NotAvailable.")]
+        [InlineData("bay'><LN0 lnClass='LLN0' inst='' lnType='LLN0_T' />", "bay'>", "Validation Failed .LN0 NotAvailable.")]
         public void AFileWithoutREF542plusIEDsOrFailingSCLxsdIsRefusedWithTheWindowsMessage(string part, string brokenPart, string message)
         {
             string file = WriteSCD("broken.scd", "");
@@ -264,16 +275,20 @@ namespace DRAVEVIO.Tests
 
         #region Job 5: CID export
         [Fact]
-        public void TheIEDNodesExportItemWritesThatIEDsCIDFromTheSCDFragments()
+        public void EachIEDNodesExportItemWritesThatIEDsCIDFromTheSCDFragmentsWhichTheCIDImportTakes()
         {
             Import(WriteSCD("station.scd", ""));
-            _exportedFile = Path.Combine(_folder, "IED2.cid");
-            File.Delete(_exportedFile);
-            _tree.SelectedNode = Node(1);
-            Node(1).ContextMenuStrip.Show(new System.Drawing.Point(0, 0));
-            Node(1).ContextMenuStrip.Close();
+            // one IED after the other, each through its own menu
+            for (int ied = 0; ied < 2; ied++)
+            {
+                _exportedFile = Path.Combine(_folder, Node(ied).Text + ".cid");
+                File.Delete(_exportedFile);
+                Node(ied).ContextMenuStrip.Show(new System.Drawing.Point(0, 0));
+                Assert.Same(Node(ied).ContextMenuStrip, _export.GetCurrentParent());
+                Node(ied).ContextMenuStrip.Close();
 
-            CidTree.Item(Node(1).ContextMenuStrip.Items, "Export").PerformClick();
+                CidTree.Item(Node(ied).ContextMenuStrip.Items, "Export").PerformClick();
+            }
 
             XmlDocument cid = new XmlDocument();
             cid.Load(_exportedFile);
@@ -288,6 +303,27 @@ namespace DRAVEVIO.Tests
             XmlNode lln0 = cid.SelectSingleNode("//scl:IED[@name='IED2']//scl:LDevice[@inst='LD0']/scl:LN0", ns);
             Assert.Equal(new string[] { "DataSet", "ReportControl" }, new string[] { lln0.ChildNodes[0].LocalName, lln0.ChildNodes[1].LocalName });
             Assert.NotNull(cid.SelectSingleNode("/scl:SCL/scl:DataTypeTemplates/scl:DOType[@id='MV_T']", ns));
+            XmlDocument cid1 = new XmlDocument();
+            cid1.Load(Path.Combine(_folder, "IED1.cid"));
+            Assert.Equal("IED1", cid1.SelectSingleNode("/scl:SCL/scl:IED[@type='REF542Plus']/@name", ns).Value);
+
+            // the SCL File Import tab (its own Project Explorer) takes the exported CID
+            DockManager sclDock = new DockManager();
+            sclDock.Dock = DockStyle.Fill;
+            _host.Controls.Add(sclDock);
+            TreeView sclTree = CidTree.ProjectExplorer(sclDock);
+            DongleCIDImport cidImport = new DongleCIDImport();
+            cidImport.DockManager = sclDock;
+            new ContentWindow(cidImport, DockState.Document);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                // a tree left by an earlier import is replaced
+                boxes.Answer = DialogResult.Yes;
+                boxes.FileName = _exportedFile;
+                ((Button)cidImport.Controls.Find("button2", true)[0]).PerformClick();
+            }
+            Assert.Equal("IED2 bay(LD0(LLN0(StatUrg,rcbStatUrg(ReportEnabled(OTHER1)))),LD1(LLN0,GGIO1(Ind1,Alm1),CSWI1(Pos),MMXU1(TotW)))",
+                DongleCIDImportTests.Tree(sclTree.Nodes[0].Nodes[0]));
         }
         #endregion
     }

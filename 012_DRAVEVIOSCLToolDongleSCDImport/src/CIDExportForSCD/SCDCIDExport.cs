@@ -47,6 +47,7 @@ namespace DRAVEVIO.SCLTool.CIDExportForSCD
             AppendFragments(scl, _exportIEDTreeNode.SLDHeaderInfo);
             XmlElement header = doc.CreateElement("Header", _strNs);
             header.SetAttribute("id", SCLToolConstants.ImportedSCDID);
+            header.SetAttribute("version", SCLToolConstants.ImportedSCDVersion);
             header.SetAttribute("toolID", _sToolId);
             header.SetAttribute("nameStructure", "IEDName");
             scl.AppendChild(header);
@@ -72,12 +73,18 @@ namespace DRAVEVIO.SCLTool.CIDExportForSCD
             {
                 ied.SetAttribute("desc", desc);
             }
-            string[] privates = new string[] { _exportIEDTreeNode.PrivateSCD, _exportIEDTreeNode.PrivateFBDescription,
-                _exportIEDTreeNode.PrivateFunctionListDescriptions, _exportIEDTreeNode.PrivateScalesfortypeconversion,
-                _exportIEDTreeNode.PrivateScalesfortypeconversion1, _exportIEDTreeNode.PrivatePCMCompatibleSection };
+            // in the order in which the CID import reads them, the AEClasses (kept in PrivateScalesfortypeconversion) after them;
+            // where the SCD held none, those of the generated CIDs
+            string[] privates = new string[] { _exportIEDTreeNode.PrivateSCD, _exportIEDTreeNode.PrivatePCMCompatibleSection,
+                _exportIEDTreeNode.PrivateFBDescription, _exportIEDTreeNode.PrivateFunctionListDescriptions,
+                _exportIEDTreeNode.PrivateScalesfortypeconversion1, string.Empty, _exportIEDTreeNode.PrivateScalesfortypeconversion };
+            string[] generatedPrivates = new string[] { "<Private type=\"DRAVEVIO_PCMObjectTypeName\">REF542plus</Private>", string.Empty,
+                "<Private type=\"DRAVEVIO_CommonSA_FBDescription\" />", "<Private type=\"DRAVEVIO_CommonSA_FunctionListDescriptions\" />",
+                "<Private type=\"Scales_for_the_type_conversion\" />", "<Private type=\"Scales\" />", string.Empty };
             string written = string.Empty;
-            foreach (string privateSCD in privates)
+            for (int i = 0; i < privates.Length; i++)
             {
+                string privateSCD = (privates[i] != string.Empty) ? privates[i] : generatedPrivates[i];
                 // PrivateSCD may already hold the other Privates of the IED
                 if (written.IndexOf(privateSCD) == -1)
                 {
