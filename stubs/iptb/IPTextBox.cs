@@ -157,12 +157,14 @@ namespace iptb
         #region Public methods
 
         /// <summary>
-        /// Puts the focus into the first part of the address.
+        /// Puts the focus into the first part of the address, after what it holds.
         /// </summary>
         /// <returns>True when the first part got the focus.</returns>
         public new bool Focus()
         {
-            return _parts[0].Focus();
+            bool focused = _parts[0].Focus();
+            _parts[0].Select(_parts[0].Text.Length, 0);
+            return focused;
         }
 
         #endregion

@@ -63,8 +63,12 @@ namespace DRAVEVIO.Tests
         private void TypeDownloadLogin(string user, string password)
         {
             Call("_cmbIP_KeyDown", new KeyEventArgs(Keys.D1));
-            Assert.True(Field<Control>("_cmbIP1").Visible);
-            Field<Control>("_cmbIP1").Text = "127.0.0.1";
+            Control box = Field<Control>("_cmbIP1");
+            Assert.True(box.Visible);
+            // The next digits are typed where the caret stands, after the one that opened the box.
+            ((TextBox)box.Controls[0]).SelectedText = "27";
+            Assert.Equal("127...", box.Text);
+            box.Text = "127.0.0.1";
             Call("txtIP1_Leave", EventArgs.Empty);
             Assert.Equal("127.0.0.1", Field<ComboBox>("_cmbIP").SelectedItem);
             Field<TextBox>("txtFTP").Text = user;

@@ -2273,7 +2273,10 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             if ((e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9))
             {
                 _cmbIP1.Visible = true;
+                // the digit that opens the box is its first character
+                _cmbIP1.Text = (e.KeyCode >= Keys.NumPad0 ? e.KeyCode - Keys.NumPad0 : e.KeyCode - Keys.D0).ToString();
                 _cmbIP1.Focus();
+                e.SuppressKeyPress = true;
             }
         }
 
