@@ -1069,10 +1069,9 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                     }
                     catch
                     {
-                        // When parsing fails, a row is still added with the device id, running
-                        // number and IED name. Columns written before the failure keep their
-                        // values, and DRRecordingID stays empty if construction itself failed.
-                        dataRow[3] = comtradeData.RecordingDeviceID;
+                        // When parsing fails, a row is still added with the running number and
+                        // IED name. Columns written before the failure keep their values, and
+                        // DRRecordingID and the device id stay empty if construction itself failed.
                         dataRow[4] = recNumber;
                         dataRow[6] = _iedName;
                     }

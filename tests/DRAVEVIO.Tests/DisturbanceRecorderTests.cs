@@ -158,16 +158,23 @@ namespace DRAVEVIO.Tests
             // A first call of the host: no earlier call has set the relay's address.
             DRCommon.FTPServer = null;
             IPCMNavigatorStructureObject ied = Ied();
+            // A recording between the two whose CFG names 9 channels but lists one.
+            File.WriteAllText(Path.Combine(_relay.Root, "COMTRADE/RE001A.CFG"), "Station 9,REF542plus,1999\r\n9,6A,3D\r\n1,IL1,L1,Feeder,A,0.5,0,0,-32767,32767,100,1,P\r\n50\r\n");
+            File.WriteAllText(Path.Combine(_relay.Root, "COMTRADE/RE001A.DAT"), "1,0,10\r\n");
 
             DataTable table = Dispatcher().GetAvailableRecordingsData(ied);
 
             Assert.Equal(23, table.Columns.Count);
-            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal(3, table.Rows.Count);
             DataRow row = table.Rows[1];
+            Assert.Equal("2", row["ObjectNumber"]);
+            Assert.Equal("AA1J1Q01", row["IEDid"]);
+            Assert.Equal(DBNull.Value, row["ObjectId"]);
+            row = table.Rows[2];
             Assert.Equal("RE002.DAT", row["DRRecordingID"]);
             Assert.Equal("Station 2", row["StationId"]);
             Assert.Equal("REF542plus", row["RecorderId"]);
-            Assert.Equal("2", row["ObjectNumber"]);
+            Assert.Equal("3", row["ObjectNumber"]);
             Assert.Equal("AA1J1Q01", row["IEDid"]);
             Assert.EndsWith(" 10:20:32.5000000", (string)row["TrigDateTime"]);
             Assert.Equal("", row["RecordingNumber"]);
