@@ -2,12 +2,14 @@
  * Plain stand-in of the host's tool interfaces (DRAVEVIO.PCM.PCMInterfaces.Tools, .Tools.PST,
  * .Tools.DRInterfaces, .Data.ParameterDataServer) and of the host tools that the plug-in asks the
  * kernel for by name: the user management ("UMS"), the SCL import tools ("SCLImport",
- * "SCLHandler"), which record what they were asked to do, and the parameter data server
+ * "SCLHandler"), which record what they were asked to do and keep the SCL file they were given
+ * to import, and the parameter data server
  * ("ParameterDataServer"), which holds the parameters its creator gives it.
  */
 using System;
 using System.Collections;
 using System.Data;
+using System.IO;
 using DRAVEVIO.PCM.PCMInterfaces.Tools;
 
 namespace DRAVEVIO.PCM.PCMInterfaces.Tools
@@ -54,8 +56,9 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Tools
     }
 
     /// <summary>
-    /// Plain SCL import tool: records each request (method, node, file, IED name) and imports
-    /// nothing.
+    /// Plain SCL import tool: records each request (method, node, file, IED name) and keeps a
+    /// copy of the file it is given to import, as the project would hold it: SCL/&lt;node
+    /// caption&gt;&lt;extension&gt; in the kernel's data folder.
     /// </summary>
     public class SCLImportTool : ISCLImport, IPCMSCLHandler
     {
@@ -67,11 +70,13 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Tools
         public void Import(string sclFileName, string iedName, IPCMNavigatorStructureObject nso)
         {
             Requests.Add(new object[] { "Import", nso, sclFileName, iedName });
+            Keep(nso, sclFileName);
         }
 
         public void ImportSCL(IPCMNavigatorStructureObject nso, string fileName)
         {
             Requests.Add(new object[] { "ImportSCL", nso, fileName, null });
+            Keep(nso, fileName);
         }
 
         public void ImportSCL(IPCMNavigatorStructureObject nso)
@@ -92,6 +97,16 @@ namespace DRAVEVIO.PCM.PCMInterfaces.Tools
         public void ExportSCL(IPCMNavigatorStructureObject nso)
         {
             Requests.Add(new object[] { "ExportSCL", nso, null, null });
+        }
+
+        private static void Keep(IPCMNavigatorStructureObject nso, string fileName)
+        {
+            if (File.Exists(fileName))
+            {
+                string folder = Path.Combine(nso.Kernel.PCMDataLocation, "SCL");
+                Directory.CreateDirectory(folder);
+                File.Copy(fileName, Path.Combine(folder, nso.Caption + Path.GetExtension(fileName)), true);
+            }
         }
     }
 }
