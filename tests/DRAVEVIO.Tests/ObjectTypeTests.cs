@@ -289,6 +289,29 @@ namespace DRAVEVIO.Tests
             Assert.Equal("Communication with the IED lost", events["CommunicationLost"]);
             Assert.Contains("The language (de-DE) or standard (IEC) is not supported.", File.ReadAllText(log));
             Assert.Equal("Start current", descriptions["StartCurrent"]);
+            Assert.Null(objectType.GetSupportedCultures());
+        }
+
+        /// <summary>
+        /// The object type's own SCL handler (the IED's SCL reaches the host's SCL handler through
+        /// the wizards instead, see the wizard tests).
+        /// </summary>
+        [Fact]
+        public void SCLExportOfTheIEDIsRefusedAndItsImportHandsNothingToTheHost()
+        {
+            REF542Plus objectType;
+            PCMNavigatorStructureObject ied = Ied("PCM600", DataStructureType.Communication, out objectType);
+            SCLImportTool sclHandler = new SCLImportTool();
+            ((PCMKernel)ied.Kernel).AddTool("SCLHandler", sclHandler);
+            string file = Path.Combine(Path.GetTempPath(), "dravevio-ied-export.cid");
+            File.Delete(file);
+
+            Exception refused = Assert.ThrowsAny<Exception>(delegate { objectType.ExportSCL(ied, file); });
+            objectType.ImportSCL(ied, file);
+
+            Assert.Equal("The method or operation is not implemented.", refused.Message);
+            Assert.False(File.Exists(file));
+            Assert.Empty(sclHandler.Requests);
         }
 
         [Fact]
