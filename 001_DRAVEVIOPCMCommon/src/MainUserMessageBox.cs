@@ -72,9 +72,9 @@ namespace DRAVEVIO.PCM.Common
 			catch (Exception e)
 			{
 				string msg = "Unable to log and show proper window to show message: ";
-				// This line dereferences fEx.InnerException and txtDetails, so it works only when
-				// the shown exception has an inner exception.
-				msg += fEx.InnerException.Message + "\n" + "Details: " + txtDetails.Text + "\n" + "Reason: " + e.Message + ".\n";
+				// This line uses the inner exception message when there is one, else the message
+				// of the shown exception.
+				msg += (fEx.InnerException != null ? fEx.InnerException.Message : fEx.Message) + "\n" + "Details: " + txtDetails.Text + "\n" + "Reason: " + e.Message + ".\n";
 				msg += "Exception to show: " + ex.Message + ".\n" + "Details: " + BuildErrorString(ex) + ".";
 				MessageBox.Show(msg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			} //of catch Exception...
