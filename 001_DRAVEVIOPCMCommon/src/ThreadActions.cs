@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -19,6 +20,14 @@ namespace DRAVEVIO.PCM.Common
 		private bool fIsUpdated = false;
 		// Is the thread setup completed
 		private bool fReady = false;
+		// The texts of the steps still to show
+		private Queue<String> fSteps = new Queue<String>();
+		// Guards the shared step state
+		private readonly object fLock = new object();
+		// Is the update loop asked to end
+		private volatile bool fStop = false;
+		// Has the update loop started
+		private bool fRunning = false;
 
 		/// <summary>
 		/// Initlaizes the form actions.
@@ -40,22 +49,39 @@ namespace DRAVEVIO.PCM.Common
 		/// </summary>
 		public void UpdateForm()
 		{
-			frmActions.Show();
-			frmActions.Refresh();
-			// Never returns; the thread running it ends only when aborted or when the process
-			// stops. Dispose does not stop it.
-			while(true)
+			lock (fLock)
 			{
-                // The flag and text are shared across threads without locking, so steps set within
-                // the 100 ms sleep merge into one step showing the last text.
-                if (fIsUpdated)
-				{
-					fIsUpdated = false;
-
-					frmActions.PerformStep(fText);
-				}
+				if (fStop)
+					return;
+				fRunning = true;
+			}
+			try
+			{
+				frmActions.Show();
 				frmActions.Refresh();
-				Thread.Sleep(100);
+				// Runs until Dispose is called.
+				while(!fStop)
+				{
+					// The flag and queued texts are shared across threads and guarded by fLock,
+					// so every step performed is shown with its own text.
+					lock (fLock)
+					{
+						if (fIsUpdated)
+						{
+							fIsUpdated = false;
+
+							while (fSteps.Count > 0)
+								frmActions.PerformStep(fSteps.Dequeue());
+						}
+					}
+					frmActions.Refresh();
+					Thread.Sleep(100);
+				}
+			}
+			finally
+			{
+				// The window belongs to this thread: close it here, also when the thread is aborted.
+				frmActions.Close();
 			}
 		}
 
@@ -70,7 +96,14 @@ namespace DRAVEVIO.PCM.Common
 			// Gives the update loop one more cycle to show a pending step before the form closes.
 			Thread.Sleep(100);
 
-			if (frmActions != null)
+			bool closeHere;
+			lock (fLock)
+			{
+				fStop = true;
+				closeHere = !fRunning;
+			}
+
+			if (closeHere && frmActions != null)
 			{
 				frmActions.Close();
 			}
@@ -91,8 +124,12 @@ namespace DRAVEVIO.PCM.Common
 		/// <param name="text">The text to show</param>
 		public void PerformStep(String text)
 		{
-			fText = text;
-			fIsUpdated = true;	
+			lock (fLock)
+			{
+				fText = text;
+				fSteps.Enqueue(text);
+				fIsUpdated = true;
+			}
 		}
 
 		/// <summary>Get the form actions</summary>
