@@ -122,7 +122,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 			int nosr = GetNumberOfSampeRates();
 			//index to 1. sample rate in cfg file + (nosr-1) => last sample rate index
 			string intstr =GetConfigData(4+GetNumberOfChannels()+nosr-1,0);
-			return (1000000*nosr)/Convert.ToInt32(intstr);
+			return 1000000/Convert.ToInt32(intstr);
 		}
 
         
@@ -223,7 +223,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		public double GetSystemFrequency()
 		{
 			string s = GetConfigData(2+GetNumberOfChannels(),0);
-			return Convert.ToDouble(s);
+			return Convert.ToDouble(CheckDecimal(s));
 		}
 
 
