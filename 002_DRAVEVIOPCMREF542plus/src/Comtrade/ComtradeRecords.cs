@@ -33,6 +33,7 @@ namespace DRAVEVIO.PCM.REF542plus.Comtrade
 
 		public double GetHighestSampleValue()
 		{
+			if (this.Count == 0) return 0;
 			double value = this[0].SampleValue;
 			foreach(ComtradeRecord cr in this)
 			{
