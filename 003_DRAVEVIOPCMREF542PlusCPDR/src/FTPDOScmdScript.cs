@@ -80,11 +80,12 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR {
                 ProcessStartInfo info = new ProcessStartInfo();
                 info.FileName = tempDosFilePath;
                 info.WindowStyle = ProcessWindowStyle.Hidden;
-                Process p = Process.Start(info);
-                if (!p.HasExited) {
-                    _maxTimeToWait = 30000;
-                    WaitUntillProcessDie(p);
-                    Thread.Sleep(fileCount * 1000);
+                using (Process p = Process.Start(info)) {
+                    if (!p.HasExited) {
+                        _maxTimeToWait = 30000;
+                        WaitUntillProcessDie(p);
+                        Thread.Sleep(fileCount * 1000);
+                    }
                 }
                
                 return true;
@@ -125,7 +126,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR {
                 return;
             if (_maxTimeToWait < 200)
                 return;
-            Thread.Sleep(10);
+            Thread.Sleep(100);
             _maxTimeToWait -= 100;
             if (process!=null && !process.HasExited)
                 WaitUntillProcessDie(process);
