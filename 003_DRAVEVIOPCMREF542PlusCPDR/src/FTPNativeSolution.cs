@@ -447,7 +447,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 if ((streamString != null) || (streamString != string.Empty))
                 {
                     // returns the size of a file, in bytes
-                    return Convert.ToInt32(streamString);
+                    return Convert.ToInt32(_ftpWebResponse.ContentLength);
                 }
             }
             catch (TimeoutException _ex)
