@@ -35,6 +35,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
         private System.IntPtr hInternetSession = new System.IntPtr(0);   // Internet session handle
         private System.IntPtr hInternetConnection = new System.IntPtr(0);   // Internet connection handle
         private System.IntPtr hInternetString = new System.IntPtr(0);   // Internet worker handle
+        private volatile System.Exception connectError;   // error raised by the connect thread
 
         public FtpClient()
         {
@@ -53,7 +54,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             {
                 ClearError();
                 hInternetSession = NativeMethods.InternetOpen("FTPTest",
-                                                            OPEN_TYPE_PROXY,
+                                                            OPEN_TYPE_DIRECT,
                                                             strProxyName,
                                                             strBypass,
                                                             0);
@@ -112,6 +113,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             FTPCommon.UserId = strUser;
             FTPCommon.Password = strPW;
 
+            connectError = null;
             Thread _threadInternet = new Thread(new ThreadStart(Connect));
             _threadInternet.Start();
 
@@ -122,11 +124,16 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 {
                     Thread.Sleep(100);
 
-                    if (hInternetConnection != System.IntPtr.Zero)
+                    if (hInternetConnection != System.IntPtr.Zero || connectError != null)
                     {
                         break;
                     }
 
+                }
+
+                if (connectError != null)
+                {
+                    throw connectError;
                 }
 
                 if (hInternetConnection == System.IntPtr.Zero)
@@ -181,7 +188,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             string strResp;
             int lpdwNumRead;  								// bytes read
             const int MAX_BUFFER = 3500;
-            int intBytesToRead = 4095;
+            int intBytesToRead = MAX_BUFFER;
             string[] strList;
 
             try
@@ -193,11 +200,20 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
 
                 ClearError();
                 lpdwNumRead = 0;
-                strResp = new string(' ', MAX_BUFFER);
+                strResp = "";
 
                 if (NativeMethods.ftpCommand(hInternetConnection, true, FTP_TRANSFER_TYPE_ASCII, "NLST", ref dwError, ref hftpCommand))
                 {
-                    NativeMethods.InternetReadFile(hftpCommand, ref strResp, intBytesToRead, ref lpdwNumRead);
+                    System.Text.StringBuilder sbResp = new System.Text.StringBuilder();
+                    do
+                    {
+                        string strChunk = new string(' ', MAX_BUFFER);
+                        lpdwNumRead = 0;
+                        NativeMethods.InternetReadFile(hftpCommand, ref strChunk, intBytesToRead, ref lpdwNumRead);
+                        sbResp.Append(strChunk, 0, Math.Min(lpdwNumRead, strChunk.Length));
+                    }
+                    while (lpdwNumRead > 0);
+                    strResp = sbResp.ToString();
                 }
 
                 if (GetError())
@@ -211,6 +227,13 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             {
                 throw ex;
             }
+            finally
+            {
+                if (hftpCommand != System.IntPtr.Zero)
+                {
+                    NativeMethods.InternetCloseHandle(hftpCommand);
+                }
+            }
             return strList;
         }
 
@@ -219,6 +242,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
         public string GetFirstFile(string strPath)
         {
             string _getfilename = "";
+            System.IntPtr hFind = System.IntPtr.Zero;
 
             try
             {
@@ -228,7 +252,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                     throw new System.Exception("Please connect to FTP host first!");
                 }
                 ClearError();
-                NativeMethods.FtpFindFirstFile(hInternetConnection, strPath, myFileData, 0, 0);
+                hFind = NativeMethods.FtpFindFirstFile(hInternetConnection, strPath, myFileData, 0, 0);
 
                 if (GetError())
                 {
@@ -241,6 +265,13 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             catch (System.Exception e)
             {
                 throw e;
+            }
+            finally
+            {
+                if (hFind != System.IntPtr.Zero)
+                {
+                    NativeMethods.InternetCloseHandle(hFind);
+                }
             }
 
             return _getfilename;
@@ -313,6 +344,13 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             catch (System.Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                if (hftpCommand != System.IntPtr.Zero)
+                {
+                    NativeMethods.InternetCloseHandle(hftpCommand);
+                }
             }
             return strList;
 
@@ -502,6 +540,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 }
             }
             hInternetSession = System.IntPtr.Zero;
+            hInternetConnection = System.IntPtr.Zero;
         }
       
         /// <summary>
@@ -539,8 +578,9 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                     throw new System.Exception("Login failed");
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                connectError = ex;
             }
         }
 
@@ -946,7 +986,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                     return (intErrorValue != NativeMethods.ERROR_SUCCESS);
             }
 
-            return (intErrorValue == NativeMethods.ERROR_SUCCESS);
+            return (intErrorValue != NativeMethods.ERROR_SUCCESS);
         }
        
         #endregion
