@@ -200,6 +200,10 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
         /// </summary>
         private void btnOK_ImportECM_Click(object sender, System.EventArgs e)
         {
+            if (this.txtImportECM.Text.Trim() != string.Empty)
+                this._ecmFileName = this.txtImportECM.Text.Trim();
+            if (this._ecmFileName == string.Empty)
+                return;
             using (StreamReader ecmFile = new StreamReader(this._ecmFileName))
             {
                 this.ReadECMFile(ecmFile);
@@ -224,6 +228,9 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
 
             this.Refresh();
             this.progressBarImportECM.Visible = true;
+            this.btnOK_ImportECM.Enabled = false;
+            try
+            {
             for (int i = this.progressBarImportECM.Minimum; i <= this.progressBarImportECM.Maximum / 2; i += this.progressBarImportECM.Step)
             {
                 this.progressBarImportECM.PerformStep();
@@ -267,9 +274,14 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             string info = "File is imported successfully.";
             System.Windows.Forms.MessageBox.Show(info, "Ref542Plus");
             this.progressBarImportECM.Refresh();
-            this.progressBarImportECM.Value = this.progressBarImportECM.Minimum;
-            this.progressBarImportECM.Visible = false;
-            this.btnImportECM.Enabled = true;
+            }
+            finally
+            {
+                this.progressBarImportECM.Value = this.progressBarImportECM.Minimum;
+                this.progressBarImportECM.Visible = false;
+                this.btnImportECM.Enabled = true;
+                this.btnOK_ImportECM.Enabled = true;
+            }
         }
       
     }
