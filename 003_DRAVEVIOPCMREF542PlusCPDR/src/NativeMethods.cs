@@ -91,15 +91,17 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
 
         #endregion
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
-        public static extern uint GetLastError();
+        public static uint GetLastError()
+        {
+            return (uint)Marshal.GetLastWin32Error();
+        }
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern uint SetLastError(uint uiErrorCode);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool InternetGetLastResponseInfo(ref uint ulError, [MarshalAs(UnmanagedType.LPTStr)]string strBuffer, ref uint ulBufferLength);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern IntPtr InternetOpen(string strAppName, uint ulAccessType, string strProxy, string strProxyBypass, uint ulFlags);
-        [DllImport("wininet.dll", CharSet = CharSet.Auto)]
+        [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern IntPtr InternetConnect(IntPtr ulSession, string strServer, uint ulPort, string strUser, string strPassword, uint ulService, uint ulFlags, uint ulContext);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool InternetGetConnectedState(ref uint ulFlags, uint ulReserved);
@@ -110,13 +112,13 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool FtpSetCurrentDirectory(IntPtr ulSession, string strPath);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern IntPtr FtpFindFirstFile(IntPtr ulSession, string strPath, [In, Out]FileData dirData, ulong ulFlags, ulong ulContext);
+        public static extern IntPtr FtpFindFirstFile(IntPtr ulSession, string strPath, [In, Out]FileData dirData, uint ulFlags, uint ulContext);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern bool InternetFindNextFile(ulong ulFindFirst, [In, Out]FileData dirData);
+        public static extern bool InternetFindNextFile(IntPtr ulFindFirst, [In, Out]FileData dirData);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool FtpGetFile(IntPtr ulSession, string strRemoteFile, string strLocalFile, bool bolFailIfExist, uint ulFlags, uint ulInetFals, uint ulContext);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern bool FtpPutFile(IntPtr ulSession, string strLocalFile, string strRemoteFile, ulong ulFlags, ulong ulContext);
+        public static extern bool FtpPutFile(IntPtr ulSession, string strLocalFile, string strRemoteFile, uint ulFlags, uint ulContext);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool FtpRenameFile(IntPtr ulSession, string strExisting, string strNew);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
