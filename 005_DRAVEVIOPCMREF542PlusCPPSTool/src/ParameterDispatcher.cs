@@ -29,14 +29,14 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
         private bool _sendFlag;
         private DataStructureObject _dataStructureObject;
         private ParameterXMLParser _xmlParser;
-        private static float _deadBusValue1 = 0.1f;
-        private static float _liveBusValue1 = 0.5f;
-        private static float _deadBusValue2 = 0.1f;
-        private static float _liveBusValue2 = 0.5f;
-        private static float _deadLineValue1 = 0.1f;
-        private static float _liveLineValue1 = 0.5f;
-        private static float _deadLineValue2 = 0.1f;
-        private static float _liveLineValue2 = 0.5f;
+        private float _deadBusValue1 = 0.1f;
+        private float _liveBusValue1 = 0.5f;
+        private float _deadBusValue2 = 0.1f;
+        private float _liveBusValue2 = 0.5f;
+        private float _deadLineValue1 = 0.1f;
+        private float _liveLineValue1 = 0.5f;
+        private float _deadLineValue2 = 0.1f;
+        private float _liveLineValue2 = 0.5f;
         public event ParameterJobReadyEventHandler ParameterJobReadyEvent;
         public event ParameterJobStatusEventHandler ParameterJobStatusEvent;
         private event ParameterJobReadyEventHandler _internalJobReadyEvent;
@@ -124,6 +124,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
             }
             else
             {
+                _communicationWrapper.EndSession();
                 string configurationError = _resourceManager.GetString("ConfigurationError");
                 throw new PCMToolException(configurationError);
             }
@@ -284,6 +285,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
                     _communicationWrapper.PCMParameterJobReadyEventHandler = new PCMParameterJobReadyEvent(ExternalJobReadyEvent);
                     _communicationWrapper.PCMParameterJobStatusEventHandler = new PCMParameterJobStatusEvent(ExternalStatusEvent);
 
+                    _manualResetEvent.Reset();
                     _communicationWrapper.StartParameterWriteJob(description, jobControl);
 
                 }
@@ -946,16 +948,22 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.PSTool
                 ParameterJobReadyEvent += _internalJobReadyEvent;
                 ParameterJobStatusEvent += _internalStatusEvent;
 
-                _manualResetEvent.Reset();
-                this.StartParameterWriteJob(pcmCustomParameterDescription, ParameterJobControl.ContinueOnError);
+                bool identified = false;
+                try
+                {
+                    _manualResetEvent.Reset();
+                    this.StartParameterWriteJob(pcmCustomParameterDescription, ParameterJobControl.ContinueOnError);
 
-                bool identified = _manualResetEvent.WaitOne(10000, false);
+                    identified = _manualResetEvent.WaitOne(10000, false);
+                }
+                finally
+                {
+                    ParameterJobReadyEvent -= _internalJobReadyEvent;
+                    ParameterJobStatusEvent -= _internalStatusEvent;
 
-                ParameterJobReadyEvent -= _internalJobReadyEvent;
-                ParameterJobStatusEvent -= _internalStatusEvent;
-
-                //end session
-                this.EndSession();
+                    //end session
+                    this.EndSession();
+                }
 
                 if (identified)
                 {
