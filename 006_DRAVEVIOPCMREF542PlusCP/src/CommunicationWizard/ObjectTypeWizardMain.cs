@@ -307,7 +307,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.CommunicationWizard
 
 		/// <summary>
 		/// Called through an `IDisposable` reference, only this method runs: it drops the
-		/// references and does not call `Dispose(bool)`.
+		/// references and then calls the base `Dispose`, which runs `Dispose(bool)`.
 		/// </summary>
 		void IDisposable.Dispose()
 		{
@@ -315,6 +315,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.CommunicationWizard
 			_dso = null;
 			_communicationWizard = null;
 			_parentWizard = null;
+			base.Dispose();
 		}
 
 		#endregion	  		
