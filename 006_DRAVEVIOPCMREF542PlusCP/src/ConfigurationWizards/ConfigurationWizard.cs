@@ -328,6 +328,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.ConfigurationWizards
             {
                 font.Dispose();
                 bc.Dispose();
+                btextColor.Dispose();
             }
             else
             {
