@@ -58,6 +58,7 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			catch 
 			{
 				validationErrorMessage = validationErrorMessage + "\nCould not load SCL schema";
+				xsdreader.Close();
 				valid = false;
 				return valid;
 			}
@@ -72,6 +73,8 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			catch
 			{
 				validationErrorMessage = validationErrorMessage + "\nCould not load XML file";
+				xsdreader.Close();
+				reader.Close();
 				valid = false;
 				return valid;
 			}
@@ -84,6 +87,8 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			}
 			catch
 			{
+				xsdreader.Close();
+				reader.Close();
 				validationErrorMessage = validationErrorMessage + "\nCould not validate xml file";
 				return valid	= false;
 			}
@@ -155,6 +160,8 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			catch 
 			{
 				validationErrorMessage = validationErrorMessage + "\nCould not load SCL schema";
+				xsdreader.Close();
+				xsdreader2.Close();
 				valid = false;
 				return valid;
 			}
@@ -165,6 +172,8 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			catch 
 			{
 				validationErrorMessage = validationErrorMessage + "\nCould not load CommonSA schema";
+				xsdreader.Close();
+				xsdreader2.Close();
 				valid = false;
 				return valid;
 			}
@@ -181,6 +190,9 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			catch
 			{
 				validationErrorMessage = validationErrorMessage + "\nCould not load XML file";
+				xsdreader.Close();
+				xsdreader2.Close();
+				reader.Close();
 				valid = false;
 				return valid;
 			}
@@ -194,6 +206,9 @@ namespace DRAVEVIO.SCLTool.Core.Helper
 			}
 			catch(Exception)
 			{
+				xsdreader.Close();
+				xsdreader2.Close();
+				reader.Close();
 				validationErrorMessage = validationErrorMessage + "\nCould not validate xml file";
 				return valid	= false;
 			}
