@@ -93,7 +93,7 @@ namespace DRAVEVIO.SCLTool.Core.Helper
                 XmlNode nodeToBeReplaced = sclDocElement.SelectSingleNode(xpathQuerySet);
                 XmlNode node = sclXml.CreateNode(XmlNodeType.Element, givenNode.LocalName, null);
                 node.InnerXml = givenNode.InnerXml;
-                node = sclDocElement.ReplaceChild(node, nodeToBeReplaced);
+                node = nodeToBeReplaced.ParentNode.ReplaceChild(node, nodeToBeReplaced);
             }
             catch
             {
@@ -137,10 +137,11 @@ namespace DRAVEVIO.SCLTool.Core.Helper
             try
             {
                 XmlNode newNode;
+                XmlNode refNode = xmlParentNode.ChildNodes[childNodeNumber];
                 foreach (XmlNode node in xmlList)
                 {
                     newNode = sclXml.ImportNode(node, true);
-                    xmlParentNode.InsertAfter(newNode, xmlParentNode.ChildNodes[childNodeNumber]);
+                    refNode = xmlParentNode.InsertAfter(newNode, refNode);
                 }
             }
             catch
@@ -160,10 +161,12 @@ namespace DRAVEVIO.SCLTool.Core.Helper
             try
             {
                 XmlNode newNode;
+                XmlNode refNode = null;
                 foreach (XmlNode node in xmlList)
                 {
                     newNode = sclXml.ImportNode(node, true);
-                    sclXml.DocumentElement.SelectSingleNode(xpathQuerySet).PrependChild(newNode);
+                    XmlNode parent = sclXml.DocumentElement.SelectSingleNode(xpathQuerySet);
+                    refNode = refNode == null ? parent.PrependChild(newNode) : parent.InsertAfter(newNode, refNode);
                 }
             }
             catch
@@ -295,8 +298,11 @@ namespace DRAVEVIO.SCLTool.Core.Helper
         /// <param name="xPathQuery">XPATH Query</param>
         public void StipNodes(ref XmlDocument xmlDoc, string xPathQuery)
         {
-            XmlNode stripNode = xmlDoc.DocumentElement.SelectSingleNode(xPathQuery);
-            stripNode.ParentNode.RemoveChild(stripNode);
+            XmlNodeList stripNodes = xmlDoc.DocumentElement.SelectNodes(xPathQuery);
+            for (int i = stripNodes.Count - 1; i >= 0; i--)
+            {
+                stripNodes[i].ParentNode.RemoveChild(stripNodes[i]);
+            }
         }
 
 
