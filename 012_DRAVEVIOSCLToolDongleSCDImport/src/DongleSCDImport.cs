@@ -197,8 +197,10 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                 {
                     try
                     {
-                        if ((this.openFileDialog1.OpenFile() )!= null)
+                        Stream selectedStream = this.openFileDialog1.OpenFile();
+                        if (selectedStream != null)
                         {
+                            selectedStream.Close();
                             docSCD = new XmlDocument();
                             docSCD.XmlResolver = null;
                             this._selectedFile = this.openFileDialog1.FileName.Substring(openFileDialog1.FileName.Length - 3) .ToUpper();
@@ -526,7 +528,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
 
                                 foreach (XmlNode xLNode in xLnodes)
                                 {
-                                    if (bayRootNode.IEDName == xLNode.Attributes["iedName"].Value)
+                                    if (xLNode.Attributes["iedName"] != null && bayRootNode.IEDName == xLNode.Attributes["iedName"].Value)
                                     {
                                         strbayName = xLNode.ParentNode.Attributes["name"].Value;
                                         strvlName = xLNode.ParentNode.ParentNode.Attributes["name"].Value;
@@ -577,9 +579,7 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                                                             xdoc.DocumentElement.ChildNodes[ssCount].ChildNodes[q].ChildNodes[r].ChildNodes[tempn];
                                                         if (bChile.Name == "LNode")
                                                         {
-                                                            string tempV =
-                                                                xdoc.DocumentElement.ChildNodes[ssCount].ChildNodes[q].ChildNodes[r].ChildNodes[tempn].Attributes[
-                                                                    "iedName"].Value;
+                                                            string tempV = (bChile.Attributes["iedName"] != null) ? bChile.Attributes["iedName"].Value : string.Empty;
                                                             if (bayRootNode.IEDName != tempV)
                                                             {
                                                                 foreach (XmlNode nT in xdoc.ChildNodes)
@@ -782,7 +782,8 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                             }
                         }
                     }
-                    if (doc.GetElementsByTagName("Authentication").Count > 0)
+                    if (doc.GetElementsByTagName("Authentication").Count > 0 &&
+                        (iedNode.Attributes["type"] != null) && (iedNode.Attributes["type"].Value == _iedName))
                     {
 
                         XmlElement IED = (XmlElement)doc.GetElementsByTagName(_ied)[count];
@@ -797,7 +798,10 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                             ServerNode =
                                 (XmlElement)ServerNode.GetElementsByTagName("Authentication")[
                                     0];
-                            bayRootNode.ServicesAuthentication = ServerNode.OuterXml;
+                            if (ServerNode != null)
+                            {
+                                bayRootNode.ServicesAuthentication = ServerNode.OuterXml;
+                            }
                         }
                     }
                     count++;
