@@ -334,6 +334,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                             }
                         }
                     }
+                    ip.Dispose();
                 }
             }
             catch
