@@ -183,6 +183,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                 }
 
             }
+            IPDialog.Dispose();
 
 
        
