@@ -486,7 +486,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                     for (; i < Nodelist.Count; i++)
                     {
                        
-                        if (Nodelist[i].Attributes["doiname"] != null && Nodelist[i].Attributes["SensonCofiguration"].Value == "1" && Nodelist[i].Attributes["fuplaobjecttype"].Value.Equals(SCStrtypeNo) && !Nodelist[i].Attributes["fuplaobjecttype"].Value.Contains("Warning"))
+                        if (Nodelist[i].Attributes["doiname"] != null && Nodelist[i].Attributes["SensonCofiguration"].Value == "1" && Nodelist[i].Attributes["fuplaobjecttype"].Value.Equals(SCStrtypeNo) && !Nodelist[i].Attributes["fuplaobjecttype"].Value.Contains("Warning") && prefix == Nodelist[i].Attributes["prefix"].Value && INo == Nodelist[i].Attributes["InstanceNumber"].Value)
                         {
                             SubscriptToChangeName = "/SCL/DOIs/DOI[@name='" + Nodelist[i].Attributes["doiname"].InnerText + "']";
 
