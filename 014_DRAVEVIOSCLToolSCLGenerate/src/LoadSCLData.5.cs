@@ -368,7 +368,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                         {
                             if (Nodelist[i].Attributes["fuplaobjecttype"].Value.Equals(fuplaobjecttype) && !Nodelist[i].Attributes["fuplaobjecttype"].Value.Contains("Warning"))
                             {
-                                if (doiTypes[doiNamecount].Attributes["name"].Value == Nodelist[i].Attributes["doiname"].Value && doiNamecount < 3)
+                                if (doiNamecount < 3 && doiNamecount < doiTypes.Count && doiTypes[doiNamecount].Attributes["name"].Value == Nodelist[i].Attributes["doiname"].Value)
                                 {
                                     doiName = Nodelist[i].Attributes["doiname"].Value.ToString();
                                     desc = doiTypes[doiNamecount].Attributes["desc"].Value;
