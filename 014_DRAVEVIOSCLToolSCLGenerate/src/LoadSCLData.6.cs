@@ -26,7 +26,8 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                     ArrayList DOI_num = new ArrayList();
                     for (int j = 0; j < xNodesSS.Count; j++)
                     {
-                        if (!(((XmlNode)xNodesSS[j]).Attributes["name"].Value.StartsWith("PresAv")))
+                        if (!(((XmlNode)xNodesSS[j]).Attributes["name"].Value.StartsWith("PresAv")) &&
+                            Regex.IsMatch(((XmlNode)xNodesSS[j]).Attributes["name"].Value.Substring(EEHSIM_CondiDOIStr[i].Length), @"^\d*$"))
                         {
                             string str_num = "";
                             Regex re = new Regex(@"\d+");//extract the number of the DOIname
