@@ -135,7 +135,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                 }
 
                 // Remove comma from tail of string
-                if (cnt > 1)
+                if (cnt > 0)
                 {
                     excessFCDAStatUrgList = excessFCDAStatUrgList.Substring(0, excessFCDAStatUrgList.Length - 2);
 
