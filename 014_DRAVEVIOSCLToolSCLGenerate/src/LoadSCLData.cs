@@ -723,8 +723,11 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                         #region Config - 2
                         if (measurement123Net1.Equals("2") || measurement2Net1.Equals("2") || measurement3Net1.Equals("2") || measurement456Net2.Equals("2") || measurement5Net2.Equals("2") || measurement6Net2.Equals("2") || measurement7Net2.Equals("2") || measurement8Net2.Equals("2"))
                         {
-                            CurrentFlag = false;
-                            VoltageFlag = false;
+                            if (!(measurement123Net1.Equals("1") || measurement2Net1.Equals("1") || measurement3Net1.Equals("1") || measurement456Net2.Equals("1") || measurement5Net2.Equals("1") || measurement6Net2.Equals("1") || measurement7Net2.Equals("1") || measurement8Net2.Equals("1")))
+                            {
+                                CurrentFlag = false;
+                                VoltageFlag = false;
+                            }
                             TempXmlDoc = LoadDocument(FolderPathString + "/ApplicationFolders/61850 XML File Pool/" + "Measurement.xml");
                             measurementInstance = measurementInstance2;
                             string doixPaths = "/SCL/LN[@inst='1' and @lnClass='MMXU']/DOI";
@@ -807,6 +810,10 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                                                 {
                                                     sappahAList.Add(measurementDataNode.Attributes["SPARegister"].Value);
                                                     copPhaseList.Add(dpAdata[1]);
+                                                    if (!currentList.Contains(dpAdata[1]))
+                                                    {
+                                                        currentList.Add(dpAdata[1]);
+                                                    }
                                                 }
 
                                             }
