@@ -417,6 +417,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerator
             catch (NullReferenceException nullRefExcep)
             {
                 _sclToolMsgBox.SCLToolErrorMessage(nullRefExcep.Message);
+                _returnData.Tables.Clear();
                 return _returnData;
             }
         }
