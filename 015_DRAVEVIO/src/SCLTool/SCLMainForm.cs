@@ -32,7 +32,7 @@ namespace SCLTool
 
         public static void ClearLog(string path)
         {
-            FileStream fStream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fStream = new FileStream(path, FileMode.Create, FileAccess.Write);
             fStream.Close();
         }
         /// <summary>
