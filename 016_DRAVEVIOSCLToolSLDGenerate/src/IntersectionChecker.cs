@@ -99,7 +99,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                         return true;
                     }
                 }
-                else if (SecondLine.X2 >= FirstLine.X1 - OFFSET && SecondLine.X2 <= FirstLine.X1 + OFFSET)
+                if (SecondLine.X2 >= FirstLine.X1 - OFFSET && SecondLine.X2 <= FirstLine.X1 + OFFSET)
                 {
                     _Xi = FirstLine.X1;
                     if (SecondLine.Y2 >= FirstLine.Y1 - OFFSET && SecondLine.Y2 <= FirstLine.Y2 + OFFSET)
@@ -260,12 +260,12 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
             _Xi = (FirstConstant - SecondConstant) / (SecondSlope - FirstSlope);
             _Yi = ((SecondSlope * FirstConstant) - (FirstSlope * SecondConstant)) / (SecondSlope - FirstSlope);
 
-            // Each product is >= 0 only when the point lies outside or on the ends of a coordinate
-            // range, not within it.
-            if ((Line.X1 - _Xi) * (Line.X2 - _Xi) >= 0 
-                && (SymbolLine.X1 - _Xi) * (SymbolLine.X2 - _Xi) >= 0
-                && (Line.Y1 - _Yi) * (Line.Y2 - _Yi) >= 0
-                && (SymbolLine.Y1 - _Yi) * (SymbolLine.Y2 - _Yi) >= 0)
+            // Each product is <= 0 only when the point lies within or on the ends of a coordinate
+            // range.
+            if ((Line.X1 - _Xi) * (Line.X2 - _Xi) <= 0 
+                && (SymbolLine.X1 - _Xi) * (SymbolLine.X2 - _Xi) <= 0
+                && (Line.Y1 - _Yi) * (Line.Y2 - _Yi) <= 0
+                && (SymbolLine.Y1 - _Yi) * (SymbolLine.Y2 - _Yi) <= 0)
             {
                 return true;
             }
