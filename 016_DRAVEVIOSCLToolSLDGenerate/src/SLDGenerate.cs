@@ -524,10 +524,12 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
             for (int iOuterLoop = _RootNode.Nodes.Count - 1; iOuterLoop >= 0; iOuterLoop--)
             {
                 // A recursive call may have removed several nodes, which can leave this loop's
-                // index past the end. The remaining scan is then abandoned.
+                // index past the end. The scan then resumes from the last remaining node.
                 if (iOuterLoop > _RootNode.Nodes.Count - 1)
                 {
-                    return;
+                    iOuterLoop = _RootNode.Nodes.Count;
+
+                    continue;
                 }
 
                 // Only line-line, line-symbol and symbol-line pairs connect. Two touching symbols
@@ -959,9 +961,9 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                     }
                 }
 
-                parentNode = parentNode.Parent;
-
                 prevNode = parentNode;
+
+                parentNode = parentNode.Parent;
             }
             return terminal;
         }
@@ -1273,7 +1275,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                     // without ':' never matches.
                     if (xmlSelectedNode.Attributes["esld:x"] == null)
                     {
-                        string sDesc = xmlSelectedNode.Attributes["desc"].Value;
+                        string sDesc = xmlSelectedNode.Attributes["desc"] == null ? string.Empty : xmlSelectedNode.Attributes["desc"].Value;
 
                         string[] sChannelNumber = sDesc.Split(":".ToCharArray());
 
@@ -1322,11 +1324,11 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                 {
                     StringBuilder sQuery = new StringBuilder();
 
-                    sQuery.Append("/SCL/Substation/VoltageLevel/Bay/ConductingEquipment[@name = '");
+                    sQuery.Append("/SCL/Substation/VoltageLevel/Bay/ConductingEquipment[@name = ");
 
-                    sQuery.Append(xmlPriviousNode.Attributes["name"].Value + "' and @desc= '");
+                    sQuery.Append(ToXPathLiteral(xmlPriviousNode.Attributes["name"].Value) + " and @desc= ");
 
-                    sQuery.Append(xmlPriviousNode.Attributes["desc"].Value + "']");
+                    sQuery.Append(ToXPathLiteral(xmlPriviousNode.Attributes["desc"].Value) + "]");
                     // A truck symbol matched to existing DIS equipment loses its truck subtype and
                     // is placed as a plain disconnector.
                     if (ceElement.Symbol.SubType.Contains("Truck") && xmlPriviousNode.Attributes["type"].Value == "DIS")
@@ -1392,7 +1394,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                         {
                             AddTerminal(sQuery.ToString(), ceElement.SecondTerminal, ceElement.Symbol);
                         }
-                        else if (ceElement.Symbol.CombinedType != CombinedType.None)
+                        else if (ceElement.FirstTerminal != null && ceElement.Symbol.CombinedType != CombinedType.None)
                         {
                             GetCombinedTerminal(ceElement, sQuery.ToString());
                         }
@@ -1782,12 +1784,16 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                 XmlNode parentNode = _SCLXMLDoc.DocumentElement.SelectSingleNode("/SCL/Substation/VoltageLevel/Bay[@name='" + _BayName + "']");
 
                 // The transformer is moved in front of the bay's first ConductingEquipment. When
-                // the bay has none, it has already been removed and is not put back.
+                // the bay has none, it is appended back at the end of the bay.
                 PTRXmlNode = parentNode.RemoveChild(PTRXmlNode);
 
                 if (xmlNodeList != null && xmlNodeList.Count > 0)
                 {
                     parentNode.InsertBefore(PTRXmlNode, xmlNodeList[0]);
+                }
+                else
+                {
+                    parentNode.AppendChild(PTRXmlNode);
                 }
 
                 _XmlHelper.CreateNodeAtLastWithPrefix(ref _SCLXMLDoc, "Private", sQuery.ToString(), "type", "DRAVEVIO SLD");
@@ -2300,6 +2306,24 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
             }
 
             return size;
+        }
+
+        /// <summary>
+        /// This method quotes a value as an XPath string literal.
+        /// </summary>
+        private static string ToXPathLiteral(string value)
+        {
+            if (!value.Contains("'"))
+            {
+                return "'" + value + "'";
+            }
+
+            if (!value.Contains("\""))
+            {
+                return "\"" + value + "\"";
+            }
+
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         #endregion 
