@@ -34,9 +34,9 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                 else
                 {
                     XmlNode NodePrivateSLD = SCLXMLDoc.DocumentElement.SelectSingleNode("/SCL/Private[@type = 'DRAVEVIO SLD']");
-                    // Throws if the private section is absent; the catch then restores the Bay and
-                    // reports the error.
-                    NodePrivateSLD.ParentNode.RemoveChild(NodePrivateSLD);
+                    // Removed only when the private section is present.
+                    if (NodePrivateSLD != null)
+                        NodePrivateSLD.ParentNode.RemoveChild(NodePrivateSLD);
                     string XMLSCL = SCLXMLDoc.InnerXml;
                     // The namespace declarations are removed as text and the document reloaded.
                     XMLSCL = XMLSCL.Replace("xmlns:sxy=\"http://www.iec.ch/61850/2003/SCLcoordinates\"", "");
