@@ -37,9 +37,8 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
         {
             get 
             {
-                // Index checks combine with &&, so they never hold; bad indexes reach ArrayList,
-                // which throws ArgumentOutOfRangeException.
-                if (index < 0 && index > _NodesList.Count - 1)
+                // Bad indexes throw IndexOutOfRangeException before reaching ArrayList.
+                if (index < 0 || index > _NodesList.Count - 1)
                 {
                     throw new IndexOutOfRangeException();
                 }
@@ -48,7 +47,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
             }
             set 
             {
-                if (index < 0 && index > _NodesList.Count - 1)
+                if (index < 0 || index > _NodesList.Count - 1)
                 {
                     throw new IndexOutOfRangeException();
                 }
@@ -84,7 +83,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
 
         public void Insert(int index, SLDTreeNode objSLDNode)
         {
-            if (index < 0 && index > _NodesList.Count)
+            if (index < 0 || index > _NodesList.Count)
             {
                 throw new IndexOutOfRangeException();
             }
@@ -95,7 +94,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
 
         public void RemoveAt(int index)
         {
-            if (index < 0 && index > _NodesList.Count)
+            if (index < 0 || index > _NodesList.Count - 1)
             {
                 throw new IndexOutOfRangeException();
             }
