@@ -70,6 +70,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
                             Client5CommNodeBox g5 = new Client5CommNodeBox();
 
                             g5.ShowDialog();
+                            g5.Dispose();
                         }
 
                         if (clientNameChanged != null)
