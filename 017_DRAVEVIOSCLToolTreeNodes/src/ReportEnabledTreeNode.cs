@@ -114,6 +114,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes
                     {
                         Client5CommNodeBox obj = new Client5CommNodeBox();
                         obj.ShowDialog();
+                        obj.Dispose();
                         AddClientReferences(rnode, newclient);
                         ((RCBClientProperties)(newclient.NodeProperties)).IsImport = true;
                         ((RCBClientProperties)(newclient.NodeProperties)).IEDName = ClientConverter.allvalues[4];
