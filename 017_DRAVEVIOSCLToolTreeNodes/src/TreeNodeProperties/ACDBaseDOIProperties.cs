@@ -70,7 +70,9 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         {
             DOIProperties newProperty = new ACDBaseDOIProperties();
             string sAddr = string.Empty;
-            DOIProperties doiTemp = this.GetOldDOIProperty(oldType, ref sAddr);
+            DOIProperties doiTemp = this.GetOldDOIProperty(currentValue, ref sAddr);
+            if (currentValue == oldType || !(doiTemp is ACDBaseDOIProperties))
+                doiTemp = this;
               
                          
             switch (currentValue)
