@@ -82,6 +82,14 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             SetBaseDOIProperties(doiProperties);
         }
 
+        private void RaiseShortAddressChanged()
+        {
+            if (null != this.ShortAddressChanged)
+            {
+                this.ShortAddressChanged(this.ShortAddress);
+            }
+        }
+
         [Category("Data Type"), Browsable(true), ReadOnly(true)]
         public string DataType
         {
@@ -530,6 +538,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralChannelNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -543,6 +552,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralDataCategory = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -556,6 +566,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralDataNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -569,6 +580,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralUnknownEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -582,6 +594,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralFarwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
         [Category("DirectionalGeneral Addresses"), Browsable(true)]
@@ -594,6 +607,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralBackwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -607,6 +621,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalGeneralBothEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -620,6 +635,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseAChannelNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -633,6 +649,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseADataCategory = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -646,6 +663,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseADataNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -659,6 +677,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseAUnknownEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -672,6 +691,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseAFarwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
         [Category("DirectionalPhsA Addresses"), Browsable(true)]
@@ -684,6 +704,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseABackwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -697,6 +718,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseBChannelNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -710,6 +732,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseBDataCategory = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -723,6 +746,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseBDataNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -736,6 +760,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseBUnknownEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -749,6 +774,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseBFarwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
         [Category("DirectionalPhsB Addresses"), Browsable(true)]
@@ -761,6 +787,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseBBackwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -774,6 +801,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseCChannelNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -787,6 +815,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseCDataCategory = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -800,6 +829,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseCDataNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -813,6 +843,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseCUnknownEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -826,6 +857,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseCFarwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
         [Category("DirectionalPhsC Addresses"), Browsable(true)]
@@ -838,6 +870,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalPhaseCBackwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -851,6 +884,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalneutralChannelNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -864,6 +898,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalneutralDataCategory = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -877,6 +912,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalneutralDataNumber = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -890,6 +926,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalneutralUnknownEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
@@ -903,6 +940,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalneutralFarwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
         [Category("DirectionalNeutral Addresses"), Browsable(true)]
@@ -915,6 +953,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             set
             {
                 _directionalneutralBackwordEvent = value;
+                RaiseShortAddressChanged();
             }
         }
 
