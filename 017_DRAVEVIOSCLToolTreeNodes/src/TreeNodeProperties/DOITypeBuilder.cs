@@ -307,8 +307,8 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
                             ((int)((MVDOIProperties)doiProperty).SIUnit) + "," +
                             ((int)((MVDOIProperties)doiProperty).Multiplier) + "," +
                             ((MVDOIProperties)doiProperty).NumOfDec + "," +
-                            Math.Round(((MVDOIProperties)doiProperty).MinLim, 2) + "," +
-                            Math.Round(((MVDOIProperties)doiProperty).MaxLim,2);
+                            Math.Round(((MVDOIProperties)doiProperty).MinLim, 2).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," +
+                            Math.Round(((MVDOIProperties)doiProperty).MaxLim,2).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     // Same ten-field layout as MV, so the two cases parse identically by index;
                     // any change to one layout must be mirrored in the matching SetAddressValue
@@ -323,8 +323,8 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
                             ((int)((CMVDOIProperties)doiProperty).SIUnit) + "," +
                             ((int)((CMVDOIProperties)doiProperty).Multiplier) + "," +
                             ((CMVDOIProperties)doiProperty).NumOfDec + "," +
-                            Math.Round(((CMVDOIProperties)doiProperty).MinLim,2) + "," +
-                            Math.Round(((CMVDOIProperties)doiProperty).MaxLim,2);
+                            Math.Round(((CMVDOIProperties)doiProperty).MinLim,2).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," +
+                            Math.Round(((CMVDOIProperties)doiProperty).MaxLim,2).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     // WYE layout of 24 fields: 0 class, 1 data type, phases A, B, C and neutral as
                     // (channel, category, number) at 2 to 13, then phase SI unit, multiplier and

@@ -97,22 +97,22 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
                         if ( ( ( ( MVDOIProperties )doiProperty ).MinLim.ToString() ).Contains( "65535" ) )
                         {
                             double tmp = Math.Round( ( ( MVDOIProperties )doiProperty ).MinLim, 2 );
-                            tmpMV1 = tmp.ToString() + ".00";
+                            tmpMV1 = tmp.ToString( CultureInfo.InvariantCulture ) + ".00";
                         }
                         else
                         {
                             double tmp = Math.Round( ( ( MVDOIProperties )doiProperty ).MinLim, 2 );
-                            tmpMV1 = tmp.ToString();
+                            tmpMV1 = tmp.ToString( CultureInfo.InvariantCulture );
                         }
                         if ( ( ( ( MVDOIProperties )doiProperty ).MaxLim.ToString() ).Contains( "65535" ) )
                         {
                             double tmp = Math.Round( ( ( MVDOIProperties )doiProperty ).MaxLim, 2 );
-                            tmpMV2 = tmp.ToString() + ".00";
+                            tmpMV2 = tmp.ToString( CultureInfo.InvariantCulture ) + ".00";
                         }
                         else
                         {
                             double tmp = Math.Round( ( ( MVDOIProperties )doiProperty ).MaxLim, 2 );
-                            tmpMV2 = tmp.ToString();
+                            tmpMV2 = tmp.ToString( CultureInfo.InvariantCulture );
                         }
 
                         retValue = doiProperty.CommonDataClass
@@ -343,8 +343,8 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
                     ( ( MVDOIProperties )doiProperty ).SIUnit = ( SIUnit )Enum.Parse( typeof( SIUnit ), Addr[ 5 ].ToString() );
                     ( ( MVDOIProperties )doiProperty ).Multiplier = ( Multiplier )Enum.Parse( typeof( Multiplier ), Addr[ 6 ].ToString() );
                     ( ( MVDOIProperties )doiProperty ).NumOfDec = Convert.ToInt32( Addr[ 7 ] );
-                    ( ( MVDOIProperties )doiProperty ).MinLim = Double.Parse( Addr[ 8 ] );
-                    ( ( MVDOIProperties )doiProperty ).MaxLim = Double.Parse( Addr[ 9 ] );
+                    ( ( MVDOIProperties )doiProperty ).MinLim = Double.Parse( Addr[ 8 ], CultureInfo.InvariantCulture );
+                    ( ( MVDOIProperties )doiProperty ).MaxLim = Double.Parse( Addr[ 9 ], CultureInfo.InvariantCulture );
                     break;
 
                 case "CMV":
