@@ -213,7 +213,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         {           
             DOIProperties newProperty = new DPCBaseDOIProperties();
             string sAddr = string.Empty;
-            DOIProperties oldProperty = GetOldDOIProperty(oldType, ref sAddr);
+            DOIProperties oldProperty = GetOldDOIProperty(currentValue, ref sAddr);
             
             switch (currentValue)
             {
