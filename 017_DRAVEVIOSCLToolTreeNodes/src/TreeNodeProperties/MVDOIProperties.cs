@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
 {
@@ -160,8 +161,8 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
                 return CommonDataClass + "," + DataType + "," + SPAChannelNumber.ToString() + "," +
                        ConvertEnumTypes.GetStringFromDOTypeDataCategory(SPADataCategory) + "," +
                        SPADataNumber.ToString() + "," + ((int)SIUnit).ToString() + "," +
-                       ((int)Multiplier).ToString() + "," + NumOfDec.ToString() + "," + MinLim.ToString() +
-                       "," + MaxLim.ToString();
+                       ((int)Multiplier).ToString() + "," + NumOfDec.ToString() + "," + MinLim.ToString(CultureInfo.InvariantCulture) +
+                       "," + MaxLim.ToString(CultureInfo.InvariantCulture);
             }
         }
         [Browsable(false)]
@@ -171,7 +172,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             {
                 return CommonDataClass + "," + DataType + "," + alMODBUSTEL[0] + "," + "1" + "," +
                     ((int)SIUnit).ToString() + "," + ((int)Multiplier).ToString() + "," + NumOfDec.ToString()
-                    + "," + MinLim.ToString() + "," + MaxLim.ToString();
+                    + "," + MinLim.ToString(CultureInfo.InvariantCulture) + "," + MaxLim.ToString(CultureInfo.InvariantCulture);
             }
         }
     }
