@@ -73,7 +73,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
         {
             DOIProperties newDoiProperties = null;
             string str = string.Empty;
-            DOIProperties oldProperties = GetOldDOIProperty(oldType, ref str);
+            DOIProperties oldProperties = this;
             switch (currentValue)
             {
                 case BSCAndSPCDOTypeSubType.TwoSPAPointForOperation:
