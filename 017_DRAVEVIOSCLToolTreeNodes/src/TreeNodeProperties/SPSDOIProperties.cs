@@ -133,7 +133,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             {
                 string strShortAddress = CommonDataClass + "," + this.SPAChannelNumber.ToString() + "," +
                     ConvertEnumTypes.GetStringFromDOTypeDataCategory(this.SPADataCategory) + "," +
-                    this.SPADataNumber.ToString() + "," + this.SPAOffEventCode.ToString() + "," + this.SPAOnEventCode.ToString();
+                    this.SPADataNumber.ToString() + "," + this.SPAOffEventCode + "," + this.SPAOnEventCode;
                 if (Scale != "")
                 {
                     strShortAddress = strShortAddress + "," + this.Scale.ToString();
@@ -147,7 +147,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
             get
             {
                 string strShortAddressmodbus = CommonDataClass + "," + _subType + "," + alMODBUSTEL[0] + "," +
-                   this.SPAChannelNumber.ToString() + "," + this.SPAOffEventCode.ToString() + "," + this.SPAOnEventCode.ToString();
+                   this.SPAChannelNumber.ToString() + "," + this.SPAOffEventCode + "," + this.SPAOnEventCode;
                 return strShortAddressmodbus;
             }
         }
