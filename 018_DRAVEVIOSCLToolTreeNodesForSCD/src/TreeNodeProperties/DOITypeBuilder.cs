@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties;
 
@@ -136,8 +137,8 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
                             + "," + ( ( int )( ( CMVDOIProperties )doiProperty ).SIUnit ).ToString()
                             + "," + ( ( int )( ( CMVDOIProperties )doiProperty ).Multiplier ).ToString()
                             + "," + ( ( CMVDOIProperties )doiProperty ).NumOfDec.ToString()
-                            + "," + Math.Round( ( ( CMVDOIProperties )doiProperty ).MinLim, 2 ).ToString()
-                            + "," + Math.Round( ( ( CMVDOIProperties )doiProperty ).MaxLim, 2 ).ToString();
+                            + "," + Math.Round( ( ( CMVDOIProperties )doiProperty ).MinLim, 2 ).ToString( CultureInfo.InvariantCulture )
+                            + "," + Math.Round( ( ( CMVDOIProperties )doiProperty ).MaxLim, 2 ).ToString( CultureInfo.InvariantCulture );
                         break;
 
                     case "WYE":
@@ -355,8 +356,8 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
                     ( ( CMVDOIProperties )doiProperty ).SIUnit = ( SIUnit )Enum.Parse( typeof( SIUnit ), Addr[ 5 ].ToString() );
                     ( ( CMVDOIProperties )doiProperty ).Multiplier = ( Multiplier )Enum.Parse( typeof( Multiplier ), Addr[ 6 ].ToString() );
                     ( ( CMVDOIProperties )doiProperty ).NumOfDec = Convert.ToInt32( Addr[ 7 ] );
-                    ( ( CMVDOIProperties )doiProperty ).MinLim = Double.Parse( Addr[ 8 ] );
-                    ( ( CMVDOIProperties )doiProperty ).MaxLim = Double.Parse( Addr[ 9 ] );
+                    ( ( CMVDOIProperties )doiProperty ).MinLim = Double.Parse( Addr[ 8 ], CultureInfo.InvariantCulture );
+                    ( ( CMVDOIProperties )doiProperty ).MaxLim = Double.Parse( Addr[ 9 ], CultureInfo.InvariantCulture );
                     break;
                 case "WYE":
                     ( ( WYEDOIProperties )doiProperty ).IsPropertyBagChange = false;
