@@ -130,7 +130,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
             DOIProperties doiProp = new DPCBaseDOIProperties();
             string sAddr = string.Empty;
 
-            DOIProperties oldDOI = GetOldDOIProperty(oldType, ref sAddr);
+            DOIProperties oldDOI = this;
 
             switch (currentValue)
             {
