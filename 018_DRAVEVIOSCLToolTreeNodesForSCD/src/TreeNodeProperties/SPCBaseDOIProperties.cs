@@ -133,7 +133,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
         {
             DOIProperties newDOI = new SPCBaseDOIProperties();
             string sAddr = string.Empty;
-            DOIProperties doiProperty = GetOldDOIProperty(oldType, ref sAddr);
+            DOIProperties doiProperty = this;
             
             switch (currentValue)
             {
