@@ -25,8 +25,10 @@ namespace DRAVEVIO.SCLTool.Utilities
             {
                 // OpenSubKey returns null when the key is absent, so the next line then throws and
                 // a missing key surfaces as the generic registry failure message.
-                Microsoft.Win32.RegistryKey regKeyExplorerProgs = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath);
-                sclToolPath = regKeyExplorerProgs.GetValue(regKey, "").ToString();
+                using (Microsoft.Win32.RegistryKey regKeyExplorerProgs = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath))
+                {
+                    sclToolPath = regKeyExplorerProgs.GetValue(regKey, "").ToString();
+                }
             }
             catch (Exception)
             {
