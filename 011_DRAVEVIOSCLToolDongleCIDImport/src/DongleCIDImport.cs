@@ -229,8 +229,10 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
             }
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                if (openFileDialog1.OpenFile() != null)
+                Stream selectedStream = openFileDialog1.OpenFile();
+                if (selectedStream != null)
                 {
+                    selectedStream.Close();
                     XmlDocument localDoc = new XmlDocument();
 
                     _selectedFileType = openFileDialog1.FileName.Substring(openFileDialog1.FileName.Length - 3).ToUpper();
@@ -484,7 +486,10 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     XmlElement IED_myServicesNode = (XmlElement)root.GetElementsByTagName("Server")[0];
 
                     XmlElement myServicesNode = (XmlElement)IED_myServicesNode.GetElementsByTagName("Authentication")[0];
-                    bayRootNode.ServicesAuthentication = myServicesNode.OuterXml;
+                    if (myServicesNode != null)
+                    {
+                        bayRootNode.ServicesAuthentication = myServicesNode.OuterXml;
+                    }
                 }
 
                 // For other IED's in cid ( other than REF542+)
@@ -1526,7 +1531,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
             }
             else
             {
-                sValue = xNode.Attributes.GetNamedItem("name").Value.ToString() + xNode.Attributes.GetNamedItem("desc").Value.ToString() + xNode.Attributes.GetNamedItem("type").Value.ToString();
+                sValue = xNode.Attributes.GetNamedItem("name").Value.ToString() + (xNode.Attributes.GetNamedItem("desc") == null ? string.Empty : xNode.Attributes.GetNamedItem("desc").Value) + xNode.Attributes.GetNamedItem("type").Value.ToString();
             }
             return sValue;
         }
