@@ -274,10 +274,11 @@ namespace DRAVEVIO.Tests
             Assert.Equal(Relay.Password, DRCommon.Password);
             Assert.True(SCLToolConstants.IsECMImport);
 
-            // A file without a service password, or one that is missing, leaves the FTP password.
+            // A file without a service password, one that is missing, or OK with none chosen, leaves the FTP password.
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 Choose(new ImportECMWizard(), wrong);
+                Choose(new ImportECMWizard(), string.Empty);
                 Assert.Throws<FileNotFoundException>(delegate { Choose(new ImportECMWizard(), wrong + ".missing"); });
                 Assert.Equal(new string[] { "File is imported successfully." }, boxes.Texts.ToArray());
             }
