@@ -125,6 +125,23 @@ namespace DRAVEVIO.Tests
         }
 
         [Fact]
+        public void AFractionalMVLimitStaysOneFieldOfTheSAddrUnderACommaDecimalCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                DOITreeNode mv = AddDOI("TotW", "MV_1", "MV,MV_SIMPLE,50,V,1,5,3,2,-100.5,100");
+                ((MVDOIProperties)mv.NodeProperties).SPAChannelNumber = 51;
+                Assert.Equal("MV,MV_SIMPLE,51,V,1,5,3,2,-100.5,100", SAddrOf(mv));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void AnEventCodeThatImportEventsDoesNotAllowIsReported()
         {
             AddDOI("EnaOpn", "SPS_1", "SPS,12,I,6,36,37");
