@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using DRAVEVIO.SCLTool.CIDExportForSCD;
@@ -193,6 +194,22 @@ namespace DRAVEVIO.Tests
             Assert.Equal("OTHER1", Node(0, 0, 0, 1, 0, 0).Text);
             // nothing was left out, so the window closed
             Assert.Single(_dock.Contents);
+        }
+
+        [Fact]
+        public void ASubstationLNodeWithoutIEDNameAndAServerWithoutAuthenticationDoNotAbortTheImport()
+        {
+            string file = WriteSCD("station.scd", "");
+            string scd = File.ReadAllText(file).Replace("<LNode iedName='IED1' ldInst='LD1' lnClass='GGIO' lnInst='1' prefix='' />",
+                "<LNode iedName='IED1' ldInst='LD1' lnClass='GGIO' lnInst='1' prefix='' /><LNode ldInst='LD1' lnClass='GGIO' lnInst='2' prefix='' />");
+            // IED2's Server has no Authentication; OTHER1's, after it, has one
+            File.WriteAllText(file, new Regex("<Authentication none='true' />").Replace(scd, "", 1, scd.IndexOf("<IED name='IED2'")));
+
+            Import(file);
+
+            Assert.Equal(new string[] { "IED1", "IED2" }, new string[] { Node(0).Text, Node(1).Text });
+            Assert.Contains("Authentication", ((IEDTreeNodeForSCD)Node(0)).ServicesAuthentication);
+            Assert.Equal(string.Empty, ((IEDTreeNodeForSCD)Node(1)).ServicesAuthentication);
         }
 
         [Theory]
