@@ -145,6 +145,16 @@ namespace DRAVEVIO.Tests
         }
 
         [Fact]
+        public void ACIDWhoseConductingEquipmentHasNoDescImports()
+        {
+            IEDTreeNode ied = CidTree.Import(CidTree.Cid().Replace("</Bay>", "<ConductingEquipment name='QA1' type='CBR' /></Bay>"));
+
+            Assert.Equal("Bay 1(LD0(LLN0(StatUrg,rcbStatUrg(ReportEnabled(OPC1,Client2)))),"
+                + "LD1(LLN0(Mod),GGIO1(Ind1,Pos),MMXU1(TotW),CSWI1(SPCSO1)))", Tree(ied));
+            Assert.Contains("<ConductingEquipment name=\"QA1\" type=\"CBR\"", ied.SubstationSCL);
+        }
+
+        [Fact]
         public void TheWindowRefusesACIDOfAnotherToolAndACIDWithoutReportControlImports()
         {
             IEDTreeNode ied = CidTree.Import(CidTree.Without(CidTree.Cid(), "ReportControl"), _dock);
