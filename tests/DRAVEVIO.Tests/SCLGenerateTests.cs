@@ -155,6 +155,68 @@ namespace DRAVEVIO.Tests
         }
 
         [Fact]
+        public void FeedersOffOneBusShareItsNodeAndATransformerInABayWithoutEquipmentStays()
+        {
+            LoadSCLData generator = new LoadSCLData();
+            generator.SCLGenerateType = true;
+            XmlDocument user = UserXml(2, false);
+            XmlDocumentFragment sld = user.CreateDocumentFragment();
+            sld.InnerXml = "<SLD><GraphicEntity Type='ThinLine' X1='60' Y1='20' X2='60' Y2='100'/><GraphicEntity Type='ThinLine' X1='180' Y1='100' X2='180' Y2='160'/>"
+                + "<GraphicEntity Type='ThinLine' X1='140' Y1='100' X2='180' Y2='100'/><GraphicEntity Type='ThinLine' X1='140' Y1='20' X2='140' Y2='100'/>"
+                + "<GraphicEntity Type='ThickLine' X1='20' Y1='20' X2='200' Y2='20'/><GraphicEntity Type='Symbol1' SPAChannel='1' X1='52' Y1='50'/><GraphicEntity Type='Symbol2' SPAChannel='2' X1='132' Y1='50'/></SLD>";
+            user.DocumentElement.AppendChild(sld);
+            XmlDocument scl;
+            using (new MessageBoxes())
+            {
+                scl = generator.GenerateSCL("Feeder1", ref user);
+            }
+            XmlNamespaceManager s = Scl(scl);
+            string bay = "/s:SCL/s:Substation/s:VoltageLevel/s:Bay";
+            XmlElement terminal = (XmlElement)scl.SelectSingleNode(bay + "/s:ConductingEquipment[@name='Q0']/s:Terminal", s);
+            Assert.NotNull(terminal);
+            Assert.NotNull(scl.SelectSingleNode(bay + "/s:ConductingEquipment[@name='Q1']/s:Terminal[@connectivityNode='" + terminal.GetAttribute("connectivityNode") + "']", s));
+
+            user = UserXml(2, false);
+            foreach (XmlNode primarySwitch in user.SelectNodes("/Substation/PrimarySwitch"))
+            {
+                user.DocumentElement.RemoveChild(primarySwitch);
+            }
+            sld = user.CreateDocumentFragment();
+            sld.InnerXml = "<SLD><GraphicEntity Type='Symbol5' SPAChannel='9' X1='90' Y1='60'/></SLD>";
+            user.DocumentElement.AppendChild(sld);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                scl = generator.GenerateSCL("Feeder1", ref user);
+                Assert.Empty(boxes.Texts);
+            }
+            Assert.NotNull(scl.SelectSingleNode(bay + "/s:PowerTransformer/s:TransformerWinding", Scl(scl)));
+        }
+
+        [Fact]
+        public void AGeneralSensorsRowsAndTheFirstNetsMeteringBesideASecondNetAreGenerated()
+        {
+            XmlDocument user = UserXml(2, false);
+            XmlDocumentFragment rows = user.CreateDocumentFragment();
+            string gs = "<GeneralStatusControl devicereference='Feeder1' SensonCofiguration='3' LNName='SIMG' InstanceNumber='4' prefix='' spachannel='{0}' doiname='{1}' doinumber='1' fuplaobjecttype='General:1' designation='{1} 1' EventNumber='0 1' doiallocation='Yes' lninst='1' Unit=''/>";
+            rows.InnerXml = string.Format(gs, "40", "EEHealth") + string.Format(gs, "41", "Ind");
+            user.DocumentElement.AppendChild(rows);
+            user.SelectSingleNode("/Substation/Measurement/@channel456NET").Value = "2";
+            XmlDocument scl;
+            using (new MessageBoxes())
+            {
+                scl = new LoadSCLData().GenerateSCL("Feeder1", ref user);
+            }
+            XmlNamespaceManager s = Scl(scl);
+            string ld1 = "/s:SCL/s:IED/s:AccessPoint/s:Server/s:LDevice[@inst='LD1']";
+
+            Assert.NotNull(scl.SelectSingleNode(ld1 + "/s:LN[@lnClass='GGIO' and @inst='4']/s:DOI[@name='EEHealth1']", s));
+            Assert.NotNull(scl.SelectSingleNode(ld1 + "/s:LN[@lnClass='GGIO' and @inst='4']/s:DOI[@name='Ind1']", s));
+            Assert.NotNull(scl.SelectSingleNode(ld1 + "/s:LN[@lnClass='MSTA']", s));
+            string message;
+            Assert.True(Validate(scl, "dravevio-general.cid", out message), message);
+        }
+
+        [Fact]
         public void TemplateModeGivesTheTemplateNamesAlsoOnASecondRun()
         {
             LoadSCLData generator = new LoadSCLData();
@@ -206,6 +268,16 @@ namespace DRAVEVIO.Tests
             Assert.Null(scl.SelectSingleNode(ln0 + "/s:DataSet/s:FCDA[@doName='" + ((XmlElement)rest[rest.Count - 1]).GetAttribute("doName") + "']", s));
             string message;
             Assert.True(Validate(scl, "dravevio-spill.cid", out message), message);
+
+            user = UserXml(2, false);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                scl = new LoadSCLData().GenerateSCL("Feeder1", ref user);
+                Assert.Contains(boxes.Texts, delegate(string text) { return text.Contains("StatUrgA"); });
+            }
+            s = Scl(scl);
+            Assert.NotNull(scl.SelectSingleNode(ln0 + "/s:DataSet[@name='StatUrgA']", s));
+            Assert.Null(scl.SelectSingleNode(ln0 + "/s:DataSet[@name='StatUrgB']", s));
         }
 
         [Fact]
