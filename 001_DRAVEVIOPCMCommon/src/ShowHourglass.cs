@@ -49,7 +49,7 @@ namespace DRAVEVIO.PCM.Common
             // ownerForm is never assigned in the shown code, so only the else branch runs.
             if (ownerForm != null)
             {
-                // this part fixes repaint issue with Main form during a PDF generation (TFS#4397)
+                // this part fixes repaint issue with Main form during a PDF generation
                 ownerForm.Cursor = curr;
                 // Toggling TopMost around Refresh, Update and Show brings the owner form to the
                 // front and makes it repaint once.

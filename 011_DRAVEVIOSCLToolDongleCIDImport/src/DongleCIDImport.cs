@@ -298,7 +298,6 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     _selectedFileType = _strLDDesc.Substring(_strLDDesc.Length - 3).ToUpper();
                 }
             }
-            //Changes made for HPAES Requirement :LIS1044544
             //Change for BayRootnode Value is made
             String myDesc = string.Empty;
             XmlNodeList lDeviceList = doc.DocumentElement.GetElementsByTagName("LDevice");
@@ -353,7 +352,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                 bayRootNode.SLDHeaderInfo = sclList[0].FirstChild.OuterXml;
             }
 
-            // LIS1048283 : Code for importing LD1.
+            // Code for importing LD1.
             CreateLD(myIEDNode, xGSEList, bayRootNode);
             XmlDocument LD_ContentBeforeUpdate = new XmlDocument();
             XmlNodeList PriviewSCLValue = ((XmlElement)myIEDNode).GetElementsByTagName("Private");
@@ -512,7 +511,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     ((IEDProperties)(bayRootNode.NodeProperties)).Substation_Name = mySubstationnode.GetAttribute("name");
                     ((IEDProperties)(bayRootNode.NodeProperties)).Voltage_Level_Designation = mySubstationnode["VoltageLevel"].GetAttribute("name");
 
-                    // LIS1078145,LIS1078156: Setting the VoltageLevel.value and Bay designation properties in the import scenario
+                    // Setting the VoltageLevel.value and Bay designation properties in the import scenario
                     bool bIsVoltageValueExists = false;
                     foreach (XmlNode subStaConvertingEqpChild in mySubstationnode["VoltageLevel"].ChildNodes)
                     {
@@ -799,7 +798,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                                     SubConvNode.PrependChild(Node);
                                 }
                             }
-                            //Issue 801029, point 9: import a ied with the existing one having the name of the voltage level, bay and substation; the newly presented elements in the copy file are not imported. ( This might not work in multiple VL, Multiple bay scenario.
+                            //Import a ied with the existing one having the name of the voltage level, bay and substation; the newly presented elements in the copy file are not imported. ( This might not work in multiple VL, Multiple bay scenario.
                             else if (importCBN == null && loopicbNode.Name == "ConductingEquipment")
                             {
                                 importCBN = loopicbNode;
@@ -1964,7 +1963,6 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     a.Attributes["rptID"].Value = arptID;
                 }
 
-                //Bug fix for LIS1068655
                 XmlElement thisElement = (XmlElement)RCBdoc.GetElementsByTagName("ReportControl")[0];
                 _tempIEDProperties = ((IEDTreeNode)((LDNode.Parent.Parent))).NodeProperties as IEDProperties;
                 CreateRCB(thisElement, LDNode);
@@ -2166,7 +2164,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     {
                         if (myNode.GetAttribute("id") == dotype1)
                         {
-                            // Bug fix LIS1046264 Bay Controller TestSystem-3.0 G4: Bad Descriptor file after importing a REF542plus CID file
+                            // Bad Descriptor file after importing a REF542plus CID file
                             if (xEl.OuterXml.IndexOf(myNode.GetAttribute("cdc")) != -1)
                             {
                                 DOITreeNode nsoDOI = null;
@@ -2205,7 +2203,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                                                 string sAddr = daiNode.GetAttribute("sAddr");
 
                                                 /* This condition was added because whenever the cid file has DOI with no attributes, the Node Properties were not getting set
-                                                 * and hence clicking on the DOI on the project explorer would give back FDT-00042..LIS1034218
+                                                 * and hence clicking on the DOI on the project explorer would give back FDT-00042
                                                  * */
                                                 ((CommonTreeNode)nsoDOI).ChildDescription = daiNode.GetAttribute("desc");
                                                 string[] sSplit = sAddr.Split(",".ToCharArray());
@@ -2266,7 +2264,6 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
 
             RCBClientTreeNode rclNode = new RCBClientTreeNode();
 
-            //Changes made for HPAES Requirement :LIS1044544
             //Varification of the IED type(OPCServer/ General Client) is not required
             rclNode.Text = xElRclient.GetAttribute("iedName");
             rclNode.Caption = xElRclient.GetAttribute("iedName");
