@@ -99,7 +99,7 @@ namespace DRAVEVIO.Tests
             throw new InvalidOperationException("no content " + title);
         }
 
-        #region Job 1: import
+        #region Import
         [Fact]
         public void TheImportBuildsTheCIDsTreeInTheProjectExplorerAndListsTheDOsItCannotImport()
         {
@@ -173,7 +173,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 3: Add DataSet
+        #region Add DataSet
         [Fact]
         public void AddDataSetOnLLN0OfLD0AddsTheNextStatUrgDataSetWithItsReportControlBlock()
         {
@@ -197,7 +197,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 4: LN and DO wizards
+        #region LN and DO wizards
         [Fact]
         public void TheLNWizardAddsAnLNToLD1AndTheDOWizardADOToAGGIOAndTheExportWritesThem()
         {

@@ -100,7 +100,7 @@ namespace DRAVEVIO.Tests
             return string.Join(",", cells.ToArray());
         }
 
-        #region Job 1: DOI editor
+        #region DOI editor
         [Fact]
         public void TheDOIEditorShowsTheDAIsWritesAChangedValBackAndFollowsTheShortAddress()
         {
@@ -144,7 +144,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 2: dataset editor
+        #region Dataset editor
         [Fact]
         public void TheDatasetEditorTakesADroppedDOIRefusesOneTooBigDeletesRowsAndStoresTheDataSet()
         {
@@ -199,7 +199,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 3: each program alone
+        #region Each program alone
         [Theory]
         [InlineData(typeof(DOIEdit), "name,sAddr,Val")]
         [InlineData(typeof(DatasetEdit), "ldInst,prefix,lnClass,lnInst,doName,daName,fc")]

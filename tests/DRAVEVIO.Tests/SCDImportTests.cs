@@ -170,7 +170,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 1: import
+        #region Import
         [Fact]
         public void ImportShowsEachREF542plusIEDWithItsLDsLNsDOIsDataSetsRCBsAndClients()
         {
@@ -227,7 +227,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 2: short addresses
+        #region Short addresses
         [Fact]
         public void ADOIsShortAddressDecodesIntoItsPropertiesAndEncodesBackAndADPCSubTypeChangeSwapsTheProperties()
         {
@@ -252,7 +252,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 3: properties window
+        #region Properties window
         [Fact]
         public void PropertiesOpensTheNodesPropertiesInTheDockedPropertiesWindow()
         {
@@ -271,7 +271,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 4: a second import
+        #region A second import
         [Fact]
         public void ASecondImportAsksBeforeItReplacesTheTree()
         {
@@ -290,7 +290,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 5: CID export
+        #region CID export
         [Fact]
         public void EachIEDNodesExportItemWritesThatIEDsCIDFromTheSCDFragmentsWhichTheCIDImportTakes()
         {

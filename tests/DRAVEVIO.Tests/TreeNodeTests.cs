@@ -76,7 +76,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 1: sAddr of a DOI
+        #region SAddr of a DOI
         [Theory]
         [InlineData("SPS_1", "SPS,12,I,5,0,1", "SPSDOIProperties")]
         [InlineData("DPC_1", "DPC,SPA_4P,30,I,1,False,3,2,1,0,30,I,2,12,13,30,O,6,7,11,11,10,0,I,0", "DPCDOIProperties")]
@@ -153,7 +153,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 2: Properties grid, Expand, Collapse
+        #region Properties grid, Expand, Collapse
         [Fact]
         public void PropertiesShowsTheNodeInTheDockedGridAndExpandCollapseWork()
         {
@@ -186,7 +186,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 3: Delete
+        #region Delete
         [Fact]
         public void DeletingADOIAnLNOrADataSetRemovesTheNodeAndItsReferences()
         {
@@ -229,7 +229,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 4: Report Enabled and report clients
+        #region Report Enabled and report clients
         [Fact]
         public void ReportEnabledTakesFiveClientsTheFifthAsksItsAddressAndClientNamesComeFromTheCID()
         {
@@ -323,7 +323,7 @@ namespace DRAVEVIO.Tests
         }
         #endregion
 
-        #region Job 5: IEDProperties
+        #region IEDProperties
         [Fact]
         public void IEDPropertiesRefuseAnSNTPServerThatIsNoIPAddressAndRenameTheReportIds()
         {
