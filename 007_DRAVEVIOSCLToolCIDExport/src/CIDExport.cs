@@ -238,7 +238,7 @@ namespace DRAVEVIO.SCLTool.CIDExport
                             {
                                 for (int j = 0; j < rcbNso.Nodes [0].Nodes.Count; j++)
                                 {
-                                    if (((RCBClientProperties) ((CommonTreeNode) (RCBClientTreeNode) rcbNso.Nodes [0].Nodes [j]).NodeProperties).IEDName == ClientConverter.allvalues [4])
+                                    if (((RCBClientProperties) ((RCBClientTreeNode) rcbNso.Nodes [0].Nodes [j]).NodeProperties).IEDName == ClientConverter.allvalues [4])
                                     {
                                         return true;
                                     }

@@ -806,7 +806,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                                 XmlNode Node = doc.ImportNode(importCBN, true);
 
                                 XmlElement SubConvNode = mySubstationnode;
-                                foreach (XmlNode importCondEqpNode in ((XmlElement)SubConvNode).GetElementsByTagName("ConductingEquipment"))
+                                foreach (XmlNode importCondEqpNode in SubConvNode.GetElementsByTagName("ConductingEquipment"))
                                 {
                                     if (importCondEqpNode.Attributes.GetNamedItem("name").Value.ToString() == loopicbNode.Attributes.GetNamedItem("name").Value.ToString())
                                     {
@@ -2131,7 +2131,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                 _tempIEDProperties = new IEDProperties();
             }
             //Changes added for Client Ref change.
-            ((IEDProperties)_tempIEDProperties).updateRptId += ((RCBProperties)rptNode.NodeProperties).UpdateRptId;
+            _tempIEDProperties.updateRptId += ((RCBProperties)rptNode.NodeProperties).UpdateRptId;
         }
 
 

@@ -294,7 +294,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
             {
                 // Any exception in this handler, such as having no selected cell, is swallowed by
                 // the empty catch, and the double-click then does nothing.
-                int index = (int)(dataGridView1.SelectedCells[0].RowIndex);
+                int index = dataGridView1.SelectedCells[0].RowIndex;
                 _ipAddressForEdit = dataGridView1.Rows[index].Cells[0].Value.ToString();
 
                 // Empty slots cannot be edited here; new addresses enter through the SetIPAddress
@@ -425,7 +425,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                 // to whichever table is still under ten rows. Example: bound to _authorized with
                 // SaveData null, removal leaves 9 rows, the first append restores 10, and the
                 // later checks add nothing. Exceptions are swallowed.
-                int index = (int)(dataGridView1.SelectedCells[0].RowIndex);
+                int index = dataGridView1.SelectedCells[0].RowIndex;
                 string s = dataGridView1.Rows[index].Cells[0].Value.ToString();
 
                 // An empty slot is not removed, and the counters stay unchanged.

@@ -26,12 +26,12 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                     ArrayList DOI_num = new ArrayList();
                     for (int j = 0; j < xNodesSS.Count; j++)
                     {
-                        if (!(((XmlNode)xNodesSS[j]).Attributes["name"].Value.StartsWith("PresAv")) &&
-                            Regex.IsMatch(((XmlNode)xNodesSS[j]).Attributes["name"].Value.Substring(EEHSIM_CondiDOIStr[i].Length), @"^\d*$"))
+                        if (!(xNodesSS[j].Attributes["name"].Value.StartsWith("PresAv")) &&
+                            Regex.IsMatch(xNodesSS[j].Attributes["name"].Value.Substring(EEHSIM_CondiDOIStr[i].Length), @"^\d*$"))
                         {
                             string str_num = "";
                             Regex re = new Regex(@"\d+");//extract the number of the DOIname
-                            Match ma = re.Match(((XmlNode)xNodesSS[j]).Attributes["name"].Value.ToString());
+                            Match ma = re.Match(xNodesSS[j].Attributes["name"].Value.ToString());
                             if (ma.Success)
                             {
 
@@ -140,7 +140,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                     {
                         string str_num = "";
                         Regex re = new Regex(@"\d+");//extract the number of the DOIname
-                        Match ma = re.Match(((XmlNode)xNodesSS[j]).Attributes["name"].Value.ToString());
+                        Match ma = re.Match(xNodesSS[j].Attributes["name"].Value.ToString());
                         if (ma.Success)
                         {
                             str_num = ma.Value;
@@ -239,7 +239,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                     {
                         string str_num = "";
                         Regex re = new Regex(@"\d+");//extract the number of the DOIname
-                        Match ma = re.Match(((XmlNode)xNodes[j]).Attributes["name"].Value.ToString());
+                        Match ma = re.Match(xNodes[j].Attributes["name"].Value.ToString());
                         if (ma.Success)
                         {
                             str_num = ma.Value;

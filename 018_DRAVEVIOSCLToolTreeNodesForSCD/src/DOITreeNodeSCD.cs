@@ -116,7 +116,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD
             {
                 if (_doiProperties.CommonDataClass == "DPC")
                 {
-                    if (((object)_doiSubType).ToString() == null || ((object)_doiSubType).ToString() == "" || ((object)_doiSubType).ToString() == string.Empty)
+                    if (_doiSubType.ToString() == null || _doiSubType.ToString() == "" || _doiSubType.ToString() == string.Empty)
                     { MessageBox.Show("Please define the sub type for DPC"); return false; }
                 }
             }
