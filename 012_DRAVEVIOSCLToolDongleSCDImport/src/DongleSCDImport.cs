@@ -205,12 +205,12 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
                             docSCD.XmlResolver = null;
                             this._selectedFile = this.openFileDialog1.FileName.Substring(openFileDialog1.FileName.Length - 3) .ToUpper();
                             docSCD.Load(this.openFileDialog1.FileName);
-                            string speed = this.openFileDialog1.FileName;
-                            FileInfo infoq = new FileInfo(speed);
-                            infoq.Attributes = FileAttributes.Normal;
-                            this.FileName = infoq.Name;
+                            string fileName = this.openFileDialog1.FileName;
+                            FileInfo fileInfo = new FileInfo(fileName);
+                            fileInfo.Attributes = FileAttributes.Normal;
+                            this.FileName = fileInfo.Name;
                             this.btnSCDImport.Enabled = false;
-                            this.ValidateSCD(docSCD, speed);
+                            this.ValidateSCD(docSCD, fileName);
                             return docSCD;
                         }
                     }

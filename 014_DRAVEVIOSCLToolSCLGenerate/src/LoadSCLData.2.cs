@@ -72,20 +72,20 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
 
             if (UserXMLConfigList.Count > 0)
             {
-                string igb = string.Empty, igb1 = string.Empty;
-                string xci = string.Empty, xci1 = string.Empty, xcboidf1 = string.Empty, xcboidf = string.Empty;
+                string fuplaObjectType = string.Empty, fuplaObjectType1 = string.Empty;
+                string spaChannel = string.Empty, spaChannel1 = string.Empty;
 
                 for (int i = 0; i < UserXMLConfigList.Count; i++)
                 {
-                    igb = UserXMLConfigList[i].Attributes["fuplaobjecttype"].InnerText;
-                    xci = UserXMLConfigList[i].Attributes["spachannel"].InnerText;
+                    fuplaObjectType = UserXMLConfigList[i].Attributes["fuplaobjecttype"].InnerText;
+                    spaChannel = UserXMLConfigList[i].Attributes["spachannel"].InnerText;
                     for (int k = i + 1; k < UserXMLConfigList.Count; k++)
                     {
-                        igb1 = UserXMLConfigList[k].Attributes["fuplaobjecttype"].InnerText;
-                        xci1 = UserXMLConfigList[k].Attributes["spachannel"].InnerText; ;
-                        if (igb == igb1 && xci == xci1)
+                        fuplaObjectType1 = UserXMLConfigList[k].Attributes["fuplaobjecttype"].InnerText;
+                        spaChannel1 = UserXMLConfigList[k].Attributes["spachannel"].InnerText;
+                        if (fuplaObjectType == fuplaObjectType1 && spaChannel == spaChannel1)
                         {
-                            short lngi = short.Parse(UserXMLConfigList[k].Attributes["spachannel"].InnerText);
+                            short spaChannelNumber = short.Parse(UserXMLConfigList[k].Attributes["spachannel"].InnerText);
                             break;
                         }
 
@@ -211,8 +211,8 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                     foreach (XmlNode tempNode in tempNodeList)
                     {
                         ttype = tempNode.Attributes["lnType"].InnerText;
-                        string igb = xmlNode.Attributes["spachannel"].InnerText;
-                        tempNode.Attributes["inst"].InnerText = igb;
+                        string spaChannel = xmlNode.Attributes["spachannel"].InnerText;
+                        tempNode.Attributes["inst"].InnerText = spaChannel;
                         string switchType = xmlNode.Attributes["primaryswitchtype"].InnerText;
 
                         if (switchType == "0")
@@ -228,7 +228,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                             switchType = "Earthing Switch";
                         }
 
-                        short mm = short.Parse(igb);
+                        short mm = short.Parse(spaChannel);
                         if (mm > 200)
                             mm = (short)(mm - 200);
                         if (_bSCLGenerateType)

@@ -329,7 +329,6 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                                                         // SPA address
                                                         string spa = string.Empty;
 
-                                                        string[] vibNsc = null;
 
                                                         string dio_description = string.Empty;
 
@@ -340,24 +339,24 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
 
                                                         if (DOIvalue.Length > 2)
                                                         {
-                                                            string vibVal = DOIvalue[1];
-                                                            string[] vibsplit = vibVal.Split(' ');
+                                                            string description = DOIvalue[1];
+                                                            string[] descriptionWords = description.Split(' ');
 
-                                                            for (int vibval = 0; vibval < vibsplit.Length; vibval++)
+                                                            for (int wordIndex = 0; wordIndex < descriptionWords.Length; wordIndex++)
                                                             {
-                                                                switch (vibsplit[vibval].ToString())
+                                                                switch (descriptionWords[wordIndex].ToString())
                                                                 {
                                                                     case "XXX":
-                                                                        vibsplit[vibval] = tempnode.Attributes["spachannel"].InnerText;
+                                                                        descriptionWords[wordIndex] = tempnode.Attributes["spachannel"].InnerText;
                                                                         break;
                                                                     case "UUU":
-                                                                        vibsplit[vibval] = tempnode.Attributes["secondspachannel"].InnerText;
+                                                                        descriptionWords[wordIndex] = tempnode.Attributes["secondspachannel"].InnerText;
                                                                         break;
                                                                 }
                                                             }
-                                                            for (int SpltVal = 0; SpltVal < vibsplit.Length; SpltVal++)
+                                                            for (int SpltVal = 0; SpltVal < descriptionWords.Length; SpltVal++)
                                                             {
-                                                                dio_description = dio_description + vibsplit[SpltVal].ToString() + " ";
+                                                                dio_description = dio_description + descriptionWords[SpltVal].ToString() + " ";
                                                             }
                                                             dio_description = dio_description.Substring(0, dio_description.Length - 1);
                                                             DOIvalue[1] = dio_description;
@@ -496,7 +495,6 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                                                     // SPA address
                                                     string spa = string.Empty;
 
-                                                    string[] vibNsc = null;
 
                                                     string dio_description = string.Empty;
 
@@ -507,24 +505,24 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
 
                                                     if (DOIvalue.Length > 2)
                                                     {
-                                                        string vibVal = DOIvalue[1];
-                                                        string[] vibsplit = vibVal.Split(' ');
+                                                        string description = DOIvalue[1];
+                                                        string[] descriptionWords = description.Split(' ');
 
-                                                        for (int vibval = 0; vibval < vibsplit.Length; vibval++)
+                                                        for (int wordIndex = 0; wordIndex < descriptionWords.Length; wordIndex++)
                                                         {
-                                                            switch (vibsplit[vibval].ToString())
+                                                            switch (descriptionWords[wordIndex].ToString())
                                                             {
                                                                 case "XXX":
-                                                                    vibsplit[vibval] = tempnode.Attributes["spachannel"].InnerText;
+                                                                    descriptionWords[wordIndex] = tempnode.Attributes["spachannel"].InnerText;
                                                                     break;
                                                                 case "UUU":
-                                                                    vibsplit[vibval] = tempnode.Attributes["secondspachannel"].InnerText;
+                                                                    descriptionWords[wordIndex] = tempnode.Attributes["secondspachannel"].InnerText;
                                                                     break;
                                                             }
                                                         }
-                                                        for (int SpltVal = 0; SpltVal < vibsplit.Length; SpltVal++)
+                                                        for (int SpltVal = 0; SpltVal < descriptionWords.Length; SpltVal++)
                                                         {
-                                                            dio_description = dio_description + vibsplit[SpltVal].ToString() + " ";
+                                                            dio_description = dio_description + descriptionWords[SpltVal].ToString() + " ";
                                                         }
                                                         dio_description = dio_description.Substring(0, dio_description.Length - 1);
                                                         DOIvalue[1] = dio_description;

@@ -139,10 +139,10 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                 {
                     excessFCDAStatUrgList = excessFCDAStatUrgList.Substring(0, excessFCDAStatUrgList.Length - 2);
 
-                    string dsg = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_IM_29");
-                    string dse = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_38") + " " + excessFCDAStatUrgList;
+                    string caption = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_IM_29");
+                    string message = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_38") + " " + excessFCDAStatUrgList;
 
-                    MessageBox.Show(dse, dsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 }
 
@@ -159,7 +159,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
             XmlNodeList de = XmlHelper.GetDocumentNodes(ref tempStatUrg, "/SCL/DataSet[@name='DatasetResidual']/FCDA");
             if (de.Count > 0)
             {
-                string dsb = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_39") + " " + SCLToolConstants.MaxAttribute + " "
+                string message = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_39") + " " + SCLToolConstants.MaxAttribute + " "
                                     + GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_48") + Environment.NewLine;
                 string excessFCDAStatUrgList = String.Empty;
                 for (int i = 1; i < SCLToolConstants.StatUrgDataSets.Length; i++)
@@ -172,13 +172,13 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
 
                 excessFCDAStatUrgList = excessFCDAStatUrgList.Substring(0, excessFCDAStatUrgList.Length - 2);
 
-                dsb = dsb.Replace("XXX", excessFCDAStatUrgList);
+                message = message.Replace("XXX", excessFCDAStatUrgList);
                 string filePath = FolderPathString + "ApplicationFolders\\Missing Dataset FCDA Entries";
 
-                string gve = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_40");
-                string gvg = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_IM_29");
+                string folderText = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_EM_40");
+                string caption = GetStringFromResourceFile("CIDGenerate_CIDGenerate_MS_IM_29");
 
-                MessageBox.Show(dsb + gve + " " + filePath + ".", gvg, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(message + folderText + " " + filePath + ".", caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 filePath = FolderPathString + "/ApplicationFolders/Missing Dataset FCDA Entries/ExcessDSentriesStatUrg.xml";
 

@@ -28,7 +28,7 @@ namespace DRAVEVIO.SCLTool.Core.Helper
             }
             catch (Exception ex)
             {
-                string asd = ex.Message; ;
+                string message = ex.Message;
                 throw new XmlException();
             }
             return xmlNode;
