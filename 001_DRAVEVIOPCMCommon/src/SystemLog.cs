@@ -962,8 +962,7 @@ namespace DRAVEVIO.PCM.Common
             // Convert.ToDateTime parses with the current culture. Replace removes the extension
             // anywhere in the name, not only at the end.
             string sDate = fileName.Replace(this.FileExtension, "").Remove(0, this.LogName.Length + 3).Replace(".", ":");
-            DateTime dtFile = Convert.ToDateTime(sDate);
-            return dtFile;
+            return Convert.ToDateTime(sDate);
         }
 
         private bool CheckLogFileDate(System.IO.FileInfo fi, DateTime newDate)

@@ -14,13 +14,9 @@ namespace DRAVEVIO.SCLTool.Core
 
         public ISCLFactory LoadFactory(string AsseblyName, string AssemblyNameSpace)
         {
-            ISCLFactory sclFactory = null;
-
             ObjectHandle handle = Activator.CreateInstance(AsseblyName, AssemblyNameSpace);
 
-            sclFactory = (ISCLFactory)handle.Unwrap();
-
-            return sclFactory;
+            return (ISCLFactory)handle.Unwrap();
         }
     }
 }

@@ -7,9 +7,7 @@ namespace DRAVEVIO.SCLTool.TreeNodes.TreeNodeProperties
     {
         public string CreateACDAddressValue(DOIProperties doiProperty, string type)
         {
-            string sAddr = string.Empty;
-            sAddr = doiProperty.ShortAddress;
-            return sAddr;
+            return doiProperty.ShortAddress;
         }
 
         public void SetACDAddressValue(DOIProperties doiProperty, ACDDOTypeSubType subType , string sAddr, string type)

@@ -12,10 +12,7 @@ namespace DRAVEVIO.SCLTool.TreeNodesForSCD.TreeNodeProperties
 	{
 		public string CreateACDAddressValue(DOIProperties doiProperty, string type)
 		{
-			string returnValue = string.Empty;			
-			returnValue = doiProperty.ShortAddress;	
-			
-			return returnValue;
+			return doiProperty.ShortAddress;
 		}
 
 		public void SetACDAddressValue(DOIProperties doiProperty, ACDDOTypeSubType subType, string sAddr, string type)
