@@ -82,7 +82,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 
         private DatFileEncoding GetDataFileEncoding()
 		{
-			int i = 6 /*1 + 5*/ + GetNumberOfChannels() + GetNumberOfSampeRates();
+			int i = ComtradeConstants.CFG_OFFSET_ROW_DatDataEncoding /*1 + 5*/ + GetNumberOfChannels() + GetNumberOfSampeRates();
 			string val = (string)fCfgData[i];
 
 			if (val.ToUpper() == DatFileEncoding.Binary.ToString().ToUpper())
@@ -99,7 +99,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 
 		public int GetNumberOfChannels()
 		{
-			string s = (string) fCfgData[1];
+			string s = (string) fCfgData[ComtradeConstants.CFG_OFFSET_ROW_NumberAndTypeOfChannels];
             char[] sp = {','};
             string[] ss = s.Split(sp);
 			int value = Convert.ToInt32(ss[0]);
@@ -108,7 +108,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 
 		public int GetNumberOfAnalogueChannels()
 		{
-			string s = (string) fCfgData[1];
+			string s = (string) fCfgData[ComtradeConstants.CFG_OFFSET_ROW_NumberAndTypeOfChannels];
             char[] sp = {','};
             string[] ss = s.Split(sp);
 			string a = ss[1];
@@ -121,7 +121,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		{
 			int nosr = GetNumberOfSampeRates();
 			//index to 1. sample rate in cfg file + (nosr-1) => last sample rate index
-			string intstr =GetConfigData(4+GetNumberOfChannels()+nosr-1,0);
+			string intstr =GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_SampleRateInfo+GetNumberOfChannels()+nosr-1,ComtradeConstants.CFG_OFFSET_COL_SampleRate);
 			return 1000000/Convert.ToInt32(intstr);
 		}
 
@@ -129,7 +129,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 
 		public int GetNumberOfBinaryChannels()
 		{
-            string s = GetConfigData(1,2);
+            string s = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_NumberAndTypeOfChannels,ComtradeConstants.CFG_OFFSET_COL_NumberOfBinaryChannels);
             s = s.Remove(s.Length-1,1);
 			int value = Convert.ToInt32(s);
 			return value;
@@ -137,7 +137,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 
 		public int GetNumberOfSampeRates()
 		{
-			string intstr = GetConfigData(3+GetNumberOfChannels(),0);
+			string intstr = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_NumberOfSampleRates+GetNumberOfChannels(),ComtradeConstants.CFG_OFFSET_COL_NumberOfSampleRates);
 			int value = Convert.ToInt32(intstr);
 			return value;
 		}
@@ -165,20 +165,20 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		//--------------------------------------------------------------------
 		public string GetStationName()
 		{
-			string value = GetConfigData(0,0);
+			string value = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_StationNameIdAndRevYear,ComtradeConstants.CFG_OFFSET_COL_StationName);
 			return value;
 		}
 
 		public string GetRecordingDeviceID()
 		{
-			string value = GetConfigData(0,1);
+			string value = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_StationNameIdAndRevYear,ComtradeConstants.CFG_OFFSET_COL_RecordingDeviceID);
 			return value;
 		}
 
 		public int GetComtradeRevisionYear()
 		{
 			string newValue;
-			string oldValue = GetConfigData(0,2);
+			string oldValue = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_StationNameIdAndRevYear,ComtradeConstants.CFG_OFFSET_COL_ComtradeRevisionYear);
 			if (oldValue == null || oldValue.Length == 0) newValue = "1991";
 			else newValue = oldValue;
 			int value = Convert.ToInt32(newValue);
@@ -194,11 +194,11 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		public DateTime GetDateTimeOfFirstDataValue()
 		{
 			//(n+4)+(ns),0
-			string dtm = GetConfigData(4+ GetNumberOfChannels() + GetNumberOfSampeRates(),0);
+			string dtm = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_DateTimeOfFirstDataValue+ GetNumberOfChannels() + GetNumberOfSampeRates(),ComtradeConstants.CFG_OFFSET_COL_DateOfFirstDataValue);
 			dtm += ",";
 			
 			//(n+4)+(ns),1
-			dtm += GetConfigData(4+ GetNumberOfChannels() + GetNumberOfSampeRates(),1);
+			dtm += GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_DateTimeOfFirstDataValue+ GetNumberOfChannels() + GetNumberOfSampeRates(),ComtradeConstants.CFG_OFFSET_COL_TimeOfFirstDataValue);
 			DateTime value = ConvertComtradeDateTime(dtm);
 			return value;
 		}
@@ -209,9 +209,9 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		//--------------------------------------------------------------------
 		public DateTime GetDateTimeOfTriggerPoint()
 		{
-			string dtm = GetConfigData(5+ GetNumberOfChannels() + GetNumberOfSampeRates(),0);
+			string dtm = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_DateTimeOfTriggerPoint+ GetNumberOfChannels() + GetNumberOfSampeRates(),ComtradeConstants.CFG_OFFSET_COL_DateOfTriggerPoint);
 			dtm += ",";
-			dtm += GetConfigData(5+ GetNumberOfChannels() + GetNumberOfSampeRates(),1);
+			dtm += GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_DateTimeOfTriggerPoint+ GetNumberOfChannels() + GetNumberOfSampeRates(),ComtradeConstants.CFG_OFFSET_COL_TimeOfTriggerPoint);
 
 			DateTime value = ConvertComtradeDateTime(dtm);
 			return value;
@@ -222,7 +222,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		//--------------------------------------------------------------------
 		public double GetSystemFrequency()
 		{
-			string s = GetConfigData(2+GetNumberOfChannels(),0);
+			string s = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_SystemFrequency+GetNumberOfChannels(),ComtradeConstants.CFG_OFFSET_COL_SystemFrequency);
 			return Convert.ToDouble(CheckDecimal(s));
 		}
 
@@ -568,11 +568,11 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 		public void GetSampleRateInfo(int rateNumber, ref double sampleRate, ref long lastSampleNumber)
 		{
 			//(n+4)+(ns-1), 0] <= sampleFrequncy
-			string str = GetConfigData(4+GetNumberOfChannels()+(rateNumber-1), 0);
+			string str = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_SampleRateInfo+GetNumberOfChannels()+(rateNumber-1), ComtradeConstants.CFG_OFFSET_COL_SampleRate);
 
 			//(n+4)+(ns-1), 1] <= total number of samples
 
-			string lss = GetConfigData(4+GetNumberOfChannels()+(rateNumber-1),1);
+			string lss = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_SampleRateInfo+GetNumberOfChannels()+(rateNumber-1),ComtradeConstants.CFG_OFFSET_COL_LastSampleNumber);
 
 			sampleRate = Convert.ToDouble(CheckDecimal(str));
 			lastSampleNumber = Convert.ToInt32(lss);
@@ -614,7 +614,7 @@ namespace DRAVEVIO.PCM.REF542plus.CR.DataProvider
 			else
 			{
 				//(n+7)+(ns), 0
-				string timest = GetConfigData(7+GetNumberOfChannels() + GetNumberOfSampeRates(),0);
+				string timest = GetConfigData(ComtradeConstants.CFG_OFFSET_ROW_Multiplier+GetNumberOfChannels() + GetNumberOfSampeRates(),ComtradeConstants.CFG_OFFSET_COL_Multiplier);
 				return Convert.ToDouble(CheckDecimal(timest));
 			}
 		}
