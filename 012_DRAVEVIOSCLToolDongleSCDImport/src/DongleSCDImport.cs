@@ -364,11 +364,11 @@ namespace DRAVEVIO.SCLTool.DongleSCDImport
 
 
                        
-                        XmlNodeList schfootkey = doc.GetElementsByTagName("SCL");
+                        XmlNodeList sclNodes = doc.GetElementsByTagName("SCL");
 
-                        if (schfootkey[0].FirstChild.Name == "Private")
+                        if (sclNodes[0].FirstChild.Name == "Private")
                         {
-                            bayRootNode.SLDHeaderInfo = schfootkey[0].FirstChild.OuterXml;
+                            bayRootNode.SLDHeaderInfo = sclNodes[0].FirstChild.OuterXml;
                         }
 
                         XmlDocument tempSCLDoc = new XmlDocument();

@@ -166,9 +166,9 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                             {
                                 if (SCStrtypeNo.Equals("Binary Read") || SCStrtypeNo.Equals("Switching object 0-1"))
                                 {
-                                    string SPPHasTrafAbroadLN = "ABBREF542plus_SIMG_GEN";
+                                    string simgLnType = "ABBREF542plus_SIMG_GEN";
                                     TempXmlDoc = LoadDocument(FolderPathString + @"ApplicationFolders\61850 XML File Pool\SIMG.xml");
-                                    XmlNodeList SIMGLNDOI = XmlHelper.GetDocumentNodes(ref TempXmlDoc, "/SCL/LN[@lnType='" + SPPHasTrafAbroadLN.ToString() + "']");
+                                    XmlNodeList SIMGLNDOI = XmlHelper.GetDocumentNodes(ref TempXmlDoc, "/SCL/LN[@lnType='" + simgLnType.ToString() + "']");
                                     if (SIMGLNDOI.Count > 0)
                                     {
                                         XmlDocument tempUserXmlDoc = new XmlDocument();
@@ -392,7 +392,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                                             }
                                         }
 
-                                        XmlNodeList SGLNList = SortSIMGDO(tempUserXmlDoc, SPPHasTrafAbroadLN);
+                                        XmlNodeList SGLNList = SortSIMGDO(tempUserXmlDoc, simgLnType);
                                         SGLNList[0].Attributes["prefix"].InnerText = prefix;
                                         SGLNList[0].Attributes["inst"].InnerText = INo;
 
@@ -469,9 +469,9 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
 
                 string[] TypeNumber = SCStrtypeNo.Split(':');
 
-                string SPPHasTrafAbroadLN = "ABBREF542plus_SIMG_TRAFAG";
+                string simgLnType = "ABBREF542plus_SIMG_TRAFAG";
                 TempXmlDoc = LoadDocument(FolderPathString + @"ApplicationFolders\61850 XML File Pool\SIMG.xml");
-                XmlNodeList SIMGLNDOI = XmlHelper.GetDocumentNodes(ref TempXmlDoc, "/SCL/LN[@lnType='" + SPPHasTrafAbroadLN.ToString() + "']");
+                XmlNodeList SIMGLNDOI = XmlHelper.GetDocumentNodes(ref TempXmlDoc, "/SCL/LN[@lnType='" + simgLnType.ToString() + "']");
 
                 XmlNodeList totalnodelist = XmlHelper.GetDocumentNodes(ref TempXmlDoc, "/SCL/DOIs/DOI");
 
@@ -658,7 +658,7 @@ namespace DRAVEVIO.SCLTool.SCLGenerate
                         }
                 
                     }
-                    XmlNodeList FinalSIMGLN = SortSIMGDO(tempNewXmlDoc, SPPHasTrafAbroadLN);
+                    XmlNodeList FinalSIMGLN = SortSIMGDO(tempNewXmlDoc, simgLnType);
 
                    FinalSIMGLN[0].Attributes["prefix"].InnerText = prefix;
                    FinalSIMGLN[0].Attributes["inst"].InnerText = INo;
