@@ -26,9 +26,8 @@ namespace DRAVEVIO.SCLTool.Core.Helper
                 XmlElement xmlDocElement = xmlDoc.DocumentElement;
                 xmlNode = xmlDocElement.SelectNodes(xPathQuery);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string message = ex.Message;
                 throw new XmlException();
             }
             return xmlNode;
