@@ -28,6 +28,8 @@ namespace DRAVEVIO.PCM.Common
 		private volatile bool fStop = false;
 		// Has the update loop started
 		private bool fRunning = false;
+		// The amount of steps of the form, created by UpdateForm
+		private Int32 fNoOfSteps = 0;
 
 		/// <summary>
 		/// Initlaizes the form actions.
@@ -36,10 +38,9 @@ namespace DRAVEVIO.PCM.Common
 		/// <param name="noOfSteps">The amount of steps to pergorm</param>
 		public ThreadActions(Form owner, Int32 noOfSteps)
 		{
-			// The form is created on the thread that constructs this object, not on the thread
-			// that later runs UpdateForm.
+			// The form is created by UpdateForm, on the thread that shows and updates it.
 			frmOwner = owner;
-			frmActions = new FormActions(owner, noOfSteps);
+			fNoOfSteps = noOfSteps;
 			fReady = true;
 		}
 
@@ -55,6 +56,7 @@ namespace DRAVEVIO.PCM.Common
 					return;
 				fRunning = true;
 			}
+			frmActions = new FormActions(frmOwner, fNoOfSteps);
 			try
 			{
 				frmActions.Show();
