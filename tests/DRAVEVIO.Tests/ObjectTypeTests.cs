@@ -257,16 +257,24 @@ namespace DRAVEVIO.Tests
             Assert.Equal(new object[] { "PTOC51", "Operate time", "001S003" }, new object[] { menu.Caption, menu.Menus[0].Menus[1].Caption, menu.Menus[0].Menus[1].Link });
 
             // A Modbus LAN IED: its mapping (stored by the MODBUS wizard on the IED) renames the
-            // mapped parameters, the others are left out of the list.
+            // mapped parameters, the others are left out of the list. Before a mapping is stored,
+            // no parameter is mapped.
             ied.Dso.CreatePropertySpec(new PropertySpec("_htDDEF", "System.String"));
-            ied.Dso.SetPropertyValue("_htDDEF", ",001S002:40002");
             PCMNavigatorStructureObject modbusNode = LogicalNode(ied, "Modbus LAN Logical Node");
+            Assert.Empty(objectType.GetParametersForLNs(modbusNode, out directory));
+            ied.Dso.SetPropertyValue("_htDDEF", ",001S002:40002");
             parameters = objectType.GetParametersForLNs(modbusNode, out directory);
             menu = (ParameterMenu)objectType.GetLanguageMappedMenusForLNs(modbusNode, out directory);
 
             Assert.Single(parameters);
             Assert.Equal(new object[] { "40002", "Start current" }, new object[] { ((ParameterData)parameters[0]).Name, ((ParameterData)parameters[0]).Text });
             Assert.Equal(new string[] { "40002", "001S003" }, new string[] { menu.Menus[0].Menus[0].Link, menu.Menus[0].Menus[1].Link });
+
+            // The MODBUS wizard run again maps the parameter anew: the new mapping applies.
+            Hashtable mapping = new Hashtable();
+            mapping.Add("001S002", "40012");
+            typeof(REF542Plus).GetField("_htDDEF", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(objectType, mapping);
+            Assert.Equal("40012", ((ParameterData)objectType.GetParametersForLNs(modbusNode, out directory)[0]).Name);
         }
 
         [Fact]

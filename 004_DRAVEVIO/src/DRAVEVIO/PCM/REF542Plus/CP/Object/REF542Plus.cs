@@ -128,8 +128,8 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
         Hashtable _htDDEF = new Hashtable();
         /// <summary>
         /// Normalized copy of _htDDEF built by TrimSPATEL, with leading zeros stripped on both
-        /// sides of the "S" in each key; CheckSPATEL searches it. Entries are only added here and
-        /// never removed, so a key keeps the first value it was given.
+        /// sides of the "S" in each key; CheckSPATEL searches it. TrimSPATEL rebuilds it on each
+        /// call, so a mapping changed by the wizard replaces the old one.
         /// </summary>
         Hashtable _tempDDEF = new Hashtable();
         /// <summary>
@@ -1834,7 +1834,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
                                 _nso = _nso.GetParent();
                             }
                             string DDEF;
-                            DDEF = _nso.Dso.GetPropertyValue("_htDDEF").ToString();
+                            DDEF = Convert.ToString(_nso.Dso.GetPropertyValue("_htDDEF"));
 
                             // The stored text begins with a comma, so piece 0 is empty and the
                             // loop starts at 1. Example: ",A:1,B:2" gives the pieces "", "A:1" and
@@ -1856,8 +1856,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
                                 }
                             }
                         }
-                        // Normalizes every key into _tempDDEF. This runs on every Modbus call, and
-                        // keys already present keep their first value.
+                        // Normalizes every key into _tempDDEF anew. This runs on every Modbus call.
                         TrimSPATEL();
                     }
                     while (xReader.Read())
@@ -2063,12 +2062,13 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
         }
 
         /// <summary>
-        /// Copies _htDDEF into _tempDDEF, stripping up to three leading zeros from the pieces
-        /// before and after the first 'S' of each key. Key 002S010 becomes 2S10, and 0000S1 becomes
-        /// 0S1. Keys without 'S' are skipped, and anything after a second 'S' is dropped.
+        /// Copies _htDDEF into an emptied _tempDDEF, stripping up to three leading zeros from the
+        /// pieces before and after the first 'S' of each key. Key 002S010 becomes 2S10, and 0000S1
+        /// becomes 0S1. Keys without 'S' are skipped, and anything after a second 'S' is dropped.
         /// </summary>
         public void TrimSPATEL()
         {
+            _tempDDEF.Clear();
             // _htDDEF is enumerated directly, so it must not be null when this is called.
             foreach (DictionaryEntry r in _htDDEF)
             {
@@ -2118,8 +2118,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
                                 }
                             }
                         }
-                        // Add throws for a key that is already present, whether from an earlier
-                        // call or from two raw keys that normalize alike, such as 01S1 and 1S01.
+                        // Add throws for two raw keys that normalize alike, such as 01S1 and 1S01.
                         // The catch keeps the first value.
                         _tempDDEF.Add(sanitizeSPATEL[0] + "S" + sanitizeSPATEL[1], r.Value.ToString());
                     }
