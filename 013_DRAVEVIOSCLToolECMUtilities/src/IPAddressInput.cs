@@ -17,8 +17,8 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
     public class IPAddressInput : Form
     {
         /// <summary>
-        /// Set true when OK is clicked and false by Cancel, and read after ShowDialog returns to
-        /// tell the two apart.
+        /// Set true when OK accepts the address and false by Cancel, and read after ShowDialog
+        /// returns to tell the two apart.
         /// </summary>
         public bool SetStatusofButton
         {
@@ -122,7 +122,6 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
 
         public void btnOk_Click(object sender, EventArgs e)
         {           
-            _setButton = true;
             string ErrMessage;
             // A text of only three dots, with every octet blank, is refused with an error and
             // focus returns to the box.
@@ -164,6 +163,7 @@ namespace DRAVEVIO.SCLTool.ECM_Utilities
                         _ipAddress = IP;
                         _maxConnect = cBoxConnection.Text;
                     }                   
+                    _setButton = true;
                     Close();
                 }
         }
