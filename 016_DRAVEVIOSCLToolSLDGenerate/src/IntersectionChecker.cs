@@ -142,7 +142,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
             if (FirstSlope == SecondSlope)
             {
                 // Equal slopes count only when one line ends exactly where the other starts; the
-                // point is stored but the method still returns false.
+                // point is stored and the method returns true.
                 if (SecondLine.Y2 == FirstLine.Y1 && SecondLine.X2 == FirstLine.X1)
                 {
                     _Xi = SecondLine.X2;
@@ -182,7 +182,7 @@ namespace DRAVEVIO.SCLTool.SLDGenerate
                 return false;
             }
 
-            return false;
+            return true;
         }
 
         /// <summary>

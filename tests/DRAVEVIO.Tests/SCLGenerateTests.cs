@@ -161,9 +161,10 @@ namespace DRAVEVIO.Tests
             generator.SCLGenerateType = true;
             XmlDocument user = UserXml(2, false);
             XmlDocumentFragment sld = user.CreateDocumentFragment();
-            sld.InnerXml = "<SLD><GraphicEntity Type='ThinLine' X1='60' Y1='20' X2='60' Y2='100'/><GraphicEntity Type='ThinLine' X1='180' Y1='100' X2='180' Y2='160'/>"
+            string feeders = "<SLD><GraphicEntity Type='ThinLine' X1='60' Y1='20' X2='60' Y2='100'/><GraphicEntity Type='ThinLine' X1='180' Y1='100' X2='180' Y2='160'/>"
                 + "<GraphicEntity Type='ThinLine' X1='140' Y1='100' X2='180' Y2='100'/><GraphicEntity Type='ThinLine' X1='140' Y1='20' X2='140' Y2='100'/>"
                 + "<GraphicEntity Type='ThickLine' X1='20' Y1='20' X2='200' Y2='20'/><GraphicEntity Type='Symbol1' SPAChannel='1' X1='52' Y1='50'/><GraphicEntity Type='Symbol2' SPAChannel='2' X1='132' Y1='50'/></SLD>";
+            sld.InnerXml = feeders;
             user.DocumentElement.AppendChild(sld);
             XmlDocument scl;
             using (new MessageBoxes())
@@ -174,6 +175,19 @@ namespace DRAVEVIO.Tests
             string bay = "/s:SCL/s:Substation/s:VoltageLevel/s:Bay";
             XmlElement terminal = (XmlElement)scl.SelectSingleNode(bay + "/s:ConductingEquipment[@name='Q0']/s:Terminal", s);
             Assert.NotNull(terminal);
+            Assert.NotNull(scl.SelectSingleNode(bay + "/s:ConductingEquipment[@name='Q1']/s:Terminal[@connectivityNode='" + terminal.GetAttribute("connectivityNode") + "']", s));
+
+            // The bus drawn as two pieces, the second starting where the first ends: Q0 and Q1 join the same node as before.
+            user = UserXml(2, false);
+            sld = user.CreateDocumentFragment();
+            sld.InnerXml = feeders.Replace("X2='200' Y2='20'", "X2='100' Y2='20'/><GraphicEntity Type='ThickLine' X1='100' Y1='20' X2='200' Y2='20'");
+            user.DocumentElement.AppendChild(sld);
+            using (new MessageBoxes())
+            {
+                scl = generator.GenerateSCL("Feeder1", ref user);
+            }
+            s = Scl(scl);
+            Assert.NotNull(scl.SelectSingleNode(bay + "/s:ConductingEquipment[@name='Q0']/s:Terminal[@connectivityNode='" + terminal.GetAttribute("connectivityNode") + "']", s));
             Assert.NotNull(scl.SelectSingleNode(bay + "/s:ConductingEquipment[@name='Q1']/s:Terminal[@connectivityNode='" + terminal.GetAttribute("connectivityNode") + "']", s));
 
             user = UserXml(2, false);
