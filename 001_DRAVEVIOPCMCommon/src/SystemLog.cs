@@ -676,6 +676,9 @@ namespace DRAVEVIO.PCM.Common
             {
                 case TimeUnits.None:
                 {
+                    // A log that never expires opens its file at the first write.
+                    if (this.swLog == null)
+                        this.CreateStreamWriter(thisTime, this.CreateNewTimeSuffix(thisTime), logEncoding);
                     break;
                 }
                 case TimeUnits.Seconds:
@@ -769,9 +772,8 @@ namespace DRAVEVIO.PCM.Common
                     // continue in that file and no new one is made. The suffix is cut after
                     // "LogName - " (3 characters for " - ").
                     suffix = fi.Name.Replace(this.FileExtension, "");
-                    // Names shorter than LogName + 3 characters after removing the extension make
-                    // Remove throw; the throw is not caught here.
-                    suffix = suffix.Remove(0, this.LogName.Length + 3);
+                    // The plain file "LogName + extension" gives an empty suffix.
+                    suffix = suffix.Substring(Math.Min(suffix.Length, this.LogName.Length + 3));
                     break;
                 }
             } 

@@ -81,6 +81,13 @@ namespace DRAVEVIO.Tests
             Assert.DoesNotContain("not logged", first);
             Assert.Contains(" - Err - ", File.ReadAllText(files[1]));
             Assert.Contains("InvalidOperationException:\n    second", File.ReadAllText(files[1]));
+
+            // A log that never expires goes on in its plain file, without a time in its name.
+            File.WriteAllText(dir + "Plain.txt", "");
+            SystemLog plain = new SystemLog("DR", "Plain", SystemLog.LogLevel.Warning, SystemLog.TimeUnits.None, 0,
+                SystemLog.TimeUnits.None, 0, SystemLog.TimeUnits.None, 0, dir);
+            plain.Message(SystemLog.LogLevel.Warning, "third");
+            Assert.Contains(" - Wrn - DR.TextLogWritesAtItsLevelAndStartsANewFileWhenTheOldOneExpires - third", File.ReadAllText(dir + "Plain.txt"));
         }
     }
 }
