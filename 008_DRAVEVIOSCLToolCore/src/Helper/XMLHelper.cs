@@ -90,8 +90,7 @@ namespace DRAVEVIO.SCLTool.Core.Helper
                 XmlNode givenNode = xmlDocElement.SelectSingleNode(xpathQueryGet);
                 XmlElement sclDocElement = sclXml.DocumentElement;
                 XmlNode nodeToBeReplaced = sclDocElement.SelectSingleNode(xpathQuerySet);
-                XmlNode node = sclXml.CreateNode(XmlNodeType.Element, givenNode.LocalName, null);
-                node.InnerXml = givenNode.InnerXml;
+                XmlNode node = sclXml.ImportNode(givenNode, true);
                 node = nodeToBeReplaced.ParentNode.ReplaceChild(node, nodeToBeReplaced);
             }
             catch
