@@ -300,6 +300,8 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 			// If any wrong operation make sure it is Committed to properties
 			bool bRowFound= false;
 			XmlDocument doc = new XmlDocument();
+			if (_myDOITreeNode.DOISCL == "")
+				return; // no DOI to store into: load showed the data type's attributes only
 			doc.LoadXml(_myDOITreeNode.DOISCL);
 
 			foreach (DataRow row in datatable.Rows)
@@ -309,7 +311,9 @@ namespace DRAVEVIO.SCLTool.DOIEdit
 					bRowFound = false;
 					foreach (XmlElement data in doc.GetElementsByTagName("DAI"))
 					{
-						if(data.GetAttribute("name").ToString()==row["name"].ToString())
+						// A DAI under an SDI has its row under the SDI's name, as load gives it.
+						XmlElement named = data.ParentNode.Name != "SDI" ? data : (XmlElement)data.ParentNode;
+						if(named.GetAttribute("name").ToString()==row["name"].ToString())
 						{
 							bRowFound = true;
 							if(row["sAddr"].ToString().Length>0 && data.HasAttribute("sAddr"))

@@ -25,7 +25,7 @@ namespace DRAVEVIO.Tests
         private readonly DSTreeNode _ds;
 
         /// <summary>
-        /// The sample CID, with the DOIs Ind2 (SPS_1) and Big (SPS_2, one DA more than a dataset holds) in
+        /// The sample CID, with the DOIs Ind2 (SPS_1, with the SDI origin) and Big (SPS_2, one DA more than a dataset holds) in
         /// GGIO1, imported into the Project Explorer of a dock: LD0 -> LLN0 -> DataSet StatUrg (Ind1.stVal and
         /// Pos's stVal, q, t); LD1 -> GGIO1 -> DOIs Ind1, Ind2, Big, Pos.
         /// </summary>
@@ -43,7 +43,7 @@ namespace DRAVEVIO.Tests
             }
             string cid = CidTree.Cid().Replace("<DO name='Pos' type='DPC_1' />", "<DO name='Ind2' type='SPS_1' /><DO name='Big' type='SPS_2' /><DO name='Pos' type='DPC_1' />")
                 .Replace("<DAType ", "<DOType id='SPS_2' cdc='SPS'>" + big + "</DOType><DAType ")
-                .Replace("<DOI name='Pos'>", "<DOI name='Ind2'><DAI name='stVal' sAddr='SPS,12,I,6,36,37' /></DOI><DOI name='Big'><DAI name='x0' sAddr='SPS,12,I,7,0,1' /></DOI><DOI name='Pos'>");
+                .Replace("<DOI name='Pos'>", "<DOI name='Ind2'><DAI name='stVal' sAddr='SPS,12,I,6,36,37' /><SDI name='origin'><DAI name='orIdent'><Val>Bay 1</Val></DAI></SDI></DOI><DOI name='Big'><DAI name='x0' sAddr='SPS,12,I,7,0,1' /></DOI><DOI name='Pos'>");
             _host.Size = new System.Drawing.Size(1000, 700);
             _dock.Dock = DockStyle.Fill;
             _host.Controls.Add(_dock);
@@ -100,6 +100,19 @@ namespace DRAVEVIO.Tests
             return string.Join(",", cells.ToArray());
         }
 
+        /// <summary>
+        /// Types the value into the Val cell of the row and moves on to the next row, as a user does.
+        /// </summary>
+        private static void EditVal(DataGridView grid, int row, string value)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[2];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = value;
+            grid.EndEdit();
+            grid.CurrentCell = grid.Rows[row + 1].Cells[2];
+            Application.DoEvents();
+        }
+
         #region DOI editor
         [Fact]
         public void TheDOIEditorShowsTheDAIsWritesAChangedValBackAndFollowsTheShortAddress()
@@ -113,12 +126,7 @@ namespace DRAVEVIO.Tests
             Assert.Equal("SPS,12,I,5,0,1,,,", Rows(grid, 1));
             Assert.True(grid.Columns[0].ReadOnly && grid.Columns[1].ReadOnly && !grid.Columns[2].ReadOnly);
 
-            grid.CurrentCell = grid.Rows[1].Cells[2];
-            grid.BeginEdit(false);
-            grid.EditingControl.Text = "Bay 7 Ind 1";
-            grid.EndEdit();
-            grid.CurrentCell = grid.Rows[2].Cells[2];
-            Application.DoEvents();
+            EditVal(grid, 1, "Bay 7 Ind 1");
             Assert.Contains("<DAI name=\"d\"><Val>Bay 7 Ind 1</Val></DAI>", ind1.DOISCL);
 
             // The node holds new properties after the store: the grid's change of them still reaches the editor.
@@ -141,6 +149,25 @@ namespace DRAVEVIO.Tests
             Application.DoEvents();
             Assert.Equal("Bay 8", grid.Rows[1].Cells[2].Value);
             Assert.Contains("<DAI name=\"d\"><Val>Bay 8</Val></DAI>", ind1.DOISCL);
+        }
+
+        [Fact]
+        public void AValUnderAnSDIIsWrittenToItsDAIAndADOIWithoutSCLClosesTheEditor()
+        {
+            DOITreeNode ind2 = (DOITreeNode)_ggio.Nodes[1];
+            CidTree.Item(ind2.ContextMenuStrip.Items, "DOIEditor").PerformClick();
+            DataGridView grid = Grid((DOIEdit)Docked("GGIO1-Ind2 : DOI Editor"));
+            Assert.Equal("origin", grid.Rows[1].Cells[0].Value);
+            EditVal(grid, 1, "Bay 2");
+            Assert.Contains("<SDI name=\"origin\"><DAI name=\"orIdent\"><Val>Bay 2</Val></DAI></SDI>", ind2.DOISCL);
+            Assert.DoesNotContain("<DAI name=\"origin\"", ind2.DOISCL);
+
+            DOITreeNode empty = new DOITreeNode();
+            _ggio.Nodes.Add(empty);
+            DOIEdit editor = new DOIEdit();
+            editor.MyDOITreeNode = empty;
+            editor.Exit();
+            Assert.Equal("", empty.DOISCL);
         }
         #endregion
 
