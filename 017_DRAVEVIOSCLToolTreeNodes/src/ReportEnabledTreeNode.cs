@@ -113,8 +113,11 @@ namespace DRAVEVIO.SCLTool.TreeNodes
                     if (rnode.Nodes.Count == 4)
                     {
                         Client5CommNodeBox obj = new Client5CommNodeBox();
-                        obj.ShowDialog();
+                        DialogResult result = obj.ShowDialog();
                         obj.Dispose();
+                        // Cancelled or closed: no fifth client.
+                        if (result != DialogResult.OK)
+                            return;
                         AddClientReferences(rnode, newclient);
                         ((RCBClientProperties)(newclient.NodeProperties)).IsImport = true;
                         ((RCBClientProperties)(newclient.NodeProperties)).IEDName = ClientConverter.allvalues[4];

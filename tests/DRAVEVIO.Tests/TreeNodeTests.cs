@@ -237,7 +237,8 @@ namespace DRAVEVIO.Tests
             ClientConverter.allvalues = new string[] { "OPC1", "Client2", string.Empty, string.Empty, "Dummy" };
             Timer answer = new Timer();
             answer.Interval = 50;
-            answer.Tick += delegate { AnswerClient5CommNodeBox("127.0.0.5"); };
+            string address = null;
+            answer.Tick += delegate { AnswerClient5CommNodeBox(address); };
             try
             {
                 CidTree.Item(CidTree.Item(_rcb.ContextMenuStrip.Items, "New").DropDownItems, "Report Enabled").PerformClick();
@@ -250,6 +251,10 @@ namespace DRAVEVIO.Tests
                 {
                     addClient.PerformClick();
                 }
+                // The fifth client's address cancelled: no fifth client.
+                Assert.Equal(4, enabled.Nodes.Count);
+                address = "127.0.0.5";
+                addClient.PerformClick();
                 Assert.Equal(5, enabled.Nodes.Count);
                 Assert.Equal(5, ((ReportEnabledProperties)enabled.NodeProperties).Max);
                 Assert.Equal(5, _rcb.ReportControlBlockSCL.Split(new string[] { "<ClientLN" }, StringSplitOptions.None).Length - 1);
@@ -287,7 +292,8 @@ namespace DRAVEVIO.Tests
         }
 
         /// <summary>
-        /// Enters the IP address into an open Client5CommNodeBox and presses OK.
+        /// Enters the IP address into an open Client5CommNodeBox and presses OK, or presses Cancel when
+        /// the address is null.
         /// </summary>
         private static void AnswerClient5CommNodeBox(string ipAddress)
         {
@@ -297,7 +303,7 @@ namespace DRAVEVIO.Tests
                 {
                     foreach (Control control in form.Controls)
                     {
-                        if (control is TextBox)
+                        if (control is TextBox && ipAddress != null)
                         {
                             control.Text = ipAddress;
                             break;
@@ -305,7 +311,7 @@ namespace DRAVEVIO.Tests
                     }
                     foreach (Control control in form.Controls)
                     {
-                        if (control is Button && control.Text == "OK")
+                        if (control is Button && control.Text == (ipAddress == null ? "Cancel" : "OK"))
                         {
                             ((Button)control).PerformClick();
                         }
