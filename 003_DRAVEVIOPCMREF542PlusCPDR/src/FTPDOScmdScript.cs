@@ -86,6 +86,8 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR {
                         WaitUntillProcessDie(p);
                         Thread.Sleep(fileCount * 1000);
                     }
+                    if (!p.HasExited || p.ExitCode != 0)
+                        return false;
                 }
                
                 return true;
