@@ -475,10 +475,9 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 string strTempFile = requiredRecordList[i].ToString().ToUpper().Replace(".DAT", "");
                 for (int j = 0; j < source.Count; j++)
                 {
-                    // This is a substring test, so a stem also matches every longer name that
-                    // contains it; an id given twice adds its files twice. The result is ordered
-                    // by id, not by source order.
-                    if (source[j].ToString().ToUpper().Contains(strTempFile))
+                    // A name matches when it is the stem with any extension; an id given twice adds
+                    // its files twice. The result is ordered by id, not by source order.
+                    if (Path.GetFileNameWithoutExtension(source[j].ToString()).ToUpper() == strTempFile)
                     {
                         retArray.Add(source[j].ToString());
                     }

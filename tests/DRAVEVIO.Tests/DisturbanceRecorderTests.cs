@@ -208,9 +208,12 @@ namespace DRAVEVIO.Tests
             int deletes = 0;
             dispatcher.onDeleteRecording += delegate { deletes++; };
             string dir = Path.Combine(_relay.Root, "COMTRADE");
+            // A recording whose name begins with the chosen one's stays.
+            File.Copy(Path.Combine(dir, "RE001.CFG"), Path.Combine(dir, "RE0010.CFG"));
+            File.Copy(Path.Combine(dir, "RE001.DAT"), Path.Combine(dir, "RE0010.DAT"));
 
             dispatcher.DeleteRecordings(Ied(), new ArrayList(new string[] { "RE001.DAT" }));
-            Assert.Equal("EVENTS.TXT RE002.CFG RE002.DAT", Files(dir));
+            Assert.Equal("EVENTS.TXT RE0010.CFG RE0010.DAT RE002.CFG RE002.DAT", Files(dir));
             dispatcher.DeleteRecordings(Ied());
             Assert.Equal("EVENTS.TXT", Files(dir));
             Assert.Equal(2, deletes);
