@@ -620,14 +620,14 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 case NativeMethods.ERROR_INTERNET_EXTENDED_ERROR:
                     try
                     {
-                        string strInfoBuffer;
+                        System.Text.StringBuilder strInfoBuffer;
                         uint dwExtendedErrorSize = 0;
-                        strInfoBuffer = "";
+                        strInfoBuffer = new System.Text.StringBuilder();
                         NativeMethods.InternetGetLastResponseInfo(ref intErrorValue, strInfoBuffer, ref dwExtendedErrorSize);
 
                         if (dwExtendedErrorSize > 0)
                         {
-                            strInfoBuffer = strInfoBuffer + new string(' ', (int)dwExtendedErrorSize);
+                            strInfoBuffer = new System.Text.StringBuilder((int)dwExtendedErrorSize);
 
                             NativeMethods.InternetGetLastResponseInfo(ref intErrorValue, strInfoBuffer, ref dwExtendedErrorSize);
 

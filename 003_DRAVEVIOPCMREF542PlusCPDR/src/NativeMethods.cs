@@ -98,7 +98,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern uint SetLastError(uint uiErrorCode);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern bool InternetGetLastResponseInfo(ref uint ulError, [MarshalAs(UnmanagedType.LPTStr)]string strBuffer, ref uint ulBufferLength);
+        public static extern bool InternetGetLastResponseInfo(ref uint ulError, [Out][MarshalAs(UnmanagedType.LPTStr)]System.Text.StringBuilder strBuffer, ref uint ulBufferLength);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern IntPtr InternetOpen(string strAppName, uint ulAccessType, string strProxy, string strProxyBypass, uint ulFlags);
         [DllImport("wininet.dll", CharSet = CharSet.Auto, SetLastError = true)]
