@@ -432,14 +432,14 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                     }
 
                 }
-                //Get New Entity
-                if (doc.GetElementsByTagName("Private").Count > 0)
+                //Get New Entity: the IED's own Privates, the sections only when the IED holds them
+                if (((XmlElement)doc.GetElementsByTagName("IED")[0]).GetElementsByTagName("Private").Count > 0)
                 {
                     XmlElement root = (XmlElement)doc.GetElementsByTagName("IED")[0];
                     XmlElement myPrivateNode = (XmlElement)root.GetElementsByTagName("Private")[0];
                     bayRootNode.PrivateSCL = myPrivateNode.OuterXml;
 
-                    if (root.GetElementsByTagName("Private")[1].Attributes["type"].Value == "DRAVEVIO_PCM_Compatible_section")
+                    if (root.GetElementsByTagName("Private").Count > 1 && root.GetElementsByTagName("Private")[1].Attributes["type"].Value == "DRAVEVIO_PCM_Compatible_section")
                     {
                         myPrivateNode = (XmlElement)root.GetElementsByTagName("Private")[1];
                         bayRootNode.PrivatePCMCompatibleSection = myPrivateNode.OuterXml;
@@ -456,7 +456,7 @@ namespace DRAVEVIO.SCLTool.DongleCIDImport
                         myPrivateNode = (XmlElement)root.GetElementsByTagName("Private")[5];
                         bayRootNode.PrivateScalesfortypeconversion1 = myPrivateNode.OuterXml;
                     }
-                    else
+                    else if (root.GetElementsByTagName("Private").Count > 4)
                     {
                         myPrivateNode = (XmlElement)root.GetElementsByTagName("Private")[1];
                         bayRootNode.PrivateFBDescription = myPrivateNode.OuterXml;

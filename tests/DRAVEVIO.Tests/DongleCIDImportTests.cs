@@ -155,6 +155,17 @@ namespace DRAVEVIO.Tests
         }
 
         [Fact]
+        public void ACIDWhoseIEDHoldsOnePrivateImports()
+        {
+            IEDTreeNode ied = CidTree.Import(CidTree.Cid().Replace("<Private type='DRAVEVIO_CommonSA_FBDescription' />", "")
+                .Replace("<Private type='DRAVEVIO_CommonSA_FunctionListDescriptions' /><Private type='Scales_for_the_type_conversion' /><Private type='Scales' />", ""));
+
+            Assert.Equal("<Private type=\"DRAVEVIO_PCMObjectTypeName\">REF542plus</Private>", ied.PrivateSCL.Replace(" xmlns=\"http://www.iec.ch/61850/2003/SCL\"", ""));
+            Assert.Equal("Bay 1(LD0(LLN0(StatUrg,rcbStatUrg(ReportEnabled(OPC1,Client2)))),"
+                + "LD1(LLN0(Mod),GGIO1(Ind1,Pos),MMXU1(TotW),CSWI1(SPCSO1)))", Tree(ied));
+        }
+
+        [Fact]
         public void TheWindowRefusesACIDOfAnotherToolAndACIDWithoutReportControlImports()
         {
             IEDTreeNode ied = CidTree.Import(CidTree.Without(CidTree.Cid(), "ReportControl"), _dock);
