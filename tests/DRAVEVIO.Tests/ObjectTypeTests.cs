@@ -207,8 +207,19 @@ namespace DRAVEVIO.Tests
         {
             REF542Plus objectType;
             PCMNavigatorStructureObject function = Function(Ied("PCM600", DataStructureType.Station, out objectType), "F1", "2");
-
-            IParameterTypeData[] parameters = objectType.GetParameters(function);
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            IParameterTypeData[] parameters;
+            try
+            {
+                // A culture without its own texts reads the English ones and keeps the host's formats.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                parameters = objectType.GetParameters(function);
+                Assert.Equal("de-DE", System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             ParameterMenu menu = (ParameterMenu)objectType.GetMenu(function);
 
             Assert.Equal(2, parameters.Length);

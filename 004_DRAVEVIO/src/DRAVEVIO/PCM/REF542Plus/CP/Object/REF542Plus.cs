@@ -798,8 +798,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
         private string GetRelativeResourcePathOfParameter()
         {
             // Example: when GetLanguage returns "de", this gives Language Support\de\IEC, which
-            // callers combine with a description directory. The call can change the thread
-            // culture; see GetLanguage.
+            // callers combine with a description directory.
             return Path.Combine(Path.Combine("Language Support", GetLanguage()), "IEC");
         }
         /// <summary>
@@ -2936,13 +2935,10 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.Object
             catch
             {
             }
-            // When the result is English, the current thread's culture is set to a specific
-            // English culture. That changes number and date formatting for all later code on the
-            // calling thread, not only for this plug-in.
+            // Only the texts fall back to English; the calling thread's culture stays as it is.
             if (_language == "" || _language=="en")
             {
                 _language = "en";
-                Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(_language);
             }
             return _language;
         }
