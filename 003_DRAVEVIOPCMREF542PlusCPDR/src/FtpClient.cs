@@ -319,6 +319,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             System.IntPtr hftpCommand = new System.IntPtr(0);
             long dwError = 0;
             string strResp;
+            int lpdwNumRead;  								// bytes read
             const int MAX_BUFFER = 3500;
             string[] strList;
 
@@ -330,9 +331,22 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 }
 
                 ClearError();
-                strResp = new string(' ', MAX_BUFFER);
-                string cmdStr = "GET " + (strRemoteFile ?? "").Replace("\r", "").Replace("\n", "") + " " + (strLocalFile ?? "").Replace("\r", "").Replace("\n", "");
-                NativeMethods.ftpCommand(hInternetConnection, true, FTP_TRANSFER_TYPE_ASCII, cmdStr, ref dwError, ref hftpCommand);
+                strResp = "";
+                // RETR sends the remote file over the command's data handle; the local name is not part of the protocol.
+                string cmdStr = "RETR " + (strRemoteFile ?? "").Replace("\r", "").Replace("\n", "");
+                if (NativeMethods.ftpCommand(hInternetConnection, true, FTP_TRANSFER_TYPE_ASCII, cmdStr, ref dwError, ref hftpCommand))
+                {
+                    System.Text.StringBuilder sbResp = new System.Text.StringBuilder();
+                    do
+                    {
+                        string strChunk = new string(' ', MAX_BUFFER);
+                        lpdwNumRead = 0;
+                        NativeMethods.InternetReadFile(hftpCommand, ref strChunk, MAX_BUFFER, ref lpdwNumRead);
+                        sbResp.Append(strChunk, 0, Math.Min(lpdwNumRead, strChunk.Length));
+                    }
+                    while (lpdwNumRead > 0);
+                    strResp = sbResp.ToString();
+                }
 
                 if (GetError())
                 {
