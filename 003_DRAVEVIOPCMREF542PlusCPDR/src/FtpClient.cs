@@ -204,16 +204,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
 
                 if (NativeMethods.ftpCommand(hInternetConnection, true, FTP_TRANSFER_TYPE_ASCII, "NLST", ref dwError, ref hftpCommand))
                 {
-                    System.Text.StringBuilder sbResp = new System.Text.StringBuilder();
-                    do
-                    {
-                        string strChunk = new string(' ', MAX_BUFFER);
-                        lpdwNumRead = 0;
-                        NativeMethods.InternetReadFile(hftpCommand, ref strChunk, intBytesToRead, ref lpdwNumRead);
-                        sbResp.Append(strChunk, 0, Math.Min(lpdwNumRead, strChunk.Length));
-                    }
-                    while (lpdwNumRead > 0);
-                    strResp = sbResp.ToString();
+                    strResp = ReadCommandData(hftpCommand, intBytesToRead);
                 }
 
                 if (GetError())
@@ -235,6 +226,24 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 }
             }
             return strList;
+        }
+
+        /// <summary>
+        /// Reads what a command sends over its data handle, chunk by chunk, until nothing is left.
+        /// </summary>
+        private static string ReadCommandData(System.IntPtr hftpCommand, int intBytesToRead)
+        {
+            int lpdwNumRead;  								// bytes read
+            System.Text.StringBuilder sbResp = new System.Text.StringBuilder();
+            do
+            {
+                string strChunk = new string(' ', intBytesToRead);
+                lpdwNumRead = 0;
+                NativeMethods.InternetReadFile(hftpCommand, ref strChunk, intBytesToRead, ref lpdwNumRead);
+                sbResp.Append(strChunk, 0, Math.Min(lpdwNumRead, strChunk.Length));
+            }
+            while (lpdwNumRead > 0);
+            return sbResp.ToString();
         }
 
         /// <summary> Gets First File from current dir
@@ -319,7 +328,6 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
             System.IntPtr hftpCommand = new System.IntPtr(0);
             long dwError = 0;
             string strResp;
-            int lpdwNumRead;  								// bytes read
             const int MAX_BUFFER = 3500;
             string[] strList;
 
@@ -336,16 +344,7 @@ namespace DRAVEVIO.PCM.REF542Plus.CP.DR
                 string cmdStr = "RETR " + (strRemoteFile ?? "").Replace("\r", "").Replace("\n", "");
                 if (NativeMethods.ftpCommand(hInternetConnection, true, FTP_TRANSFER_TYPE_ASCII, cmdStr, ref dwError, ref hftpCommand))
                 {
-                    System.Text.StringBuilder sbResp = new System.Text.StringBuilder();
-                    do
-                    {
-                        string strChunk = new string(' ', MAX_BUFFER);
-                        lpdwNumRead = 0;
-                        NativeMethods.InternetReadFile(hftpCommand, ref strChunk, MAX_BUFFER, ref lpdwNumRead);
-                        sbResp.Append(strChunk, 0, Math.Min(lpdwNumRead, strChunk.Length));
-                    }
-                    while (lpdwNumRead > 0);
-                    strResp = sbResp.ToString();
+                    strResp = ReadCommandData(hftpCommand, MAX_BUFFER);
                 }
 
                 if (GetError())
